@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+using System.Collections;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraEditors.Repository;
+using TVAMS.PresentationServices.ViewObjects;
+
+namespace TVAMS.PresentationServices.Forms.UserControls
+{
+    public partial class ListChooseObjCtrl : UserControl
+    {
+        /// <summary>
+        /// Bound straight to the grid. List&lt;T&gt; raises no change events, so every edit must be
+        /// followed by gridView1.RefreshData.
+        /// </summary>
+        private IList<ChoosenObj> _objs = new List<ChoosenObj>();
+        
+        public ListChooseObjCtrl()
+        {
+            InitializeComponent();
+            // The handler below treats button index 2 as this Plus button, so buttonEdit1 must
+            // already hold exactly two buttons when this runs.
+            if (this.buttonEditUserCtrl1 != null)
+            {
+                this.buttonEditUserCtrl1.buttonEdit1.Properties.Buttons.Add(new EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Plus));
+                this.buttonEditUserCtrl1.buttonEdit1.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(buttonEdit1_ButtonClick);
+            }
+            // Replaces the designer's binding source with the list itself.
+            gridControl1.DataSource = _objs;
+        }
+
+        internal IList<ChoosenObj> Objs
+        {
+            get { return _objs; }
+        }
+
+        /// <summary>
+        /// Adds the chosen object once. A code already in the list is ignored silently.
+        /// </summary>
+        private void buttonEdit1_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+        {
+            // Check for the Plus button click.
+            if (e.Button.Index == 2)
+            {
+                string tmp = buttonEditUserCtrl1.buttonEdit1.Text;
+                string code = ObjectModel.GetCodeFrom(tmp);
+                for (int i = 0; i < _objs.Count; i++)
+                {
+                    if (code == _objs[i].Code)
+                    {
+                        return;
+                    }
+                }
+                // Empty text adds nothing.
+                if (!String.IsNullOrEmpty(tmp))
+                {
+                    // The "Xóa" text fills the delete column cell the user clicks to remove the
+                    // row.
+                    _objs.Add(new ChoosenObj() { Code = code, Name = ObjectModel.GetNameFrom(tmp), acion = "Xóa" });
+                    buttonEditUserCtrl1.buttonEdit1.Text = "";
+                    gridView1.RefreshData();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The row handle is used as the list index, so grid rows must stay in list order.
+        /// </summary>
+        private void gridView1_RowCellClick(object sender, DevExpress.XtraGrid.Views.Grid.RowCellClickEventArgs e)
+        {
+            if (e.Column.FieldName == "acion")
+            {
+                _objs.RemoveAt(e.RowHandle);
+                gridView1.RefreshData();
+            }
+        }        
+    }
+}

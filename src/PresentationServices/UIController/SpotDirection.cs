@@ -1,0 +1,27 @@
+using System.Windows.Forms;
+
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+
+using ts.Repository.Data;
+using TVAMS.DataTranslationServices;
+using TVAMS.DataTranslationServices.DT;
+using TVAMS.DataTranslationServices.QR;
+using TVAMS.PresentationServices.Forms.UserControls;
+using TVAMS.PresentationServices.Controls;
+using TVAMS.BusinessLogicServices;
+using TVAMS.DataTranslationServices;
+using TVAMS.PresentationServices.UIController;
+
+namespace TVAMS.PresentationServices.UIController
+{
+/// <summary>
+/// Direction for moving a spot; Up is the first member, so a field of this type left uninitialised
+/// holds Up.
+/// </summary>
+public enum SpotDirection
+    {
+        Up,
+        Down
+}
+}

@@ -1,0 +1,22 @@
+using TVAMS.BusinessServices.UCController;
+using TVAMS.UTIL;
+using TVAMS.PresentationServices.ViewObjects;
+using TVAMS.PresentationServices.UIParameterObjects;
+using TVAMS.PresentationServices.UIView.UCManageProduct;
+using TVAMS.PresentationServices.UIView;
+
+namespace TVAMS.PresentationServices.UIController
+{
+    class UIBlockCtrl : UIDetailCtrl
+    {
+        #region Constructor
+        public UIBlockCtrl()
+        {
+            // Block detail screens delegate their business operations to this controller.
+            _uCCtrl = new UCManageBlockCtrl();
+        }
+        #endregion
+     
+
+    }
+}

@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+using TVAMS.BusinessServices.UCController;
+using TVAMS.PresentationServices.ViewObjects;
+using TVAMS.UTIL.Exceptions;
+
+namespace TVAMS.PresentationServices.UIController
+{
+    class UIEventLogCtrl
+    {
+        UCEventLogCtrl _uCTrl = new UCEventLogCtrl();
+
+        /// <summary>
+        /// The channel value may hold a combined code and name, so only the code part is passed on.
+        /// </summary>
+        internal IList<TNSReportModel> GetReport(string chanelCode, string filePath)
+        {
+            return _uCTrl.GetReport(ObjectModel.GetCodeFrom(chanelCode), filePath);
+        }
+    }
+}
