@@ -11,7 +11,7 @@ using DataTranslationServices;
 
 namespace TVAMS.BusinessServices.BusinessRuleServices
 {
-    public class BlockNames: BusinessObjects.BusinessObject
+    public class BlockNames: global::BusinessObjects.BusinessObject
     {
         BlockNamesDTO _obj;
 
