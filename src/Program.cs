@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using DataAccessServices;
 
 namespace TVAMS.Launcher
 {
@@ -16,6 +17,9 @@ namespace TVAMS.Launcher
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // The database is opened before the login and closed when the program ends.
+            DBAccess.StartDB();
+            DBAccess.StopDB();
         }
     }
 }
