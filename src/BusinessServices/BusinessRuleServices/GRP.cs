@@ -6,14 +6,11 @@ namespace TVAMS.BusinessServices.BusinessRuleServices {
     using TVAMS.DataTranslationServices.DataTranslationObjects;
     using Microsoft.Office.Interop.Excel;
     using TVAMS.UTIL;
-    using TVAMS.PresentationServices.Controls.CustomedForm;
     using System.IO;
     using Excel = Microsoft.Office.Interop.Excel;
     using global::BusinessObjects;
     using global::BusinessObjects.BusinessRules;
-    using SAS.Common;
     using global::DataTranslationServices;
-    using TVAMS.DataAccessServices;
     using TVAMS.PresentationServices.Forms;
     using TVAMS.Security;
 

@@ -798,7 +798,7 @@ namespace TVAMS.BusinessServices.UCController
             int range = _range1;
             int nextBook = _nextSpot1;
 
-            if (CheckBookInPeriod(Date, ref msg, range, nextBook)) return true;
+            if (range > 0 && CheckBookInPeriod(Date, ref msg, range, nextBook)) return true;
 
             SubBlockDTO sub = SubBlock.GetSubBlockByName(SubBlockName);
 
@@ -956,7 +956,7 @@ namespace TVAMS.BusinessServices.UCController
                 BookInAllowPeriod(NEXT_BOOK_DAYS, ref nextBookDays, ref date, p, ref i);
                 if (nextBookDays <= NEXT_BOOK_DAYS) //it means this day is not suitbale because so soon to book next booked day
                 {
-                    msg = "Book liên tiếp trong " + LIMITED_DAYS + "ngày (phải book sau " + NEXT_BOOK_DAYS + " ngày)";
+                    msg = "Book liên tiếp trong " + LIMITED_DAYS + " ngày (phải book sau " + NEXT_BOOK_DAYS + " ngày)";
                     return true;
                 }
             }

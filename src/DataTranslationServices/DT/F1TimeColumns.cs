@@ -1,15 +1,10 @@
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using System.ServiceProcess;
 
 using DevExpress.XtraEditors;
-using TVAMS.Common.LogFile;
-using TVAMS.BusinessLogicServices;
 using TVAMS.PresentationServices.Forms.DetailFrms;
 using TVAMS.PresentationServices.frms;
 using TVAMS.PresentationServices.frms.MessageFrms;
-using TVAMS.PresentationServices.frms.ReportFrms.Workshops;
-using TVAMS.PresentationServices.frms.ReportFrms.Generals;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;

@@ -1,0 +1,53 @@
+using System;
+using DataAccessServices;
+using DataTranslationServices;
+
+namespace TVAMS.DataTranslationServices.DT
+{
+    /// <summary>
+    /// Câu lệnh SQL của bảng [Configuration] (cơ sở dữ liệu của các kênh và quy tắc book);
+    /// các dòng trả về theo thứ tự ConfigurationColumns.
+    /// </summary>
+    public static class ConfigurationDT
+    {
+        #region Fields
+        static DBAccess _dBProvider = DBAccess.CreateInstance();
+        private const String TABLE_NAME = "[Configuration]";
+        private const String ID = "[ID]";
+        private const String CODE = "[Code]";
+        private const String DESCRIPTION = "[Description]";
+        private const String VALUE = "[Value]";
+        #endregion
+
+        #region Methods
+        /// <summary>
+        /// Giá trị đã thoát theo kiểu của cột (tên cột có ngoặc vuông); null với cột lạ.
+        /// </summary>
+        public static String EcsField(String field, String value)
+        {
+            switch (field)
+            {
+                case ID: return DBVar.EscByVarType(value, DBVar.Type.DBGuid, DBVar.DBNull.NotAble);
+                case CODE:
+                case DESCRIPTION:
+                case VALUE: return DBVar.EscByVarType(value, DBVar.Type.DBString, DBVar.DBNull.NotAble);
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Các dòng có cột col bằng value; mọi dòng với ConfigurationColumns.All.
+        /// </summary>
+        public static bool GetConfigurationsByCol(ConfigurationColumns col, String value, out String[][] table)
+        {
+            String query = " SELECT * FROM " + TABLE_NAME;
+            if (col != ConfigurationColumns.All)
+            {
+                String column = DTUtil.GetEnumName(typeof(ConfigurationColumns), col);
+                query += " WHERE " + column + " = " + EcsField(column, value);
+            }
+            return _dBProvider.DARetrieve(query, out table);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DataAccessServices;
+using DataTranslationServices;
+using TVAMS.PresentationServices.Forms;
+
+namespace TVAMS.DataTranslationServices.DT
+{
+    /// <summary>
+    /// Câu lệnh SQL của bảng [Contract] (hợp đồng); các dòng trả về theo thứ tự ContractColumns.
+    /// </summary>
+    public static class ContractDT
+    {
+        #region Fields
+        static DBAccess _dBProvider = DBAccess.CreateInstance();
+        private const String TABLE_NAME = "[Contract]";
+        private const String ID = "[ID]";
+        private const String CODE = "[Code]";
+        private const String NAME = "[Name]";
+        private const String CUSTOMERID = "[CustomerID]";
+        private const String EMPLOYEEID = "[EmployeeID]";
+        private const String BLOCKID = "[BlockID]";
+        private const String CONTRACTTYPEID = "[ContractTypeID]";
+        private const String SIGNDATE = "[SignDate]";
+        private const String VALIDFROM = "[ValidFrom]";
+        private const String VALIDTO = "[ValidTo]";
+        private const String SIGNSOURCE = "[SignSource]";
+        private const String STATUS = "[Status]";
+        private const String CONTENT = "[Content]";
+        private const String DESCRIPTION = "[Description]";
+        private const String CTYPE = "[CType]";
+        /// <summary>
+        /// Các cột theo thứ tự ContractColumns, cũng là thứ tự của mảng dữ liệu Insert/UpdateByID.
+        /// </summary>
+        private static readonly String[] COLUMNS = { ID, CODE, NAME, CUSTOMERID, EMPLOYEEID, BLOCKID, CONTRACTTYPEID, SIGNDATE, VALIDFROM, VALIDTO, SIGNSOURCE, STATUS, CONTENT, DESCRIPTION, CTYPE };
+        /// <summary>
+        /// Các bảng tham chiếu tới dòng này (kiểm tra trước khi xóa).
+        /// </summary>
+        private static readonly String[] USED_BY = { "[BookScheduler] WHERE [ContractID]", "[ContractSection] WHERE [ContractID]", "[Promotion] WHERE [ContractID]", "[Promotion_Contract] WHERE [ContractID]" };
+        #endregion
+
+        #region Methods
+        /// <summary>
+        /// Giá trị đã thoát theo kiểu của cột (tên cột có ngoặc vuông); null với cột lạ.
+        /// </summary>
+        public static String EcsField(String field, String value)
+        {
+            switch (field)
+            {
+                case ID: return DBVar.EscByVarType(value, DBVar.Type.DBGuid, DBVar.DBNull.NotAble);
+                case CODE: return DBVar.EscByVarType(value, DBVar.Type.DBString, DBVar.DBNull.NotAble);
+                case NAME: return DBVar.EscByVarType(value, DBVar.Type.DBString, DBVar.DBNull.NotAble);
+                case CUSTOMERID: return DBVar.EscByVarType(value, DBVar.Type.DBGuid, DBVar.DBNull.NotAble);
+                case EMPLOYEEID: return DBVar.EscByVarType(value, DBVar.Type.DBGuid, DBVar.DBNull.Able);
+                case BLOCKID: return DBVar.EscByVarType(value, DBVar.Type.DBGuid, DBVar.DBNull.Able);
+                case CONTRACTTYPEID: return DBVar.EscByVarType(value, DBVar.Type.DBGuid, DBVar.DBNull.Able);
+                case SIGNDATE: return DBVar.EscByVarType(value, DBVar.Type.DBDateTime, DBVar.DBNull.NotAble);
+                case VALIDFROM: return DBVar.EscByVarType(value, DBVar.Type.DBDateTime, DBVar.DBNull.NotAble);
+                case VALIDTO: return DBVar.EscByVarType(value, DBVar.Type.DBDateTime, DBVar.DBNull.NotAble);
+                case SIGNSOURCE: return DBVar.EscByVarType(value, DBVar.Type.DBInt16, DBVar.DBNull.NotAble);
+                case STATUS: return DBVar.EscByVarType(value, DBVar.Type.DBInt16, DBVar.DBNull.NotAble);
+                case CONTENT: return DBVar.EscByVarType(value, DBVar.Type.DBString, DBVar.DBNull.NotAble);
+                case DESCRIPTION: return DBVar.EscByVarType(value, DBVar.Type.DBString, DBVar.DBNull.NotAble);
+                case CTYPE: return DBVar.EscByVarType(value, DBVar.Type.DBBoolean, DBVar.DBNull.NotAble);
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Các dòng có cột col bằng value; mọi dòng với ContractColumns.All.
+        /// </summary>
+        public static bool GetContractsByCol(ContractColumns col, String value, out String[][] table)
+        {
+            String query = " SELECT * FROM " + TABLE_NAME;
+            if (col != ContractColumns.All)
+            {
+                String column = DTUtil.GetEnumName(typeof(ContractColumns), col);
+                query += " WHERE " + column + " = " + EcsField(column, value);
+            }
+            return _dBProvider.DARetrieve(query, out table);
+        }
+
+        /// <summary>
+        /// Thêm một dòng; data theo thứ tự COLUMNS.
+        /// </summary>
+        public static bool Insert(String[] data)
+        {
+            String query = " INSERT INTO " + TABLE_NAME + " (" + String.Join(", ", COLUMNS) + ") VALUES ("
+                + String.Join(", ", COLUMNS.Select((c, i) => EcsField(c, data[i]))) + ")";
+            return _dBProvider.DAQuery(query);
+        }
+
+        /// <summary>
+        /// Ghi mọi cột trừ ID (data[0] không dùng) của dòng iD.
+        /// </summary>
+        public static bool UpdateByID(String iD, String[] data)
+        {
+            String query = " UPDATE " + TABLE_NAME + " SET "
+                + String.Join(", ", COLUMNS.Skip(1).Select((c, i) => c + " = " + EcsField(c, data[i + 1])))
+                + " WHERE " + ID + " = " + EcsField(ID, iD);
+            return _dBProvider.DAQuery(query);
+        }
+
+        public static bool DeleteByID(String iD)
+        {
+            return _dBProvider.DAQuery(" DELETE FROM " + TABLE_NAME + " WHERE " + ID + " = " + EcsField(ID, iD));
+        }
+
+        public static bool Search(IList<SearchFilter> filters, out String[][] table)
+        {
+            return _dBProvider.DARetrieve(" SELECT * FROM " + TABLE_NAME + SearchFilter.ToWhereClause(filters, EcsField), out table);
+        }
+
+        /// <summary>
+        /// Các dòng có mã hoặc tên chứa text.
+        /// </summary>
+        public static bool SearchText(String text, out String[][] table)
+        {
+            String value = EcsField(NAME, "%" + text + "%");
+            return _dBProvider.DARetrieve(" SELECT * FROM " + TABLE_NAME + " WHERE " + CODE + " LIKE " + value + " OR " + NAME + " LIKE " + value, out table);
+        }
+
+        /// <summary>
+        /// true khi dòng iD còn được bảng khác dùng, hoặc khi không đếm được.
+        /// </summary>
+        public static bool IsUsed(String iD)
+        {
+            String[][] table;
+            String value = EcsField(ID, iD);
+            bool ok = _dBProvider.DARetrieve(" SELECT " + String.Join(" + ", USED_BY.Select(u => "(SELECT COUNT(*) FROM " + u + " = " + value + ")")), out table);
+            return !ok || table == null || table.Length == 0 || DBToVarConverter.ToInt32(table[0][0]) > 0;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+
+namespace TVAMS.DataTranslationServices.DataTranslationObjects
+{
+    /// <summary>
+    /// Một dòng nhóm khách hàng (các cột theo thứ tự CustomerGroupColumns).
+    /// </summary>
+    public class CustomerGroupDTO : ObjectDTO
+    {
+        /// <summary>ID</summary>
+        public Guid ID { get; set; }
+        /// <summary>Tên</summary>
+        public string Name { get; set; }
+        /// <summary>Mã</summary>
+        public string Code { get; set; }
+        /// <summary>Trạng thái</summary>
+        public short Status { get; set; }
+        /// <summary>Mô tả</summary>
+        public string Description { get; set; }
+    }
+}
