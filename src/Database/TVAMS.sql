@@ -243,9 +243,9 @@ GO
 INSERT INTO [dbo].[Configuration] ([ID], [Code], [Description], [Value]) VALUES
  ('d9779df8-97f9-5545-981f-7bb44fe830da', N'BookRules.MaxTimeOfADay', N'Thời lượng tối đa trong một ngày (giây, 0 là không giới hạn)', N'0'),
  ('83cb0ceb-58ed-5f19-aab2-a6c0d1b1fbdb', N'BookRules.MaxSpotsOfATapeInADay', N'Số spot tối đa của một băng hình trong một ngày (0 là không giới hạn)', N'0'),
- ('28f49230-48f5-5661-9428-572ecc88bfaa', N'BookRules.Range1', N'Khoảng cách 1', N'0'),
+ ('28f49230-48f5-5661-9428-572ecc88bfaa', N'BookRules.Range1', N'Số ngày được book liên tiếp', N'7'),
  ('84889311-a3e4-55fc-8fcd-b03267ae2bc5', N'BookRules.Range2', N'Khoảng cách 2', N'0'),
- ('6bbc8e9f-20a1-50d5-9d4d-8f5f763db1db', N'BookRules.NextSpot1', N'Spot kế tiếp 1', N'0'),
+ ('6bbc8e9f-20a1-50d5-9d4d-8f5f763db1db', N'BookRules.NextSpot1', N'Số ngày phải nghỉ sau khi book liên tiếp', N'1'),
  ('7c42b3b7-5fbf-52a5-a8e3-1272352969dd', N'BookRules.NextSpot2', N'Spot kế tiếp 2', N'0'),
  ('a7006927-688f-5c9e-877c-775c26712bb8', N'BookRules.MaxGATINCUT', N'Số quảng cáo GAT tối đa trong một CUT (0 là không giới hạn)', N'0'),
  ('08f928bd-9401-558e-af20-68d43c8376e5', N'BookRules.ShowDailySchedule', N'Hiện lịch phát ngày trên màn hình book (True/False)', N'False')

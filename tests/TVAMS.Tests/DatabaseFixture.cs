@@ -6,6 +6,8 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using DataAccessServices;
+using TVAMS.Context;
+using TVAMS.Security;
 using Xunit;
 
 namespace TVAMS.Tests
@@ -19,6 +21,8 @@ namespace TVAMS.Tests
     {
         public const string Login = "sa";
         public const string Password = "TVAMS@2026";
+        public const string AdminLogin = "admin";
+        public const string AdminPassword = "admin";
 
         private readonly Process _server;
         private readonly string _dataDir;
@@ -62,6 +66,7 @@ namespace TVAMS.Tests
             ConnectionString = string.Format("Data Source=127.0.0.1,{0};Initial Catalog=TVAMS;Persist Security Info=True;User ID={1};Password={2}", Port, Login, Password);
             WriteConfig(Application.StartupPath, ConnectionString);
             DBAccess.StartDB();
+            TVAMSContext.SetCurrentUser(new Credential(AdminLogin, AdminPassword));
         }
 
         /// <summary>

@@ -12,8 +12,6 @@ namespace TVAMS.BusinessServices.BusinessRuleServices {
     using global::DataTranslationServices;
     using TVAMS.DataTranslationServices.DT;
 
-    using TVAMS.DataAccessServices;
-
     /// <summary>
     /// Business object for one payment term of a contract section; data moves to and from storage
     /// as positional string arrays.

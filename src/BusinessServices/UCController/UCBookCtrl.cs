@@ -798,7 +798,7 @@ namespace TVAMS.BusinessServices.UCController
             int range = _range1;
             int nextBook = _nextSpot1;
 
-            if (range > 0 && CheckBookInPeriod(Date, ref msg, range, nextBook)) return true;
+            if (CheckBookInPeriod(Date, ref msg, range, nextBook)) return true;
 
             SubBlockDTO sub = SubBlock.GetSubBlockByName(SubBlockName);
 
