@@ -19,7 +19,9 @@ namespace SqlServerStandIn
         private static readonly Dictionary<string, Catalog> _catalogs = new Dictionary<string, Catalog>(StringComparer.OrdinalIgnoreCase);
         private readonly string _path;
         private readonly Dictionary<string, string[]> _functions = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
-        private HashSet<string> _textColumns;
+        private readonly object _columnsLock = new object();
+        private Dictionary<string, Dictionary<string, string>> _columns;
+        private SqliteConnection _schemaConn;
         #endregion
 
         #region Properties
@@ -96,7 +98,7 @@ namespace SqlServerStandIn
             int batchNo = 0;
             try
             {
-                using (SqliteConnection conn = Connect(tmp))
+                using (SqliteConnection conn = _schemaConn = Connect(tmp))
                 {
                     Execute(conn, "BEGIN");
                     foreach (string batch in Regex.Split(File.ReadAllText(schemaFile), @"^[ \t]*GO[ \t]*\r?$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
@@ -110,6 +112,7 @@ namespace SqlServerStandIn
                     }
                     Execute(conn, "COMMIT");
                 }
+                _schemaConn = null;
                 File.Move(tmp, _path);
             }
             catch (Exception ex)
@@ -136,7 +139,6 @@ namespace SqlServerStandIn
             if (a.Is("SET") && b != null && b.Value.StartsWith("@"))
                 throw new TdsError(50000, 16, "Variables are not supported by the SQL Server stand-in.");
             if (a.Is("SET", "PRINT")) return null;
-            if (a.Is("CREATE", "ALTER", "DROP")) _textColumns = null;
             if (a.Is("CREATE", "ALTER") && b != null && b.Is("FUNCTION")) { CreateFunction(conn, t); return null; }
             if (a.Is("DROP") && b != null && b.Is("FUNCTION"))
             {
@@ -153,7 +155,9 @@ namespace SqlServerStandIn
             if (!a.Is("SELECT", "INSERT", "UPDATE", "DELETE", "CREATE", "ALTER", "DROP", "WITH", "TRUNCATE"))
                 throw new TdsError(156, 15, "Incorrect syntax near the keyword '" + a.Value + "'.");
             if (a.Is("TRUNCATE")) return "DELETE FROM " + SqlRewriter.Rewrite(t.Skip(2).ToList(), this, tranCount, null);
-            return SqlRewriter.Rewrite(t, this, tranCount, stringVars);
+            string sql = SqlRewriter.Rewrite(t, this, tranCount, stringVars);
+            if (a.Is("CREATE", "ALTER", "DROP")) _columns = null;
+            return sql;
         }
 
         /// <summary>
@@ -243,29 +247,73 @@ namespace SqlServerStandIn
         #endregion
 
         #region Schema facts
-        /// <summary>True when every table or view column of that name has a character type (for string '+').</summary>
-        public bool IsTextColumn(string column)
+        /// <summary>
+        /// The declared type of a column of a table or view (a computed view column gets the type of its expression,
+        /// see <see cref="SqlRewriter.ResultTypes"/>); with table null, the type every column of that name has
+        /// (nvarchar when they are of differing character types). Null when unknown.
+        /// </summary>
+        public string ColumnType(string table, string column)
         {
-            HashSet<string> set = _textColumns;
-            if (set == null)
+            Dictionary<string, string> columns;
+            string type;
+            return Columns().TryGetValue(table ?? "", out columns) && columns.TryGetValue(column, out type) ? type : null;
+        }
+
+        /// <summary>True for the name of a table or view.</summary>
+        public bool HasTable(string name)
+        {
+            return name.Length > 0 && Columns().ContainsKey(name);
+        }
+
+        /// <summary>The column types of every table and view (in creation order, so a view's computed columns can use the views before it); "" holds them by name.</summary>
+        private Dictionary<string, Dictionary<string, string>> Columns()
+        {
+            lock (_columnsLock)
             {
-                var kinds = new Dictionary<string, bool>(StringComparer.OrdinalIgnoreCase);
-                using (SqliteConnection conn = Connect())
-                using (SqliteCommand cmd = conn.CreateCommand())
+                if (_columns != null) return _columns;
+                var all = _columns = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
+                var objects = new List<string[]>();
+                SqliteConnection conn = _schemaConn ?? Connect();
+                try
                 {
-                    cmd.CommandText = "SELECT p.name, p.type FROM sqlite_master m, pragma_table_info(m.name) p WHERE m.type IN ('table', 'view')";
-                    using (SqliteDataReader r = cmd.ExecuteReader())
-                        while (r.Read())
+                    using (SqliteCommand cmd = conn.CreateCommand())
+                    {
+                        cmd.CommandText = "SELECT name, type, sql FROM sqlite_master WHERE type IN ('table', 'view') ORDER BY rowid";
+                        using (SqliteDataReader r = cmd.ExecuteReader())
+                            while (r.Read()) objects.Add(new[] { r.GetString(0), r.GetString(1), r.GetString(2) });
+                        cmd.CommandText = "SELECT name, type FROM pragma_table_info($t)";
+                        foreach (string[] o in objects)
                         {
-                            int[] args;
-                            bool text = SqlRewriter.IsTextType(SqlRewriter.ParseDecl(r.GetString(1), out args));
-                            bool seen;
-                            kinds[r.GetString(0)] = kinds.TryGetValue(r.GetString(0), out seen) ? seen && text : text;
+                            var columns = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                            cmd.Parameters.Clear();
+                            cmd.Parameters.AddWithValue("$t", o[0]);
+                            try
+                            {
+                                using (SqliteDataReader r = cmd.ExecuteReader())
+                                    while (r.Read()) columns[r.GetString(0)] = r.GetString(1).Length == 0 ? null : r.GetString(1);
+                            }
+                            catch (SqliteException) { continue; } // a view over a missing table has no columns
+                            all[o[0]] = columns;
+                            if (o[1] != "view") continue;
+                            string[] names = columns.Keys.ToArray();
+                            string[] types = SqlRewriter.ResultTypes(SqlRewriter.Tokenize(o[2]), names, this, null);
+                            for (int i = 0; i < names.Length; i++) columns[names[i]] = columns[names[i]] ?? types[i];
                         }
+                    }
                 }
-                _textColumns = set = new HashSet<string>(kinds.Where(k => k.Value).Select(k => k.Key), StringComparer.OrdinalIgnoreCase);
+                finally
+                {
+                    if (conn != _schemaConn) conn.Dispose();
+                }
+                var byName = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                foreach (KeyValuePair<string, string> c in all.Values.SelectMany(x => x))
+                {
+                    string seen;
+                    byName[c.Key] = !byName.TryGetValue(c.Key, out seen) || seen == c.Value ? c.Value : SqlRewriter.IsText(seen) && SqlRewriter.IsText(c.Value) ? "nvarchar" : null;
+                }
+                all[""] = byName;
+                return all;
             }
-            return set.Contains(column);
         }
 
         /// <summary>The declared return type of a stored function, or null.</summary>

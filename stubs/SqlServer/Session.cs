@@ -333,10 +333,13 @@ namespace SqlServerStandIn
                     for (int i = 0; i < n; i++)
                     {
                         names[i] = reader.GetName(i);
-                        // Without a declared type (an expression) this is the storage class of the first row.
+                        // Without a declared type (an expression) this is the storage class of the first row; the type is then
+                        // told by the expression's tokens, or else by the values.
                         decls[i] = reader.GetDataTypeName(i);
                         if (decls[i] == "INTEGER" || decls[i] == "REAL" || decls[i] == "TEXT" || decls[i] == "BLOB") decls[i] = null;
                     }
+                    string[] inferred = a.Is("SELECT") ? SqlRewriter.ResultTypes(SqlRewriter.Tokenize(sql), names, _catalog, textVars) : new string[n];
+                    for (int i = 0; i < n; i++) decls[i] = decls[i] ?? inferred[i];
                     var rows = new List<object[]>();
                     while (reader.Read())
                     {

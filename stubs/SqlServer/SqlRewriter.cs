@@ -10,7 +10,8 @@ namespace SqlServerStandIn
     /// <summary>
     /// Tokenizes T-SQL, splits a batch into statements and rewrites the T-SQL constructs the project uses
     /// (dbo. prefixes, N'', TOP, ISNULL, LEN, CHARINDEX, DATEDIFF, CONVERT/CAST, string +, CREATE TABLE types)
-    /// into SQLite SQL; the built-ins SQLite lacks are registered by <see cref="Functions"/>.
+    /// into SQLite SQL; the built-ins SQLite lacks are registered by <see cref="Functions"/>. It also tells the
+    /// types of expressions from their tokens (for string '+' and for the types of result columns).
     /// </summary>
     internal static class SqlRewriter
     {
@@ -30,6 +31,8 @@ namespace SqlServerStandIn
         {
             "substr", "tsql_left", "tsql_right", "ltrim", "rtrim", "trim", "upper", "lower", "replace", "char", "nchar", "space", "replicate"
         };
+        private static readonly HashSet<string> _arithmetic = new HashSet<string> { "+", "-", "*", "/", "%", "||", "&", "|" };
+        private static readonly string[] _numeric = { "bit", "tinyint", "smallint", "int", "bigint", "smallmoney", "money", "decimal", "numeric", "real", "float" };
         #endregion
 
         #region Tokenizing and splitting
@@ -267,7 +270,8 @@ namespace SqlServerStandIn
         {
             var chains = new List<int>();
             for (int i = 1; i + 1 < t.Count; i++)
-                if (t[i].IsOp("+") && IsOperandEnd(t[i - 1]) && (IsText(t, i - 1, false, catalog, vars) || IsText(t, i + 1, true, catalog, vars)))
+                if (t[i].IsOp("+") && IsOperandEnd(t[i - 1])
+                    && (IsText(TypeOf(t, OperandStart(t, i - 1), i - 1, catalog, vars)) || IsText(TypeOf(t, i + 1, OperandEnd(t, i + 1), catalog, vars))))
                     chains.Add(i);
             foreach (int p in chains)
                 for (int dir = -1; dir <= 1; dir += 2)
@@ -286,47 +290,6 @@ namespace SqlServerStandIn
         {
             return x.IsOp(")") || x.Kind == TokenKind.Number || x.Kind == TokenKind.String || x.Kind == TokenKind.Quoted
                 || (x.Kind == TokenKind.Word && (!_reserved.Contains(x.Value) || x.Is("END", "NULL")));
-        }
-
-        /// <summary>Whether the operand that ends (start=false) or begins (start=true) at index i is text.</summary>
-        private static bool IsText(List<Token> t, int i, bool start, Catalog catalog, ICollection<string> vars)
-        {
-            Token x = t[i];
-            if (x.Kind == TokenKind.String) return true;
-            if (x.Kind == TokenKind.Word && x.Value.StartsWith("@")) return vars != null && vars.Contains(x.Value.ToLowerInvariant());
-            if (start && x.Kind == TokenKind.Word && i + 1 < t.Count && t[i + 1].IsOp("(")) return IsTextCall(t, i, catalog);
-            if (start && x.IsName) { while (i + 2 < t.Count && t[i + 1].IsOp(".") && t[i + 2].IsName) i += 2; x = t[i]; }
-            if (x.IsName) return catalog != null && catalog.IsTextColumn(x.Value);
-            int open = -1, close = -1;
-            if (start && x.IsOp("(")) { open = i; close = Match(t, i); }
-            if (!start && x.IsOp(")"))
-            {
-                close = i;
-                for (int depth = 0, j = i; j >= 0; j--)
-                {
-                    if (t[j].IsOp(")")) depth++;
-                    else if (t[j].IsOp("(") && --depth == 0) { open = j; break; }
-                }
-                if (open > 0 && t[open - 1].Kind == TokenKind.Word && !_reserved.Contains(t[open - 1].Value)) return IsTextCall(t, open - 1, catalog);
-            }
-            if (open < 0) return false;
-            for (int j = open + 1, depth = 0; j < close; j++)
-            {
-                if (t[j].IsOp("(")) depth++;
-                else if (t[j].IsOp(")")) depth--;
-                else if (depth == 0 && (t[j].Kind == TokenKind.String || t[j].IsOp("||"))) return true;
-            }
-            return false;
-        }
-
-        private static bool IsTextCall(List<Token> t, int i, Catalog catalog)
-        {
-            string f = t[i].Value;
-            if (_stringFunctions.Contains(f)) return true;
-            if (f.Equals("tsql_convert", StringComparison.OrdinalIgnoreCase))
-                return i + 2 < t.Count && t[i + 2].Kind == TokenKind.String && IsTextType(t[i + 2].Value.Split('(')[0]);
-            string returns = catalog == null ? null : catalog.FunctionReturnType(f);
-            return returns != null && IsTextType(returns.Split('(')[0]);
         }
 
         /// <summary>TOP n becomes LIMIT n at the end of its SELECT (TOP n PERCENT, as in views, is dropped).</summary>
@@ -362,26 +325,277 @@ namespace SqlServerStandIn
         /// <summary>An unnamed expression in the outer SELECT list gets an empty name, as SQL Server gives it.</summary>
         private static void NameExpressions(List<Token> t)
         {
-            int s = 1;
+            List<int[]> items = SelectItems(t, 0);
+            for (int k = items.Count - 1; k >= 0; k--)
+            {
+                int a = items[k][0], b = items[k][1];
+                if (b < a) continue;
+                bool named = t[b].IsOp("*") || ExpressionEnd(t, a, b) < b || Enumerable.Range(a, b - a + 1).All(j => (j - a) % 2 == 0 ? t[j].IsName : t[j].IsOp("."));
+                if (!named) t.InsertRange(b + 1, new[] { new Token(TokenKind.Word, "AS"), new Token(TokenKind.Quoted, "") });
+            }
+        }
+
+        /// <summary>The items (first and last index) of the select list of the SELECT at index select.</summary>
+        private static List<int[]> SelectItems(List<Token> t, int select)
+        {
+            int s = select + 1;
             if (s < t.Count && t[s].Is("DISTINCT", "ALL")) s++;
-            int e = s, depth = 0;
             var items = new List<int[]>();
-            for (; e <= t.Count; e++)
+            for (int e = s, depth = 0; e <= t.Count; e++)
             {
                 bool end = e == t.Count || (depth == 0 && (t[e].IsOp(")") || t[e].Is("FROM", "INTO", "WHERE", "GROUP", "ORDER", "HAVING", "UNION", "EXCEPT", "INTERSECT", "LIMIT")));
                 if (end || (depth == 0 && t[e].IsOp(","))) { items.Add(new[] { s, e - 1 }); s = e + 1; if (end) break; continue; }
                 if (t[e].IsOp("(")) depth++;
                 if (t[e].IsOp(")")) depth--;
             }
-            for (int k = items.Count - 1; k >= 0; k--)
+            return items;
+        }
+
+        /// <summary>The last index of a select item's expression, before its alias (AS name, or a name right after an operand).</summary>
+        private static int ExpressionEnd(List<Token> t, int a, int b)
+        {
+            bool alias = b > a && (t[b].Kind == TokenKind.Quoted || t[b].Kind == TokenKind.String || (t[b].Kind == TokenKind.Word && !_reserved.Contains(t[b].Value) && !t[b].Is("END", "NULL")))
+                && (t[b - 1].Is("AS") || IsOperandEnd(t[b - 1]));
+            return !alias ? b : t[b - 1].Is("AS") ? b - 2 : b - 1;
+        }
+        #endregion
+
+        #region Types
+        /// <summary>
+        /// The declared types (see <see cref="TypeDecl"/>) of the result columns, named names, of a rewritten SELECT,
+        /// told by the tokens of its select list (null where they do not tell); a column of a '*' gets the type
+        /// its name has in the schema.
+        /// </summary>
+        public static string[] ResultTypes(List<Token> t, string[] names, Catalog catalog, ICollection<string> vars)
+        {
+            var r = new string[names.Length];
+            int select = t.FindIndex(x => x.Is("SELECT"));
+            List<int[]> items = select < 0 ? new List<int[]>() : SelectItems(t, select);
+            Predicate<int[]> star = x => x[1] >= x[0] && t[x[1]].IsOp("*") && (x[1] == x[0] || t[x[1] - 1].IsOp("."));
+            int first = items.FindIndex(star), tail = items.Count - 1 - items.FindLastIndex(star);
+            if (first < 0 && items.Count != names.Length) return r;
+            for (int k = 0; k < names.Length; k++)
             {
-                int a = items[k][0], b = items[k][1];
-                if (b < a) continue;
-                bool named = t[b].IsOp("*") || Enumerable.Range(a, b - a + 1).All(j => (j - a) % 2 == 0 ? t[j].IsName : t[j].IsOp("."));
-                if (!named && b > a && (t[b].Kind == TokenKind.Quoted || t[b].Kind == TokenKind.String || (t[b].Kind == TokenKind.Word && !_reserved.Contains(t[b].Value) && !t[b].Is("END", "NULL"))))
-                    named = t[b - 1].Is("AS") || IsOperandEnd(t[b - 1]);
-                if (!named) t.InsertRange(b + 1, new[] { new Token(TokenKind.Word, "AS"), new Token(TokenKind.Quoted, "") });
+                int item = first < 0 || k < first ? k : k >= names.Length - tail ? items.Count - (names.Length - k) : -1;
+                r[k] = item < 0 ? catalog.ColumnType(null, names[k]) : TypeOf(t, items[item][0], ExpressionEnd(t, items[item][0], items[item][1]), catalog, vars);
             }
+            return r;
+        }
+
+        /// <summary>True for a declared type of a character type.</summary>
+        public static bool IsText(string decl)
+        {
+            int[] args;
+            return decl != null && IsTextType(ParseDecl(decl, out args));
+        }
+
+        /// <summary>The declared type of the expression t[a..b] (operands joined by arithmetic operators), or null when unknown.</summary>
+        private static string TypeOf(List<Token> t, int a, int b, Catalog catalog, ICollection<string> vars)
+        {
+            var types = new List<string>();
+            var ops = new List<string>();
+            for (int i = a; i <= b; i++)
+            {
+                while (i < b && (t[i].IsOp("-") || t[i].IsOp("+") || t[i].IsOp("~"))) i++;
+                int e = OperandEnd(t, i);
+                if (e > b) return null;
+                types.Add(OperandType(t, i, e, catalog, vars));
+                if (e == b) break;
+                if (t[e + 1].Kind != TokenKind.Op || !_arithmetic.Contains(t[e + 1].Value)) return null;
+                ops.Add(t[e + 1].Value);
+                i = e + 1;
+            }
+            if (types.Count != ops.Count + 1) return null;
+            for (int pass = 0; pass < 2; pass++)
+                for (int k = 0; k < ops.Count; k++)
+                    if (pass == 1 || ops[k] == "*" || ops[k] == "/" || ops[k] == "%")
+                    {
+                        types[k] = Combine(types[k], ops[k], types[k + 1]);
+                        types.RemoveAt(k + 1);
+                        ops.RemoveAt(k--);
+                    }
+            return types[0];
+        }
+
+        /// <summary>The last index of the operand that begins at i: a parenthesis, CASE ... END, a call or a (qualified) name.</summary>
+        private static int OperandEnd(List<Token> t, int i)
+        {
+            if (t[i].IsOp("(")) return Match(t, i);
+            if (t[i].Is("CASE"))
+            {
+                for (int j = i, depth = 0; j < t.Count; j++)
+                {
+                    if (t[j].Is("CASE")) depth++;
+                    else if (t[j].Is("END") && --depth == 0) return j;
+                }
+                return t.Count - 1;
+            }
+            int e = i;
+            if (t[i].IsName) while (e + 2 < t.Count && t[e + 1].IsOp(".") && (t[e + 2].IsName || t[e + 2].IsOp("*"))) e += 2;
+            return e + 1 < t.Count && t[e + 1].IsOp("(") && IsFunctionName(t[e]) ? Match(t, e + 1) : e;
+        }
+
+        /// <summary>The first index of the operand that ends at e (see <see cref="OperandEnd"/>).</summary>
+        private static int OperandStart(List<Token> t, int e)
+        {
+            int s = e;
+            if (t[e].IsOp(")") || t[e].Is("END"))
+                for (int depth = 0; s > 0; s--)
+                {
+                    if (t[s].IsOp(")") || t[s].Is("END")) depth++;
+                    else if ((t[s].IsOp("(") || t[s].Is("CASE")) && --depth == 0) break;
+                }
+            if (t[s].IsOp("(") && s > 0 && IsFunctionName(t[s - 1])) s--;
+            if (t[s].IsName) while (s >= 2 && t[s - 1].IsOp(".") && t[s - 2].IsName) s -= 2;
+            return s;
+        }
+
+        private static bool IsFunctionName(Token x)
+        {
+            return x.IsName && !(x.Kind == TokenKind.Word && _reserved.Contains(x.Value));
+        }
+
+        /// <summary>The declared type of the operand t[i..e]: a literal, @variable, CASE, (subquery), (expression), call or column.</summary>
+        private static string OperandType(List<Token> t, int i, int e, Catalog catalog, ICollection<string> vars)
+        {
+            Token x = t[i];
+            string v = x.Value;
+            if (x.Kind == TokenKind.String) return "nvarchar";
+            if (x.Kind == TokenKind.Number)
+                return v.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? null : v.IndexOfAny(new[] { 'e', 'E' }) >= 0 ? "float"
+                    : v.IndexOf('.') < 0 ? "int" : DecimalType(Math.Max(v.Length - 1, 1), v.Length - v.IndexOf('.') - 1);
+            if (x.Kind == TokenKind.Word && v.StartsWith("@")) return vars != null && vars.Contains(v.ToLowerInvariant()) ? "nvarchar" : null;
+            if (x.IsOp("("))
+            {
+                if (i + 1 >= e || !t[i + 1].Is("SELECT")) return TypeOf(t, i + 1, e - 1, catalog, vars);
+                int[] item = SelectItems(t, i + 1)[0];
+                return TypeOf(t, item[0], ExpressionEnd(t, item[0], item[1]), catalog, vars);
+            }
+            if (x.Is("CASE"))
+            {
+                string type = null;
+                for (int j = i + 1, depth = 0, s = -1; j <= e; j++)
+                {
+                    if (s >= 0 && depth == 0 && (j == e || t[j].Is("WHEN", "ELSE")))
+                    {
+                        if (j > s + 1 || !t[s].Is("NULL"))
+                        {
+                            string branch = TypeOf(t, s, j - 1, catalog, vars);
+                            if (branch == null) return null;
+                            type = type == null ? branch : Combine(type, "case", branch);
+                        }
+                        s = -1;
+                    }
+                    if (depth == 0 && t[j].Is("THEN", "ELSE")) s = j + 1;
+                    if (t[j].IsOp("(") || t[j].Is("CASE")) depth++;
+                    else if (t[j].IsOp(")") || t[j].Is("END")) depth--;
+                }
+                return type;
+            }
+            if (!x.IsName || x.Is("NULL")) return null;
+            if (t[e].IsOp(")")) return CallType(t, t.FindIndex(i, y => y.IsOp("(")), e, catalog, vars);
+            if (catalog == null) return null;
+            string table = null;
+            for (int k = 1; e >= i + 2 && k < t.Count && table == null; k++)
+            {
+                int n = t[k - 1].Is("AS") && k > 1 ? k - 2 : k - 1;
+                if (!t[k].IsName || !string.Equals(t[k].Value, t[e - 2].Value, StringComparison.OrdinalIgnoreCase)) continue;
+                if (t[n].IsName && catalog.HasTable(t[n].Value)) table = t[n].Value;
+                else if (t[n].IsOp(")") && i < OperandStart(t, n) && t[OperandStart(t, n) + 1].Is("SELECT")) return DerivedType(t, OperandStart(t, n) + 1, t[e].Value, catalog, vars);
+            }
+            if (e >= i + 2 && table == null && catalog.HasTable(t[e - 2].Value)) table = t[e - 2].Value;
+            return (table == null ? null : catalog.ColumnType(table, t[e].Value)) ?? catalog.ColumnType(null, t[e].Value);
+        }
+
+        /// <summary>
+        /// The declared type of the column named column of the derived table (FROM (SELECT ...) alias) whose SELECT is
+        /// at select; only for a reference before it, as in the select list that reads it (so no lookup comes back to itself).
+        /// </summary>
+        private static string DerivedType(List<Token> t, int select, string column, Catalog catalog, ICollection<string> vars)
+        {
+            foreach (int[] item in SelectItems(t, select))
+                if (item[1] >= item[0] && string.Equals(t[item[1]].Value, column, StringComparison.OrdinalIgnoreCase))
+                    return TypeOf(t, item[0], ExpressionEnd(t, item[0], item[1]), catalog, vars);
+            return null;
+        }
+
+        /// <summary>The declared type of the call whose argument list is t[open..close]: a schema function's RETURNS type, or a built-in's.</summary>
+        private static string CallType(List<Token> t, int open, int close, Catalog catalog, ICollection<string> vars)
+        {
+            string f = t[open - 1].Value.ToLowerInvariant(), returns = catalog == null ? null : catalog.FunctionReturnType(f);
+            if (returns != null) return Declared(returns);
+            int a = open + 1, b = a;
+            if (a < close && t[a].Is("DISTINCT", "ALL")) a++;
+            for (int depth = 0; b < close && !(depth == 0 && t[b].IsOp(",")); b++)
+            {
+                if (t[b].IsOp("(")) depth++;
+                if (t[b].IsOp(")")) depth--;
+            }
+            string arg = TypeOf(t, a, b - 1, catalog, vars);
+            int[] args;
+            string name = ParseDecl(arg, out args);
+            switch (f)
+            {
+                case "tsql_convert": return t[a].Kind == TokenKind.String ? Declared(t[a].Value) : null;
+                case "count": case "len": case "charindex": case "year": case "month": case "day": case "datepart": case "datediff": return "int";
+                case "getdate": case "dateadd": return Declared("datetime");
+                case "newid": return Declared("uniqueidentifier");
+                case "min": case "max": case "abs": case "round": case "ifnull": case "coalesce": return arg;
+                case "sum": case "avg":
+                    if (name == "decimal" || name == "numeric") return DecimalType(38, Math.Max(args.Length > 1 ? args[1] : 0, f == "avg" ? 6 : 0));
+                    return Array.IndexOf(_numeric, name) >= 0 && Array.IndexOf(_numeric, name) <= Array.IndexOf(_numeric, "int") ? "int" : arg;
+            }
+            return _stringFunctions.Contains(f) ? "nvarchar" : null;
+        }
+
+        /// <summary>
+        /// The type of l op r ("case" joins the branches of a CASE) as SQL Server gives it: text for a '+' with text,
+        /// the numeric type of higher precedence, and for decimals SQL Server's precision and scale rules.
+        /// </summary>
+        private static string Combine(string l, string op, string r)
+        {
+            if (op == "||" || (op == "+" && (IsText(l) || IsText(r)))) return "nvarchar";
+            if (l == null || r == null) return null;
+            int[] la, ra;
+            string ln = ParseDecl(l, out la), rn = ParseDecl(r, out ra);
+            int lr = Array.IndexOf(_numeric, ln), rr = Array.IndexOf(_numeric, rn);
+            if (lr < 0 || rr < 0) return lr < 0 ? l : r;
+            if (Math.Max(lr, rr) >= Array.IndexOf(_numeric, "real")) return "float";
+            if (Math.Max(lr, rr) <= Array.IndexOf(_numeric, "bigint")) return lr >= rr ? l : r;
+            int ls, rs, lp = Precision(ln, la, out ls), rp = Precision(rn, ra, out rs), s, p;
+            if (op == "*") { p = lp + rp + 1; s = ls + rs; }
+            else if (op == "/") { s = Math.Max(6, ls + rp + 1); p = lp - ls + rs + s; }
+            else { s = Math.Max(ls, rs); p = Math.Max(lp - ls, rp - rs) + s + (op == "case" ? 0 : 1); }
+            return DecimalType(p, s);
+        }
+
+        private static int Precision(string name, int[] args, out int scale)
+        {
+            scale = name.EndsWith("money") ? 4 : args.Length > 1 ? args[1] : 0;
+            switch (name)
+            {
+                case "bit": return 1;
+                case "tinyint": return 3;
+                case "smallint": return 5;
+                case "int": case "smallmoney": return 10;
+                case "bigint": case "money": return 19;
+                default: return args.Length > 0 ? args[0] : 18;
+            }
+        }
+
+        /// <summary>decimal(p, s), precision above 38 cut as SQL Server does (keeping a scale of at least 6).</summary>
+        private static string DecimalType(int p, int s)
+        {
+            if (p > 38) { s = Math.Max(Math.Min(s, 6), s - (p - 38)); p = 38; }
+            return TypeDecl("decimal", new List<string> { p.ToString(CultureInfo.InvariantCulture), s.ToString(CultureInfo.InvariantCulture) });
+        }
+
+        /// <summary>The declared type for a T-SQL type written as text: decimal(18,4) → decimal_18_4_real.</summary>
+        private static string Declared(string type)
+        {
+            int open = type.IndexOf('(');
+            return TypeDecl(open < 0 ? type.Trim() : type.Substring(0, open).Trim(),
+                open < 0 ? new List<string>() : type.Substring(open + 1).TrimEnd(')', ' ').Split(',').Select(x => x.Trim()).ToList());
         }
         #endregion
 

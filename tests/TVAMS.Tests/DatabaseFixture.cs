@@ -1,6 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -32,9 +35,8 @@ namespace TVAMS.Tests
 
         public DatabaseFixture()
         {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "src", "Database", "TVAMS.sql")))
-                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+            string root = typeof(DatabaseFixture).Assembly.GetCustomAttributes(typeof(AssemblyMetadataAttribute), false)
+                .Cast<AssemblyMetadataAttribute>().First(a => a.Key == "RepositoryRoot").Value;
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             Port = ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -67,6 +69,15 @@ namespace TVAMS.Tests
             WriteConfig(Application.StartupPath, ConnectionString);
             DBAccess.StartDB();
             TVAMSContext.SetCurrentUser(new Credential(AdminLogin, AdminPassword));
+        }
+
+        /// <summary>
+        /// Folder of this source file: the walk up to the repository starts there, as the build output
+        /// may lie outside it (dotnet test --artifacts-path).
+        /// </summary>
+        private static string SourceFolder([CallerFilePath] string path = "")
+        {
+            return Path.GetDirectoryName(path);
         }
 
         /// <summary>
