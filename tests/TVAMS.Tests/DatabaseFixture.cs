@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -69,15 +68,6 @@ namespace TVAMS.Tests
             WriteConfig(Application.StartupPath, ConnectionString);
             DBAccess.StartDB();
             TVAMSContext.SetCurrentUser(new Credential(AdminLogin, AdminPassword));
-        }
-
-        /// <summary>
-        /// Folder of this source file: the walk up to the repository starts there, as the build output
-        /// may lie outside it (dotnet test --artifacts-path).
-        /// </summary>
-        private static string SourceFolder([CallerFilePath] string path = "")
-        {
-            return Path.GetDirectoryName(path);
         }
 
         /// <summary>
