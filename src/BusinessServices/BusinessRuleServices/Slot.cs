@@ -145,7 +145,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
         {
             string[][] table;
             SpotDT.GetSpotBySlotIDAndDate(_obj.ID.ToString(), date.ToString(), bookID.ToString(), out table);
-            return UnPackSpots(table).OrderBy(s => s.Ord).ToList();
+            return Spot.UnPack<SpotDTO>(table).OrderBy(s => s.Ord).ToList();
         }
 
         /// <summary>
@@ -155,7 +155,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
         {
             string[][] table;
             SpotDT.GetBookedSpotsInSlotByDateOrder(slotID.ToString(), date.ToString(), out table);
-            return UnPackSpots(table);
+            return Spot.UnPack<SpotDTO>(table);
         }
 
         /// <summary>
@@ -209,38 +209,6 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
             return spot;
         }
 
-        /// <summary>
-        /// Các dòng [Spot] (17 cột theo thứ tự SpotColumns) thành SpotDTO.
-        /// </summary>
-        private static IList<SpotDTO> UnPackSpots(string[][] table)
-        {
-            IList<SpotDTO> lst = new List<SpotDTO>();
-            if (table == null)
-                return lst;
-            for (int i = 0; i < table.Length; i++)
-            {
-                SpotDTO spot = new SpotDTO();
-                spot.ID = DBToVarConverter.ToGuid(table[i][0]);
-                spot.BookScheudlerID = DBToVarConverter.ToGuid(table[i][1]);
-                spot.SlotID = DBToVarConverter.ToGuid(table[i][2]);
-                spot.BookDate = DBToVarConverter.ToDateTime(table[i][3]);
-                spot.Position = DBToVarConverter.ToString(table[i][4]).Length > 0 ? table[i][4][0] : 'A';
-                spot.Ord = DBToVarConverter.ToInt16(table[i][5]);
-                spot.Note = DBToVarConverter.ToString(table[i][6]);
-                spot.Amount = DBToVarConverter.ToDecimal(table[i][7]);
-                spot.PriorityAmount = DBToVarConverter.ToDecimal(table[i][8]);
-                spot.IsBroadcast = DBToVarConverter.ToBoolean(table[i][9]);
-                spot.Status = DBToVarConverter.ToInt16(table[i][10]);
-                spot.ScheduleTime = DBToVarConverter.ToDateTime(table[i][11]);
-                spot.BroadcastTime = DBToVarConverter.ToDateTime(table[i][12]);
-                spot.Policty = DBToVarConverter.ToInt16(table[i][13]);
-                spot.Priority = DBToVarConverter.ToInt16(table[i][14]);
-                spot.Pending = DBToVarConverter.ToBoolean(table[i][15]);
-                spot.GPRP = DBToVarConverter.ToDecimal(table[i][16]);
-                lst.Add(spot);
-            }
-            return lst;
-        }
         #endregion
 
         #region BusinessObject Members

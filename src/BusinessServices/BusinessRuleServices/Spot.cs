@@ -24,7 +24,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
         /// <summary>
         /// Các dòng theo thứ tự SpotColumns (17 cột đầu); bảng null cho danh sách rỗng.
         /// </summary>
-        private static IList<T> UnPack<T>(string[][] table) where T : SpotDTO, new()
+        internal static IList<T> UnPack<T>(string[][] table) where T : SpotDTO, new()
         {
             IList<T> lst = new List<T>();
             if (table == null)
