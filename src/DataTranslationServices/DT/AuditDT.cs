@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using DataAccessServices;
-using DataTranslationServices;
 using TVAMS.PresentationServices.Forms;
 
 namespace TVAMS.DataTranslationServices.DT
@@ -13,7 +11,6 @@ namespace TVAMS.DataTranslationServices.DT
     public static class AuditDT
     {
         #region Fields
-        static DBAccess _dBProvider = DBAccess.CreateInstance();
         private const String TABLE_NAME = "[Audit]";
         private const String ID = "[ID]";
         private const String RESOURCEID = "[ResourceID]";
@@ -55,13 +52,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetAuditsByCol(AuditColumns col, String value, out String[][] table)
         {
-            String query = " SELECT * FROM " + TABLE_NAME;
-            if (col != AuditColumns.All)
-            {
-                String column = DTUtil.GetEnumName(typeof(AuditColumns), col);
-                query += " WHERE " + column + " = " + EcsField(column, value);
-            }
-            return _dBProvider.DARetrieve(query + ORDER, out table);
+            return TableDT.GetByCol(TABLE_NAME, col, value, EcsField, out table, ORDER);
         }
 
         /// <summary>
@@ -69,18 +60,17 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Insert(String[] data)
         {
-            return _dBProvider.DAQuery(" INSERT INTO " + TABLE_NAME + " (" + String.Join(", ", COLUMNS) + ") VALUES ("
-                + String.Join(", ", COLUMNS.Select((c, i) => EcsField(c, data[i]))) + ")");
+            return TableDT.Insert(TABLE_NAME, COLUMNS, EcsField, data);
         }
 
         public static bool DeleteByID(String iD)
         {
-            return _dBProvider.DAQuery(" DELETE FROM " + TABLE_NAME + " WHERE " + ID + " = " + EcsField(ID, iD));
+            return TableDT.DeleteByID(TABLE_NAME, EcsField, iD);
         }
 
         public static bool Search(IList<SearchFilter> filters, out String[][] table)
         {
-            return _dBProvider.DARetrieve(" SELECT * FROM " + TABLE_NAME + SearchFilter.ToWhereClause(filters, EcsField) + ORDER, out table);
+            return TableDT.Search(TABLE_NAME, EcsField, filters, out table, ORDER);
         }
         #endregion
     }

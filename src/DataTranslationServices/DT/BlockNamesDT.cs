@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using DataAccessServices;
-using DataTranslationServices;
 using TVAMS.PresentationServices.Forms;
 
 namespace TVAMS.DataTranslationServices.DT
@@ -13,7 +11,6 @@ namespace TVAMS.DataTranslationServices.DT
     public static class BlockNamesDT
     {
         #region Fields
-        static DBAccess _dBProvider = DBAccess.CreateInstance();
         private const String TABLE_NAME = "[BlockNames]";
         private const String ID = "[ID]";
         private const String NAME = "[Name]";
@@ -49,13 +46,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetBlockNamessByCol(BlockNamesColumns col, String value, out String[][] table)
         {
-            String query = " SELECT * FROM " + TABLE_NAME;
-            if (col != BlockNamesColumns.All)
-            {
-                String column = DTUtil.GetEnumName(typeof(BlockNamesColumns), col);
-                query += " WHERE " + column + " = " + EcsField(column, value);
-            }
-            return _dBProvider.DARetrieve(query, out table);
+            return TableDT.GetByCol(TABLE_NAME, col, value, EcsField, out table);
         }
 
         /// <summary>
@@ -63,9 +54,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Insert(String[] data)
         {
-            String query = " INSERT INTO " + TABLE_NAME + " (" + String.Join(", ", COLUMNS) + ") VALUES ("
-                + String.Join(", ", COLUMNS.Select((c, i) => EcsField(c, data[i]))) + ")";
-            return _dBProvider.DAQuery(query);
+            return TableDT.Insert(TABLE_NAME, COLUMNS, EcsField, data);
         }
 
         /// <summary>
@@ -73,10 +62,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool UpdateByID(String iD, String[] data)
         {
-            String query = " UPDATE " + TABLE_NAME + " SET "
-                + String.Join(", ", COLUMNS.Skip(1).Select((c, i) => c + " = " + EcsField(c, data[i + 1])))
-                + " WHERE " + ID + " = " + EcsField(ID, iD);
-            return _dBProvider.DAQuery(query);
+            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EcsField, iD, data);
         }
 
         /// <summary>
@@ -84,7 +70,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool DeleteByID(String iD)
         {
-            return _dBProvider.DAQuery(" DELETE FROM " + TABLE_NAME + " WHERE " + ID + " = " + EcsField(ID, iD));
+            return TableDT.DeleteByID(TABLE_NAME, EcsField, iD);
         }
 
         /// <summary>
@@ -92,7 +78,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Search(IList<SearchFilter> filters, out String[][] table)
         {
-            return _dBProvider.DARetrieve(" SELECT * FROM " + TABLE_NAME + SearchFilter.ToWhereClause(filters, EcsField), out table);
+            return TableDT.Search(TABLE_NAME, EcsField, filters, out table);
         }
         #endregion
     }

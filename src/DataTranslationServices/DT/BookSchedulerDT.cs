@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using DataAccessServices;
-using DataTranslationServices;
 using TVAMS.PresentationServices.Forms;
 
 namespace TVAMS.DataTranslationServices.DT
@@ -54,7 +52,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// Lịch book cùng các mã hiển thị (băng, kênh, hợp đồng, điều khoản, JobCode, sản phẩm, người thực hiện,
         /// khách hàng, thời lượng băng), dưới dạng bảng con để lọc theo tên cột như bảng gốc.
         /// </summary>
-        private const String SELECT_ALL = " SELECT * FROM (SELECT bs.*, t.[Code] AS TapeCode, ch.[Code] AS ChanelCode, c.[Code] AS ContractCode,"
+        private const String VIEW = "(SELECT bs.*, t.[Code] AS TapeCode, ch.[Code] AS ChanelCode, c.[Code] AS ContractCode,"
             + " cs.[Code] AS ContractSectionCode, j.[Code] AS JobCodeCode, p.[Code] AS ProductCode, u.[UserName] AS UserCode, cus.[Code] AS CustomerCode,"
             + " t.[Duration] AS TapeDuration FROM [BookScheduler] bs LEFT JOIN [Tape] t ON t.[ID] = bs.[TapeID] LEFT JOIN [Chanel] ch ON ch.[ID] = bs.[ChanelID]"
             + " LEFT JOIN [Contract] c ON c.[ID] = bs.[ContractID] LEFT JOIN [ContractSection] cs ON cs.[ID] = bs.[ContractSectionID]"
@@ -110,13 +108,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetBookSchedulersByCol(BookSchedulerColumns col, String value, out String[][] table)
         {
-            String query = SELECT_ALL;
-            if (col != BookSchedulerColumns.All)
-            {
-                String column = DTUtil.GetEnumName(typeof(BookSchedulerColumns), col);
-                query += " WHERE " + column + " = " + EcsField(column, value);
-            }
-            return _dBProvider.DARetrieve(query, out table);
+            return TableDT.GetByCol(VIEW, col, value, EcsField, out table);
         }
 
         /// <summary>
@@ -124,9 +116,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Insert(String[] data)
         {
-            String query = " INSERT INTO " + TABLE_NAME + " (" + String.Join(", ", COLUMNS) + ") VALUES ("
-                + String.Join(", ", COLUMNS.Select((c, i) => EcsField(c, data[i]))) + ")";
-            return _dBProvider.DAQuery(query);
+            return TableDT.Insert(TABLE_NAME, COLUMNS, EcsField, data);
         }
 
         /// <summary>
@@ -134,20 +124,17 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool UpdateByID(String iD, String[] data)
         {
-            String query = " UPDATE " + TABLE_NAME + " SET "
-                + String.Join(", ", COLUMNS.Skip(1).Select((c, i) => c + " = " + EcsField(c, data[i + 1])))
-                + " WHERE " + ID + " = " + EcsField(ID, iD);
-            return _dBProvider.DAQuery(query);
+            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EcsField, iD, data);
         }
 
         public static bool DeleteByID(String iD)
         {
-            return _dBProvider.DAQuery(" DELETE FROM " + TABLE_NAME + " WHERE " + ID + " = " + EcsField(ID, iD));
+            return TableDT.DeleteByID(TABLE_NAME, EcsField, iD);
         }
 
         public static bool Search(IList<SearchFilter> filters, out String[][] table)
         {
-            return _dBProvider.DARetrieve(SELECT_ALL + SearchFilter.ToWhereClause(filters, EcsField), out table);
+            return TableDT.Search(VIEW, EcsField, filters, out table);
         }
 
         /// <summary>
@@ -155,8 +142,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool SearchText(String text, out String[][] table)
         {
-            String value = EcsField(NAME, "%" + text + "%");
-            return _dBProvider.DARetrieve(SELECT_ALL + " WHERE " + CODE + " LIKE " + value + " OR " + NAME + " LIKE " + value, out table);
+            return TableDT.SearchText(VIEW, EcsField, text, out table);
         }
 
         /// <summary>

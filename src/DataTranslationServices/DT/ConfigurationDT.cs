@@ -1,6 +1,5 @@
 using System;
 using DataAccessServices;
-using DataTranslationServices;
 
 namespace TVAMS.DataTranslationServices.DT
 {
@@ -11,7 +10,6 @@ namespace TVAMS.DataTranslationServices.DT
     public static class ConfigurationDT
     {
         #region Fields
-        static DBAccess _dBProvider = DBAccess.CreateInstance();
         private const String TABLE_NAME = "[Configuration]";
         private const String ID = "[ID]";
         private const String CODE = "[Code]";
@@ -40,13 +38,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetConfigurationsByCol(ConfigurationColumns col, String value, out String[][] table)
         {
-            String query = " SELECT * FROM " + TABLE_NAME;
-            if (col != ConfigurationColumns.All)
-            {
-                String column = DTUtil.GetEnumName(typeof(ConfigurationColumns), col);
-                query += " WHERE " + column + " = " + EcsField(column, value);
-            }
-            return _dBProvider.DARetrieve(query, out table);
+            return TableDT.GetByCol(TABLE_NAME, col, value, EcsField, out table);
         }
         #endregion
     }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using DataAccessServices;
-using DataTranslationServices;
 using TVAMS.PresentationServices.Forms;
 
 namespace TVAMS.DataTranslationServices.DT
@@ -13,7 +11,6 @@ namespace TVAMS.DataTranslationServices.DT
     public static class ContractSectionDT
     {
         #region Fields
-        static DBAccess _dBProvider = DBAccess.CreateInstance();
         private const String TABLE_NAME = "[ContractSection]";
         private const String ID = "[ID]";
         private const String CODE = "[Code]";
@@ -114,13 +111,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetContractSectionsByCol(ContractSectionColumns col, String value, out String[][] table)
         {
-            String query = " SELECT * FROM " + TABLE_NAME;
-            if (col != ContractSectionColumns.All)
-            {
-                String column = DTUtil.GetEnumName(typeof(ContractSectionColumns), col);
-                query += " WHERE " + column + " = " + EcsField(column, value);
-            }
-            return _dBProvider.DARetrieve(query, out table);
+            return TableDT.GetByCol(TABLE_NAME, col, value, EcsField, out table);
         }
 
         /// <summary>
@@ -128,9 +119,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Insert(String[] data)
         {
-            String query = " INSERT INTO " + TABLE_NAME + " (" + String.Join(", ", COLUMNS) + ") VALUES ("
-                + String.Join(", ", COLUMNS.Select((c, i) => EcsField(c, data[i]))) + ")";
-            return _dBProvider.DAQuery(query);
+            return TableDT.Insert(TABLE_NAME, COLUMNS, EcsField, data);
         }
 
         /// <summary>
@@ -138,20 +127,17 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool UpdateByID(String iD, String[] data)
         {
-            String query = " UPDATE " + TABLE_NAME + " SET "
-                + String.Join(", ", COLUMNS.Skip(1).Select((c, i) => c + " = " + EcsField(c, data[i + 1])))
-                + " WHERE " + ID + " = " + EcsField(ID, iD);
-            return _dBProvider.DAQuery(query);
+            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EcsField, iD, data);
         }
 
         public static bool DeleteByID(String iD)
         {
-            return _dBProvider.DAQuery(" DELETE FROM " + TABLE_NAME + " WHERE " + ID + " = " + EcsField(ID, iD));
+            return TableDT.DeleteByID(TABLE_NAME, EcsField, iD);
         }
 
         public static bool Search(IList<SearchFilter> filters, out String[][] table)
         {
-            return _dBProvider.DARetrieve(" SELECT * FROM " + TABLE_NAME + SearchFilter.ToWhereClause(filters, EcsField), out table);
+            return TableDT.Search(TABLE_NAME, EcsField, filters, out table);
         }
 
         /// <summary>
@@ -159,10 +145,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool IsUsed(String iD)
         {
-            String[][] table;
-            String value = EcsField(ID, iD);
-            bool ok = _dBProvider.DARetrieve(" SELECT " + String.Join(" + ", USED_BY.Select(u => "(SELECT COUNT(*) FROM " + u + " = " + value + ")")), out table);
-            return !ok || table == null || table.Length == 0 || DBToVarConverter.ToInt32(table[0][0]) > 0;
+            return TableDT.IsUsed(USED_BY, EcsField, iD);
         }
         #endregion
     }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using DataAccessServices;
-using DataTranslationServices;
 using TVAMS.PresentationServices.Forms;
 
 namespace TVAMS.DataTranslationServices.DT
@@ -54,13 +52,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetGRPsByCol(GRPColumns col, String value, out String[][] table)
         {
-            String query = " SELECT * FROM " + TABLE_NAME;
-            if (col != GRPColumns.All)
-            {
-                String column = DTUtil.GetEnumName(typeof(GRPColumns), col);
-                query += " WHERE " + column + " = " + EcsField(column, value);
-            }
-            return _dBProvider.DARetrieve(query, out table);
+            return TableDT.GetByCol(TABLE_NAME, col, value, EcsField, out table);
         }
 
         /// <summary>
@@ -68,9 +60,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Insert(String[] data)
         {
-            String query = " INSERT INTO " + TABLE_NAME + " (" + String.Join(", ", COLUMNS) + ") VALUES ("
-                + String.Join(", ", COLUMNS.Select((c, i) => EcsField(c, data[i]))) + ")";
-            return _dBProvider.DAQuery(query);
+            return TableDT.Insert(TABLE_NAME, COLUMNS, EcsField, data);
         }
 
         /// <summary>
@@ -78,10 +68,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool UpdateByID(String iD, String[] data)
         {
-            String query = " UPDATE " + TABLE_NAME + " SET "
-                + String.Join(", ", COLUMNS.Skip(1).Select((c, i) => c + " = " + EcsField(c, data[i + 1])))
-                + " WHERE " + ID + " = " + EcsField(ID, iD);
-            return _dBProvider.DAQuery(query);
+            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EcsField, iD, data);
         }
 
         /// <summary>
@@ -89,7 +76,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool DeleteByID(String iD)
         {
-            return _dBProvider.DAQuery(" DELETE FROM " + TABLE_NAME + " WHERE " + ID + " = " + EcsField(ID, iD));
+            return TableDT.DeleteByID(TABLE_NAME, EcsField, iD);
         }
 
         /// <summary>
@@ -97,7 +84,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Search(IList<SearchFilter> filters, out String[][] table)
         {
-            return _dBProvider.DARetrieve(" SELECT * FROM " + TABLE_NAME + SearchFilter.ToWhereClause(filters, EcsField), out table);
+            return TableDT.Search(TABLE_NAME, EcsField, filters, out table);
         }
 
         /// <summary>

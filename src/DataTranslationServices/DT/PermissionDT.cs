@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using DataAccessServices;
-using DataTranslationServices;
 using TVAMS.PresentationServices.Forms;
 
 namespace TVAMS.DataTranslationServices.DT
@@ -49,13 +47,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetPermissionsByCol(PermissionColumns col, String value, out String[][] table)
         {
-            String query = " SELECT * FROM " + TABLE_NAME;
-            if (col != PermissionColumns.All)
-            {
-                String column = DTUtil.GetEnumName(typeof(PermissionColumns), col);
-                query += " WHERE " + column + " = " + EcsField(column, value);
-            }
-            return _dBProvider.DARetrieve(query, out table);
+            return TableDT.GetByCol(TABLE_NAME, col, value, EcsField, out table);
         }
 
         /// <summary>
@@ -63,8 +55,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Insert(String[] data)
         {
-            return _dBProvider.DAQuery(" INSERT INTO " + TABLE_NAME + " (" + String.Join(", ", COLUMNS) + ") VALUES ("
-                + String.Join(", ", COLUMNS.Select((c, i) => EcsField(c, data[i]))) + ")");
+            return TableDT.Insert(TABLE_NAME, COLUMNS, EcsField, data);
         }
 
         /// <summary>
@@ -72,19 +63,17 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool UpdateByID(String iD, String[] data)
         {
-            return _dBProvider.DAQuery(" UPDATE " + TABLE_NAME + " SET "
-                + String.Join(", ", COLUMNS.Skip(1).Select((c, i) => c + " = " + EcsField(c, data[i + 1])))
-                + " WHERE " + ID + " = " + EcsField(ID, iD));
+            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EcsField, iD, data);
         }
 
         public static bool DeleteByID(String iD)
         {
-            return _dBProvider.DAQuery(" DELETE FROM " + TABLE_NAME + " WHERE " + ID + " = " + EcsField(ID, iD));
+            return TableDT.DeleteByID(TABLE_NAME, EcsField, iD);
         }
 
         public static bool Search(IList<SearchFilter> filters, out String[][] table)
         {
-            return _dBProvider.DARetrieve(" SELECT * FROM " + TABLE_NAME + SearchFilter.ToWhereClause(filters, EcsField), out table);
+            return TableDT.Search(TABLE_NAME, EcsField, filters, out table);
         }
 
         /// <summary>

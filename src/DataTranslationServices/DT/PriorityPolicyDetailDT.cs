@@ -1,6 +1,5 @@
 using System;
 using DataAccessServices;
-using DataTranslationServices;
 
 namespace TVAMS.DataTranslationServices.DT
 {
@@ -11,7 +10,6 @@ namespace TVAMS.DataTranslationServices.DT
     public static class PriorityPolicyDetailDT
     {
         #region Fields
-        static DBAccess _dBProvider = DBAccess.CreateInstance();
         private const String TABLE_NAME = "[PriorityPolicyDetail]";
         private const String ID = "[ID]";
         private const String PRIORITYPOLICYID = "[PriorityPolicyID]";
@@ -47,13 +45,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetPriorityPolicyDetailsByCol(PriorityPolicyDetailColumns col, String value, out String[][] table)
         {
-            String query = " SELECT * FROM " + TABLE_NAME;
-            if (col != PriorityPolicyDetailColumns.All)
-            {
-                String column = DTUtil.GetEnumName(typeof(PriorityPolicyDetailColumns), col);
-                query += " WHERE " + column + " = " + EcsField(column, value);
-            }
-            return _dBProvider.DARetrieve(query, out table);
+            return TableDT.GetByCol(TABLE_NAME, col, value, EcsField, out table);
         }
         #endregion
     }

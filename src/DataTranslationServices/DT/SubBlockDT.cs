@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using DataAccessServices;
 using DataTranslationServices;
 
@@ -61,13 +60,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetSubBlocksByCol(SubBlockColumns col, String value, out String[][] table)
         {
-            String query = " SELECT * FROM " + TABLE_NAME;
-            if (col != SubBlockColumns.All)
-            {
-                String column = DTUtil.GetEnumName(typeof(SubBlockColumns), col);
-                query += " WHERE " + column + " = " + EcsField(column, value);
-            }
-            return _dBProvider.DARetrieve(query, out table);
+            return TableDT.GetByCol(TABLE_NAME, col, value, EcsField, out table);
         }
 
         /// <summary>
@@ -75,9 +68,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Insert(String[] data)
         {
-            String query = " INSERT INTO " + TABLE_NAME + " (" + String.Join(", ", COLUMNS) + ") VALUES ("
-                + String.Join(", ", COLUMNS.Select((c, i) => EcsField(c, data[i]))) + ")";
-            return _dBProvider.DAQuery(query);
+            return TableDT.Insert(TABLE_NAME, COLUMNS, EcsField, data);
         }
 
         /// <summary>
@@ -85,10 +76,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool UpdateByID(String iD, String[] data)
         {
-            String query = " UPDATE " + TABLE_NAME + " SET "
-                + String.Join(", ", COLUMNS.Skip(1).Select((c, i) => c + " = " + EcsField(c, data[i + 1])))
-                + " WHERE " + ID + " = " + EcsField(ID, iD);
-            return _dBProvider.DAQuery(query);
+            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EcsField, iD, data);
         }
 
         /// <summary>
@@ -96,7 +84,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool DeleteByID(String iD)
         {
-            return _dBProvider.DAQuery(" DELETE FROM " + TABLE_NAME + " WHERE " + ID + " = " + EcsField(ID, iD));
+            return TableDT.DeleteByID(TABLE_NAME, EcsField, iD);
         }
 
         /// <summary>
@@ -104,10 +92,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool IsUsed(String iD)
         {
-            String[][] table;
-            String value = EcsField(ID, iD);
-            bool ok = _dBProvider.DARetrieve(" SELECT " + String.Join(" + ", USED_BY.Select(u => "(SELECT COUNT(*) FROM " + u + " = " + value + ")")), out table);
-            return !ok || table == null || table.Length == 0 || DBToVarConverter.ToInt32(table[0][0]) > 0;
+            return TableDT.IsUsed(USED_BY, EcsField, iD);
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using DataAccessServices;
-using DataTranslationServices;
 
 namespace TVAMS.DataTranslationServices.DT
 {
@@ -10,7 +9,6 @@ namespace TVAMS.DataTranslationServices.DT
     public static class Tape_CustomerDT
     {
         #region Fields
-        static DBAccess _dBProvider = DBAccess.CreateInstance();
         private const String TABLE_NAME = "[Tape_Customer]";
         private const String ID = "[ID]";
         private const String TAPEID = "[TapeID]";
@@ -41,13 +39,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetTape_CustomersByCol(Tape_CustomerColumns col, String value, out String[][] table)
         {
-            String query = " SELECT * FROM " + TABLE_NAME;
-            if (col != Tape_CustomerColumns.All)
-            {
-                String column = DTUtil.GetEnumName(typeof(Tape_CustomerColumns), col);
-                query += " WHERE " + column + " = " + EcsField(column, value);
-            }
-            return _dBProvider.DARetrieve(query, out table);
+            return TableDT.GetByCol(TABLE_NAME, col, value, EcsField, out table);
         }
         #endregion
     }
