@@ -15,5 +15,13 @@ namespace DataTranslationServices
         {
             return "[" + Enum.GetName(enumType, value) + "]";
         }
+
+        /// <summary>
+        /// Text of an optional reference for a packed row: Guid.Empty is written as NULL.
+        /// </summary>
+        public static string OptionalID(Guid id)
+        {
+            return id == Guid.Empty ? null : id.ToString();
+        }
     }
 }

@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using TVAMS.BusinessServices.BusinessRuleServices;
 using TVAMS.BusinessServices.UCController;
 using TVAMS.DataTranslationServices.DataTranslationObjects;
+using TVAMS.PresentationServices.ViewObjects;
 using Xunit;
 
 namespace TVAMS.Tests
@@ -11,15 +14,34 @@ namespace TVAMS.Tests
     /// GRP import from Data/grp.xlsx: months across row 3 from L3 (Jan, then Feb), from row 6 blocks of
     /// 3 rows: GRPIMP-CS / GRPIMP-T1 / CPRP 250000 with daily GRP 1.5 + 2 + 0.5 and GPRP 1 + 0.25 in
     /// January (9 and 7 on 1 Feb), then GRPIMP-CS / GRPIMP-T9 (no such tape), then TOTAL.
+    /// Data/book.xlsx: January 2031 on TVAMS for section DKIMPBOOK, tape BHIMPBOOK: CUTIMPBOOK "AA" on Wed 15, "A" on Thu 16.
+    /// Data/infosys.xlsx: 12 Feb 2031, CUTIMPGPRP / BHIMPGPRP GRP 2.5, then CUTNONE (no such CUT).
+    /// Data/tns.xlsx: VTV3 rows T1 (12:00, 30s, C1, "1/3"), S2 (18:00, 15s, C2, "3/3"), G3 (21:00, 20s, C3, "2/2").
     /// </summary>
     [Collection("db")]
     public class ImportTests
     {
+        private static string DataFile(string name)
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", name);
+            Assert.True(File.Exists(file)); // a file that cannot be opened shows a message box
+            return file;
+        }
+
+        /// <summary>
+        /// Import(file, ref msg) of an internal import controller; returns the message.
+        /// </summary>
+        private static string Import(string ctrl, string file)
+        {
+            object[] args = { file, "" };
+            TestData.Call(Activator.CreateInstance(typeof(UCBookCtrl).Assembly.GetType("TVAMS.BusinessServices.UCController." + ctrl), true), "Import", args);
+            return (string)args[1];
+        }
+
         [Fact]
         public void GrpImportUpdatesTheMonthsRowFromThatMonthsColumnsOnly()
         {
-            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "grp.xlsx");
-            Assert.True(File.Exists(file)); // a file that cannot be opened shows a message box
+            string file = DataFile("grp.xlsx");
             DateTime month = new DateTime(2031, 1, 1);
             ContractSectionDTO section = TestData.Section("GRPIMP-CS", 0);
             TapeDTO tape = TestData.Add(new UCManageTapeCtrl(), new TapeDTO { Code = "GRPIMP-T1", Name = "Băng GRP", Duration = 30,
@@ -39,6 +61,69 @@ namespace TVAMS.Tests
             Assert.Equal(1, import.UpdatedGRP);
             Assert.Equal(0, import.NewGRP);
             Assert.Contains("Không tìm thấy băng hình: GRPIMP-T9", msg);
+        }
+
+        [Fact]
+        public void BookImportMakesTheScheduleAndBooksEachCharacterOnDaysWithASlot()
+        {
+            DateTime date = new DateTime(2031, 1, 15);
+            BookingData data = TestData.Booking(date, 0, 0, "IMPBOOK");
+            BookSchedulerDTO own = BookScheduler.GetBookSchByID(data.BookSchID);
+            string code = BookScheduler.GetCode(Customer.GetCustomerByID(Contract.GetContractByID(own.ContractID).CustomerID).Code, "12");
+
+            string msg = Import("UCImportBookCtrl", DataFile("book.xlsx"));
+            BookSchedulerDTO book = BookScheduler.GetBookSchedulerByCode(code);
+            Assert.True(book != null, msg);
+            Assert.Equal(new object[] { own.TapeID, own.ContractSectionID, new DateTime(2031, 1, 1), new DateTime(2031, 1, 31) },
+                new object[] { book.TapeID, book.ContractSectionID, book.ValidFrom, book.ValidToDate });
+            Assert.Equal(new[] { date, date }, Spot.GetSpotsOfBookSch(book.ID).Select(s => s.BookDate));
+            Assert.Contains("CUT: CUTIMPBOOK không cho phép book vào ngày 16/01/2031", msg);
+            Assert.Contains("nhập được 2 thành công, bị lỗi 1", msg);
+
+            Assert.Equal("Lịch book [" + code + "] đã tồn tại trong hệ thống, để book lại bạn vui lòng xóa lịch đang có hiện tại trong hệ thống ra",
+                Import("UCImportBookCtrl", DataFile("book.xlsx")));
+            Assert.Equal(2, Spot.GetSpotsOfBookSch(book.ID).Count);
+        }
+
+        [Fact]
+        public void SpotGprpImportUpdatesTheBookedSpotOfAGrpContract()
+        {
+            DateTime date = new DateTime(2031, 2, 12);
+            BookingData data = TestData.Booking(date, 0, 0, "IMPGPRP");
+            BookSchedulerDTO bs = BookScheduler.GetBookSchByID(data.BookSchID);
+            ContractDTO con = Contract.GetContractByID(bs.ContractID);
+            con.CType = true; // only spots of GRP contracts take ratings
+            Assert.True(new UCManageContractCtrl().Update(con));
+            TestData.Add(new UCManageGRPCtrl(), new GRPDTO { TapeID = bs.TapeID, ContractSectionID = bs.ContractSectionID, RequestGRP = 1, CPRP = 400000,
+                PurchaseGRP = 5, Note = "", BookMonth = new DateTime(2031, 2, 1) });
+            int row;
+            Assert.Null(TestData.Book(TestData.OpenBooking(data, out row), row, data, date));
+
+            string msg = Import("UCImportSpotGPRPCtrl", DataFile("infosys.xlsx"));
+            SpotDTO spot = Spot.GetSpotsOfBookSch(data.BookSchID).Single();
+            Assert.Equal(2.5m, spot.GPRP);
+            Assert.Equal(1000000m, spot.Amount);
+            Assert.Contains("Ngày 12/02/2031, cut CUTNONE, tape BHIMPGPRP: Không tìm thấy spot trong lịch book: Error", msg);
+            Assert.Contains("Tổng kết: nhập được 1 spot, không tìm thấy 1 spot, không thể cập nhật 0 spot", msg);
+        }
+
+        [Fact]
+        public void TnsReportIsReadAndComparedWithTheDaysSchedule()
+        {
+            IList<TNSReportModel> report = new UCEventLogCtrl().GetReport("TVAMS", DataFile("tns.xlsx"));
+            Assert.Equal(new[] { "T1", "S2", "G3" }, report.Select(r => r.AdCode));
+            Assert.Equal(new[] { "12:00:00", "18:00:00", "21:00:00" }, report.Select(r => r.StartTime));
+            Assert.Equal(new[] { 30, 15, 20 }, report.Select(r => r.Dur));
+            Assert.Equal(new[] { "VTV3", "C1", "Brand A", "1/3" }, new[] { report[0].TV, report[0].Campaign, report[0].BrandName, report[0].PIB });
+
+            Func<string, string, int, char, DailySchedulerOrderModel> spot = (cut, campaign, dur, pos) =>
+                new DailySchedulerOrderModel { SubBlockCode = cut, Campaign = campaign, Duration = dur, Pos = pos };
+            // First of its CUT in position 1; a second T1 finds no report row left; S2 is last as 'F' says but 30s, not 15s.
+            IList<DailySchedulerOrderModel> schedule = new List<DailySchedulerOrderModel> { spot("T1", "c1", 30, '1'), spot("T1", "C1", 30, 'A'), spot("S2", "C2", 30, 'F') };
+            TestData.Call(new UCManageDailyScheduleCtrl(), "Compare", schedule, report);
+            Assert.Equal(new[] { BROADCASTSTATUS.OK, BROADCASTSTATUS.NOTBROADCAST, BROADCASTSTATUS.WRONG_POSITION }, schedule.Select(s => s.BroadcastStatus));
+            Assert.Equal(new[] { BROADCASTSTATUS.OK, BROADCASTSTATUS.WRONG_POSITION, BROADCASTSTATUS.ADDED }, report.Select(r => r.BroadcastStatus));
+            Assert.Equal("12:00:00", schedule[0].BroadcastTime);
         }
     }
 }

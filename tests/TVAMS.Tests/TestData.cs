@@ -57,10 +57,11 @@ namespace TVAMS.Tests
         /// A CUT of 60s with one slot on date's weekday in date's month, a 15s tape of a customer, its
         /// contract section (maxBookSpot, 0 = no limit), a booking schedule on the seeded channel for the
         /// month, and when quotaPercent &gt; 0 a quota of the customer on the block (% of the CUT a day).
+        /// A fixed key (upper case) names them as a workbook does: CUT+key, BH+key (tape), DK+key (section).
         /// </summary>
-        public static BookingData Booking(DateTime date, int maxBookSpot, int quotaPercent)
+        public static BookingData Booking(DateTime date, int maxBookSpot, int quotaPercent, string key = null)
         {
-            string k = NewKey();
+            string k = key ?? NewKey();
             DateTime first = new DateTime(date.Year, date.Month, 1), last = first.AddMonths(1).AddDays(-1);
             DaySessionDTO ds = Add(new UCManageDaySessionCtrl(), new DaySessionDTO { Code = "BU" + k, Name = "Buổi " + k,
                 StartTime = first.AddHours(19), EndTime = first.AddHours(22) });

@@ -93,15 +93,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
         /// </summary>
         private static string[] Pack(BookSchedulerDTO obj)
         {
-            return new string[] { obj.ID.ToString(), obj.Code, obj.Name, obj.BookNumber.ToString(), obj.TapeID.ToString(), obj.ChanelID.ToString(), obj.ContractID.ToString(), obj.ContractSectionID.ToString(), Opt(obj.JobCodeID), Opt(obj.UserID), obj.RegisterDate.ToString(), obj.ValidFrom.ToString(), obj.ValidToDate.ToString(), obj.Status.ToString(), obj.Note, obj.SpotCount.ToString(), obj.Adjusted.ToString(), obj.PrintedCNPS.ToString(), obj.CreateTime.ToString(), obj.ModifiedTime.ToString(), obj.UserRegister, obj.GPRP.ToString() };
-        }
-
-        /// <summary>
-        /// Khóa ngoại không bắt buộc: Guid.Empty được ghi là NULL.
-        /// </summary>
-        private static string Opt(Guid id)
-        {
-            return id == Guid.Empty ? null : id.ToString();
+            return new string[] { obj.ID.ToString(), obj.Code, obj.Name, obj.BookNumber.ToString(), obj.TapeID.ToString(), obj.ChanelID.ToString(), obj.ContractID.ToString(), obj.ContractSectionID.ToString(), DTUtil.OptionalID(obj.JobCodeID), DTUtil.OptionalID(obj.UserID), obj.RegisterDate.ToString(), obj.ValidFrom.ToString(), obj.ValidToDate.ToString(), obj.Status.ToString(), obj.Note, obj.SpotCount.ToString(), obj.Adjusted.ToString(), obj.PrintedCNPS.ToString(), obj.CreateTime.ToString(), obj.ModifiedTime.ToString(), obj.UserRegister, obj.GPRP.ToString() };
         }
         #endregion
 

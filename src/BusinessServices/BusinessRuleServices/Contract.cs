@@ -73,15 +73,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
         /// </summary>
         private static string[] Pack(ContractDTO obj)
         {
-            return new string[] { obj.ID.ToString(), obj.Code, obj.Name, obj.CustomerID.ToString(), Opt(obj.EmployeeID), Opt(obj.BlockID), Opt(obj.ContractTypeID), obj.SignDate.ToString(), obj.ValidFrom.ToString(), obj.ValidTo.ToString(), obj.SignSource.ToString(), obj.Status.ToString(), obj.Content, obj.Description, obj.CType.ToString() };
-        }
-
-        /// <summary>
-        /// Khóa ngoại không bắt buộc: Guid.Empty được ghi là NULL.
-        /// </summary>
-        private static string Opt(Guid id)
-        {
-            return id == Guid.Empty ? null : id.ToString();
+            return new string[] { obj.ID.ToString(), obj.Code, obj.Name, obj.CustomerID.ToString(), DTUtil.OptionalID(obj.EmployeeID), DTUtil.OptionalID(obj.BlockID), DTUtil.OptionalID(obj.ContractTypeID), obj.SignDate.ToString(), obj.ValidFrom.ToString(), obj.ValidTo.ToString(), obj.SignSource.ToString(), obj.Status.ToString(), obj.Content, obj.Description, obj.CType.ToString() };
         }
         #endregion
 

@@ -97,15 +97,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
         /// </summary>
         private static string[] Pack(ContractSectionDTO obj)
         {
-            return new string[] { obj.ID.ToString(), obj.Code, obj.Name, obj.ContractID.ToString(), obj.Status.ToString(), obj.Discount.ToString(), obj.Currency.ToString(), obj.Value.ToString(), obj.ExcludeValue.ToString(), obj.ValidFrom.ToString(), obj.ValidTo.ToString(), obj.Type.ToString(), obj.BookPolicy.ToString(), obj.IncomePolicy.ToString(), obj.InvoicePolicy.ToString(), obj.PriorityPolicy.ToString(), obj.InvoiceDay.ToString(), obj.PaymentDay.ToString(), obj.MaxBookSpot.ToString(), obj.MaxBookValue.ToString(), obj.MaxBookPriority.ToString(), obj.MaxPriorityValue.ToString(), obj.MaxPriorityPercent.ToString(), obj.MaxGoldenValue.ToString(), obj.MaxGoldenPercent.ToString(), obj.Description, Opt(obj.ContractTypeID), obj.MaxPrioritySpot.ToString(), obj.MaxGoldenSpot.ToString(), obj.CType.ToString(), obj.RequestRating.ToString(), obj.CPRP.ToString(), obj.MaxGRP.ToString(), obj.MaxPercent.ToString(), obj.BonusDiscount.ToString(), obj.PriorityDiscount.ToString() };
-        }
-
-        /// <summary>
-        /// Khóa ngoại không bắt buộc: Guid.Empty được ghi là NULL.
-        /// </summary>
-        private static string Opt(Guid id)
-        {
-            return id == Guid.Empty ? null : id.ToString();
+            return new string[] { obj.ID.ToString(), obj.Code, obj.Name, obj.ContractID.ToString(), obj.Status.ToString(), obj.Discount.ToString(), obj.Currency.ToString(), obj.Value.ToString(), obj.ExcludeValue.ToString(), obj.ValidFrom.ToString(), obj.ValidTo.ToString(), obj.Type.ToString(), obj.BookPolicy.ToString(), obj.IncomePolicy.ToString(), obj.InvoicePolicy.ToString(), obj.PriorityPolicy.ToString(), obj.InvoiceDay.ToString(), obj.PaymentDay.ToString(), obj.MaxBookSpot.ToString(), obj.MaxBookValue.ToString(), obj.MaxBookPriority.ToString(), obj.MaxPriorityValue.ToString(), obj.MaxPriorityPercent.ToString(), obj.MaxGoldenValue.ToString(), obj.MaxGoldenPercent.ToString(), obj.Description, DTUtil.OptionalID(obj.ContractTypeID), obj.MaxPrioritySpot.ToString(), obj.MaxGoldenSpot.ToString(), obj.CType.ToString(), obj.RequestRating.ToString(), obj.CPRP.ToString(), obj.MaxGRP.ToString(), obj.MaxPercent.ToString(), obj.BonusDiscount.ToString(), obj.PriorityDiscount.ToString() };
         }
         #endregion
 

@@ -58,15 +58,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
         /// </summary>
         private static string[] Pack(ContractTypeDTO obj)
         {
-            return new string[] { obj.ID.ToString(), obj.Code, obj.Name, Ref(obj.ContractSectionID), obj.Description };
-        }
-
-        /// <summary>
-        /// Tham chiếu không bắt buộc: Guid.Empty được ghi là NULL.
-        /// </summary>
-        private static string Ref(Guid id)
-        {
-            return id == Guid.Empty ? null : id.ToString();
+            return new string[] { obj.ID.ToString(), obj.Code, obj.Name, DTUtil.OptionalID(obj.ContractSectionID), obj.Description };
         }
         #endregion
 

@@ -66,15 +66,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
         /// </summary>
         private static string[] Pack(CustomerDTO obj)
         {
-            return new string[] { obj.ID.ToString(), obj.Code, obj.Name, obj.PrintedName, obj.Address, obj.Kind.ToString(), obj.Status.ToString(), obj.Phone, obj.Fax, obj.TaxCode, obj.Description, Ref(obj.CustomerGroupID), obj.ERPCode };
-        }
-
-        /// <summary>
-        /// Tham chiếu không bắt buộc: Guid.Empty được ghi là NULL.
-        /// </summary>
-        private static string Ref(Guid id)
-        {
-            return id == Guid.Empty ? null : id.ToString();
+            return new string[] { obj.ID.ToString(), obj.Code, obj.Name, obj.PrintedName, obj.Address, obj.Kind.ToString(), obj.Status.ToString(), obj.Phone, obj.Fax, obj.TaxCode, obj.Description, DTUtil.OptionalID(obj.CustomerGroupID), obj.ERPCode };
         }
         #endregion
 

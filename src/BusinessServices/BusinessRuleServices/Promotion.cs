@@ -77,15 +77,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
         /// </summary>
         private static string[] Pack(PromotionDTO obj)
         {
-            return new string[] { obj.ID.ToString(), obj.Code, obj.Name, obj.ValidFrom.ToString(), obj.ValidTo.ToString(), Opt(obj.BlockID), Opt(obj.CustomerID), obj.Content, obj.Style.ToString(), obj.Discount.ToString(), obj.Value.ToString(), obj.PriorityDiscount.ToString(), obj.AdStyle.ToString(), Opt(obj.ContractID), Opt(obj.SectionID), Opt(obj.ProgramID) };
-        }
-
-        /// <summary>
-        /// Khóa ngoại không bắt buộc: Guid.Empty được ghi là NULL.
-        /// </summary>
-        private static string Opt(Guid id)
-        {
-            return id == Guid.Empty ? null : id.ToString();
+            return new string[] { obj.ID.ToString(), obj.Code, obj.Name, obj.ValidFrom.ToString(), obj.ValidTo.ToString(), DTUtil.OptionalID(obj.BlockID), DTUtil.OptionalID(obj.CustomerID), obj.Content, obj.Style.ToString(), obj.Discount.ToString(), obj.Value.ToString(), obj.PriorityDiscount.ToString(), obj.AdStyle.ToString(), DTUtil.OptionalID(obj.ContractID), DTUtil.OptionalID(obj.SectionID), DTUtil.OptionalID(obj.ProgramID) };
         }
         #endregion
 

@@ -79,15 +79,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
         /// </summary>
         private static string[] Pack(QuotaDTO obj)
         {
-            return new string[] { obj.ID.ToString(), obj.Code, obj.Name, Opt(obj.CustomerID), Opt(obj.BlockID), obj.StartTime.ToString(), obj.EndTime.ToString(), obj.GoldenPercent.ToString(), obj.GoldenSpot.ToString(), obj.PriorityPercent.ToString(), obj.PrioritySpot.ToString(), obj.Description, obj.Status.ToString(), obj.Discount.ToString(), obj.GoldenPercentBL.ToString(), obj.PriorityPercentBL.ToString() };
-        }
-
-        /// <summary>
-        /// Khóa ngoại không bắt buộc: Guid.Empty được ghi là NULL.
-        /// </summary>
-        private static string Opt(Guid id)
-        {
-            return id == Guid.Empty ? null : id.ToString();
+            return new string[] { obj.ID.ToString(), obj.Code, obj.Name, DTUtil.OptionalID(obj.CustomerID), DTUtil.OptionalID(obj.BlockID), obj.StartTime.ToString(), obj.EndTime.ToString(), obj.GoldenPercent.ToString(), obj.GoldenSpot.ToString(), obj.PriorityPercent.ToString(), obj.PrioritySpot.ToString(), obj.Description, obj.Status.ToString(), obj.Discount.ToString(), obj.GoldenPercentBL.ToString(), obj.PriorityPercentBL.ToString() };
         }
         #endregion
 

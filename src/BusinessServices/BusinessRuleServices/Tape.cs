@@ -74,15 +74,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
         /// </summary>
         private static string[] Pack(TapeDTO obj)
         {
-            return new string[] { obj.ID.ToString(), obj.Code, obj.Duration.ToString(), obj.Status.ToString(), obj.ValidFrom.ToString(), obj.ValidTo.ToString(), Ref(obj.ProductID), Ref(obj.AddTypeID), obj.Description, Ref(obj.CustomerID), obj.Name, obj.CustomerCode, obj.ProductCode, obj.AdTypeCode, Ref(obj.UserID), obj.UserCode, obj.Campaign, obj.ModifiedTime.ToString() };
-        }
-
-        /// <summary>
-        /// Tham chiếu không bắt buộc: Guid.Empty được ghi là NULL.
-        /// </summary>
-        private static string Ref(Guid id)
-        {
-            return id == Guid.Empty ? null : id.ToString();
+            return new string[] { obj.ID.ToString(), obj.Code, obj.Duration.ToString(), obj.Status.ToString(), obj.ValidFrom.ToString(), obj.ValidTo.ToString(), DTUtil.OptionalID(obj.ProductID), DTUtil.OptionalID(obj.AddTypeID), obj.Description, DTUtil.OptionalID(obj.CustomerID), obj.Name, obj.CustomerCode, obj.ProductCode, obj.AdTypeCode, DTUtil.OptionalID(obj.UserID), obj.UserCode, obj.Campaign, obj.ModifiedTime.ToString() };
         }
         #endregion
 
