@@ -16,7 +16,6 @@ using TVAMS.PresentationServices.Forms.NewStyle;
 using TVAMS.PresentationServices.Forms.Reports;
 using TVAMS.Launcher;
 using TVAMS.Configurations;
-using F1Configuration;
 
 namespace TVAMS
 {

@@ -10,9 +10,7 @@ using DevExpress.XtraBars.Docking;
 using DevExpress.XtraTab;
 using DevExpress.XtraEditors;
 
-using ts.Repository.Data;
 using TVAMS.DataTranslationServices.DT;
-using TVAMS.DataTranslationServices.QR;
 
 namespace TVAMS.PresentationServices.Forms
 {

@@ -3,13 +3,9 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 
-using ts.Repository.Data;
 using TVAMS.DataTranslationServices;
 using TVAMS.DataTranslationServices.DT;
-using TVAMS.DataTranslationServices.QR;
 using TVAMS.PresentationServices.Forms.UserControls;
-using TVAMS.PresentationServices.Controls;
-using TVAMS.BusinessLogicServices;
 using TVAMS.DataTranslationServices;
 using TVAMS.PresentationServices.UIController;
 

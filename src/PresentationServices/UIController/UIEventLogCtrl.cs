@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using TVAMS.BusinessServices.UCController;
 using TVAMS.PresentationServices.ViewObjects;
-using TVAMS.UTIL.Exceptions;
 
 namespace TVAMS.PresentationServices.UIController
 {

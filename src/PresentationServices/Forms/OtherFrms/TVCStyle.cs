@@ -5,11 +5,9 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraEditors;
 using System.Data.SqlClient;
 
-using TVAMS.BusinessLogicServices;
 using TVAMS.PresentationServices.Forms.DetailFrms;
 using TVAMS.PresentationServices.frms;
 using TVAMS.PresentationServices.frms.MessageFrms;
-using TVAMS.BusinessLogicServices.BO;
 
 namespace TVAMS.PresentationServices.Forms.OtherFrms
 {

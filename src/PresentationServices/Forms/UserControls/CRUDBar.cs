@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using TVAMS.BusinessServices.BusinessRuleServices;
 using TVAMS.UTIL;
-using TVAMS.GUIUtilities;
 
 namespace TVAMS.PresentationServices.Forms.UserControls
 {

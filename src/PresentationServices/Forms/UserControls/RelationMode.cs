@@ -10,10 +10,7 @@ using DevExpress.XtraBars.Docking;
 using DevExpress.XtraTab;
 using DevExpress.XtraLayout;
 
-using ts.Repository.Data;
 using TVAMS.DataTranslationServices.DT;
-using TVAMS.DataTranslationServices.QR;
-using TVAMS.BusinessLogicServices;
 using TVAMS.PresentationServices.Forms.DetailFrms;
 
 namespace TVAMS.PresentationServices.Forms.UserControls
