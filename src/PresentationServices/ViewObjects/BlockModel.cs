@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using TVAMS.BusinessServices.BusinessRuleServices;
 using TVAMS.DataTranslationServices.DataTranslationObjects;
-using TVAMS.PresentationServices.ViewObjects.ViewHelpers;
 using System.ComponentModel;
 using TVAMS.UTIL;
 

@@ -5,8 +5,6 @@ using TVAMS.PresentationServices.Constant;
 using TVAMS.BusinessServices.BusinessRuleServices;
 using TVAMS.BusinessServices.BusinessObjects;
 using TVAMS.UTIL;
-using TVAMS.Report.ReportServices;
-using TVAMS.Report.ReportController;
 
 namespace TVAMS.PresentationServices.ViewObjects
 {

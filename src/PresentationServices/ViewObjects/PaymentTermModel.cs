@@ -3,7 +3,6 @@ using System.ComponentModel;
 
 using TVAMS.BusinessServices.BusinessRuleServices;
 using TVAMS.DataTranslationServices.DataTranslationObjects;
-using TVAMS.BusinessServices.BusinessEntities;
 using TVAMS.Context;
 namespace TVAMS.PresentationServices.ViewObjects
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 
 using TVAMS.BusinessServices.BusinessRuleServices;
 using TVAMS.DataTranslationServices.DataTranslationObjects;
-using TVAMS.BusinessServices.BusinessEntities;
 
 namespace TVAMS.PresentationServices.ViewObjects
 {
