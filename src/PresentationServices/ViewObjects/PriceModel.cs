@@ -1,0 +1,81 @@
+using System;
+using TVAMS.DataTranslationServices.DataTranslationObjects;
+using TVAMS.UTIL;
+
+namespace TVAMS.PresentationServices.ViewObjects
+{
+    /// <summary>
+    /// Bảng giá trên màn hình.
+    /// </summary>
+    public class PriceModel : ObjectModel
+    {
+        [System.ComponentModel.Description("ID")]
+        public Guid ID { get; set; }
+        [System.ComponentModel.Description("Mã")]
+        public string Code { get; set; }
+        [System.ComponentModel.Description("Tên")]
+        public string Name { get; set; }
+        [System.ComponentModel.Description("Trạng thái")]
+        public short Status { get; set; }
+        [System.ComponentModel.Description("Mô tả")]
+        public string Description { get; set; }
+
+        public PriceModel()
+        {
+            ID = Guid.NewGuid();
+            Code = "";
+            Name = "";
+            Description = "";
+        }
+
+        public static PriceModel FromDTO(PriceDTO dto)
+        {
+            PriceModel model = new PriceModel();
+            model.ID = dto.ID;
+            model.Code = dto.Code;
+            model.Name = dto.Name;
+            model.Status = dto.Status;
+            model.Description = dto.Description;
+            return model;
+        }
+
+        public static PriceDTO ToDTO(PriceModel model)
+        {
+            PriceDTO dto = new PriceDTO();
+            dto.ID = model.ID;
+            dto.Code = Util.StandardString(model.Code);
+            dto.Name = model.Name;
+            dto.Status = model.Status;
+            dto.Description = model.Description;
+            return dto;
+        }
+
+        #region IHasID Members
+
+        public override Guid GetID()
+        {
+            return ID;
+        }
+
+        public override void SetID(Guid id)
+        {
+            ID = id;
+        }
+
+        #endregion
+
+        #region IHasCode Members
+
+        public override string GetCode()
+        {
+            return Code;
+        }
+
+        public override void SetCode(string code)
+        {
+            Code = code;
+        }
+
+        #endregion
+    }
+}
