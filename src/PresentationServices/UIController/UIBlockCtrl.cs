@@ -1,9 +1,6 @@
 using TVAMS.BusinessServices.UCController;
 using TVAMS.UTIL;
 using TVAMS.PresentationServices.ViewObjects;
-using TVAMS.PresentationServices.UIParameterObjects;
-using TVAMS.PresentationServices.UIView.UCManageProduct;
-using TVAMS.PresentationServices.UIView;
 
 namespace TVAMS.PresentationServices.UIController
 {

@@ -2,9 +2,6 @@ using TVAMS.PresentationServices.ViewObjects;
 using TVAMS.BusinessServices.UCController;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
-using TVAMS.PresentationServices.UIParameterObjects;
-using TVAMS.BusinessServices.ReportServices.ReportBuilders;
-using TVAMS.BusinessServices.ReportServices.ReportModels;
 using TVAMS.PresentationServices.UIController;
 
 

@@ -242,7 +242,6 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
                 return buttonEdit.EditButtonText;
             return editValue != null ? editValue.GetValue(ctrl, null) : ctrl.Text;
         }
-        #endregion
 
         /// <summary>
         /// Lays out the fields that the subclass left unplaced under the header, each with its
