@@ -308,6 +308,7 @@ namespace TVAMS.PresentationServices.Forms
                 _searchPanel.Controls.Add(search);
             }
             splitContainer_Main.Panel1Collapsed = false;
+            splitContainer_Main.SplitterDistance = 40;
         }
 
         /// <summary>
