@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using System.Xml;
 using TVAMS.BusinessServices.UCController;
 using TVAMS.DataMapper;
@@ -55,7 +54,7 @@ namespace TVAMS.PresentationServices.UIController
         public IList<KeyValuePair<string, string>> GetSearchFields()
         {
             List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
-            string file = Path.Combine(Path.Combine(Application.StartupPath, "Search"), _searchConfigFile ?? "");
+            string file = Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Search"), _searchConfigFile ?? "");
             if (_searchConfigFile == null || !File.Exists(file))
             {
                 fields.Add(new KeyValuePair<string, string>("[Code]", "Mã"));
