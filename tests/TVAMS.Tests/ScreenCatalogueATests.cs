@@ -1,0 +1,179 @@
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using TVAMS.BusinessServices.BusinessRuleServices;
+using TVAMS.BusinessServices.UCController;
+using TVAMS.DataTranslationServices.DataTranslationObjects;
+using TVAMS.PresentationServices.Forms;
+using TVAMS.PresentationServices.Forms.ListFrms;
+using TVAMS.PresentationServices.Forms.UserControls;
+using TVAMS.PresentationServices.ViewObjects;
+using Xunit;
+
+namespace TVAMS.Tests
+{
+    /// <summary>
+    /// The detail forms of day sessions, block groups, blocks, programmes, ad types, contract types,
+    /// job codes and employees, each through its list form.
+    /// </summary>
+    [Collection("db")]
+    public class ScreenCatalogueATests
+    {
+        private static T Get<T>(Form f, string field)
+        {
+            return ScreenUtil.Get<T>(f, field);
+        }
+
+        /// <summary>
+        /// Adds a row with code through list's detail form (fill sets the other fields), finds it by
+        /// QuickSearch, opens it (check looks at the loaded fields), renames it and deletes it; added
+        /// gets the new row's ID, removing runs before the delete.
+        /// </summary>
+        private static void Crud(ListObjectsFrm list, string code, Action<Form> fill, Action<Form> check, Action<Guid> added = null, Action removing = null)
+        {
+            list.Show();
+            ScreenUtil.Modal(list.Add, f =>
+            {
+                Get<TextEdit>(f, "textEdit_Code").Text = code;
+                Get<TextEdit>(f, "textEdit_Name").Text = "Thử " + code;
+                fill(f);
+                Assert.True((bool)ScreenUtil.Call(f, "Save"));
+            });
+            list.QuickSearch(code);
+            GridView grid = ScreenUtil.Get<GridView>(list, "gridView1");
+            Assert.Equal(1, grid.RowCount);
+            if (added != null)
+                added((Guid)grid.GetRowCellValue(0, "ID"));
+            grid.FocusedRowHandle = 0;
+            ScreenUtil.Modal(list.Edit, f =>
+            {
+                check(f);
+                Get<TextEdit>(f, "textEdit_Name").Text = "Sửa " + code;
+                Assert.True((bool)ScreenUtil.Call(f, "Save"));
+            });
+            Assert.Equal("Sửa " + code, grid.GetRowCellValue(0, "Name"));
+            if (removing != null)
+                removing();
+            ScreenUtil.Modal(list.Delete, f => f.DialogResult = DialogResult.Yes);
+            Assert.Equal(0, grid.RowCount);
+            list.Close();
+        }
+
+        private static DaySessionDTO DaySession(string k)
+        {
+            return TestData.Add(new UCManageDaySessionCtrl(), new DaySessionDTO { Code = "BU" + k, Name = "Buổi " + k });
+        }
+
+        private static BlockGroupDTO BlockGroup(string k)
+        {
+            return TestData.Add(new UCManageBlockGroupCtrl(), new BlockGroupDTO { Code = "NB" + k, Name = "Nhóm " + k, Status = 1 });
+        }
+
+        [Fact]
+        public void DaySessionAddSearchEditDelete()
+        {
+            DateTime start = new DateTime(1900, 1, 1, 19, 30, 0);
+            Crud(new DaySessionListFrm(), "BU" + TestData.NewKey(), f =>
+            {
+                Get<DateEdit>(f, "dateEdit_StartTime").DateTime = start;
+                Get<SpinEdit>(f, "spinEdit_Discount").Value = 5;
+            }, f =>
+            {
+                Assert.Equal(start, Get<DateEdit>(f, "dateEdit_StartTime").DateTime);
+                Assert.Equal(5, Get<SpinEdit>(f, "spinEdit_Discount").Value);
+            });
+        }
+
+        [Fact]
+        public void BlockGroupAddSearchEditDelete()
+        {
+            Crud(new BlockGroupListFrm(), "NB" + TestData.NewKey(), f => Get<ComboBoxEdit>(f, "comboBoxEdit_Status").SelectedIndex = 0,
+                f => Assert.Equal(BlockGroupModel.GetStatusDictionary()[0], Get<ComboBoxEdit>(f, "comboBoxEdit_Status").Text));
+        }
+
+        [Fact]
+        public void BlockAddSearchEditDeleteShowsSubBlocks()
+        {
+            string k = TestData.NewKey();
+            DaySessionDTO ds = DaySession(k);
+            BlockGroupDTO bg = BlockGroup(k);
+            SubBlockDTO sub = null;
+            SlotDTO slot = null;
+            BlockNamesDTO names = null;
+            Crud(new BlockListFrm(), "BL" + k, f =>
+            {
+                Get<ButtonEditUserCtrl>(f, "buttonEditUserCtrl_DaySession").EditButtonText = ds.Code;
+                Get<ButtonEditUserCtrl>(f, "buttonEditUserCtrl_BlockGroup").EditButtonText = bg.Code;
+                Get<SpinEdit>(f, "spinEdit_MaxBookDuration").Value = 600;
+                Get<ComboBoxEdit>(f, "comboBoxEdit_Status").SelectedIndex = 1;
+            }, f =>
+            {
+                Assert.Equal(ObjectModel.ToCode(ds.Code, ds.Name), Get<ButtonEditUserCtrl>(f, "buttonEditUserCtrl_DaySession").EditButtonText);
+                Assert.Equal(BlockModel.GetStatusDictionary()[1], Get<ComboBoxEdit>(f, "comboBoxEdit_Status").Text);
+                Assert.Equal(1, Get<GridView>(f, "gridView_SubBlocks").RowCount);
+                Assert.Equal(sub.Name, Get<GridView>(f, "gridView_SubBlocks").GetRowCellValue(0, "Name"));
+                Assert.Equal(1, Get<GridView>(f, "gridView_Slots").RowCount);
+                Assert.Equal(names.Name, Get<GridView>(f, "gridView_Names").GetRowCellValue(0, "Name"));
+            }, id =>
+            {
+                sub = new SubBlockDTO { Name = "CUT" + k, PrintedName = "CUT " + k, BlockID = id, MaxDuration = 60, StartDate = DateTime.Today, EndDate = DateTime.Today };
+                Assert.True(new SubBlock(sub).Save());
+                PriceDTO price = TestData.Add(new UCManagePriceCtrl(), new PriceDTO { Code = "BG" + k, Name = "Bảng giá " + k });
+                slot = TestData.Add(new UCManageSlotCtrl(), new SlotDTO { SubBlockID = sub.ID, PriceID = price.ID, StartDate = DateTime.Today, EndDate = DateTime.Today, IssueDate = DateTime.Today });
+                names = TestData.Add(new UCManageBlockNamesCtrl(), new BlockNamesDTO { Name = "Tên " + k, Description = "", BlockID = id, StartDate = DateTime.Today, EndDate = DateTime.Today });
+            }, () =>
+            {
+                string errs = "";
+                Assert.True(new UCManageSlotCtrl().Delete(slot.ID) && SubBlock.DeleteByID(sub.ID, ref errs) && new UCManageBlockNamesCtrl().Delete(names.ID));
+            });
+        }
+
+        [Fact]
+        public void ProgramAddSearchEditDelete()
+        {
+            string k = TestData.NewKey();
+            BlockDTO block = TestData.Add(new UCManageBlockCtrl(), new BlockDTO { Code = "BL" + k, Name = "Block " + k, DaySessionID = DaySession(k).ID,
+                BlockGroupID = BlockGroup(k).ID, MaxBookDuration = 600, ValidFrom = DateTime.Today, ValidTo = DateTime.Today });
+            Crud(new ProgramListFrm(), "CT" + k, f =>
+            {
+                Get<ButtonEditUserCtrl>(f, "buttonEditUserCtrl_Block").EditButtonText = block.Code;
+                Get<CheckEdit[]>(f, "checkEdit_Days")[6].Checked = true;
+            }, f =>
+            {
+                Assert.Equal(ObjectModel.ToCode(block.Code, block.Name), Get<ButtonEditUserCtrl>(f, "buttonEditUserCtrl_Block").EditButtonText);
+                Assert.True(Get<CheckEdit[]>(f, "checkEdit_Days")[6].Checked);
+                Assert.False(Get<CheckEdit[]>(f, "checkEdit_Days")[0].Checked);
+            });
+        }
+
+        [Fact]
+        public void AdTypeAddSearchEditDelete()
+        {
+            Crud(new AdTypeListFrm(), "HT" + TestData.NewKey(), f => Get<SpinEdit>(f, "spinEdit_Style").Value = 3,
+                f => Assert.Equal(3, Get<SpinEdit>(f, "spinEdit_Style").Value));
+        }
+
+        [Fact]
+        public void ContractTypeAddSearchEditDelete()
+        {
+            ContractSectionDTO cs = TestData.Section("DK" + TestData.NewKey(), 0);
+            Crud(new ContractTypeListFrm(), "LH" + TestData.NewKey(), f => Get<ButtonEditUserCtrl>(f, "buttonEditUserCtrl_ContractSection").EditButtonText = cs.Code,
+                f => Assert.Equal(ObjectModel.ToCode(cs.Code, cs.Name), Get<ButtonEditUserCtrl>(f, "buttonEditUserCtrl_ContractSection").EditButtonText));
+        }
+
+        [Fact]
+        public void JobCodeAddSearchEditDelete()
+        {
+            Crud(new JobCodeListFrm(), "JC" + TestData.NewKey(), f => Get<MemoEdit>(f, "memoEdit_Description").Text = "Mô tả",
+                f => Assert.Equal("Mô tả", Get<MemoEdit>(f, "memoEdit_Description").Text));
+        }
+
+        [Fact]
+        public void EmployeeAddSearchEditDelete()
+        {
+            Crud(new EmployeeListFrm(), "NV" + TestData.NewKey(), f => Get<TextEdit>(f, "textEdit_Phone").Text = "0901234567",
+                f => Assert.Equal("0901234567", Get<TextEdit>(f, "textEdit_Phone").Text));
+        }
+    }
+}
