@@ -70,7 +70,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             this.gridView_Names = NewGrid("Tên block", typeof(BlockNamesModel));
             this.Controls.Add(this.tabControl1);
             this.tabControl1.BringToFront();
-            this.ClientSize = new Size(620, 690);
+            this.ClientSize = new Size(620, 720);
             this.Text = "Chi tiết block";
         }
 
