@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using BusinessObjects.BusinessRules;
 using DataAccessServices;
 using DataTranslationServices;
@@ -127,6 +128,14 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
             PriceDT.SearchText(code, out table);
             IList<PriceDTO> lst = UnPack(table);
             return lst.Count == 1 ? lst[0] : null;
+        }
+
+        /// <summary>
+        /// Mức giá của bảng giá priceID theo hình thức quảng cáo và slot.
+        /// </summary>
+        public static DataTable GetPriceDetails(Guid priceID)
+        {
+            return PriceDetailDT.GetPricesOfPrice(priceID.ToString());
         }
 
         /// <summary>

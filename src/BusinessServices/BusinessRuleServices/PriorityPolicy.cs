@@ -130,6 +130,25 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
         }
 
         /// <summary>
+        /// Các mức giá ưu tiên theo vị trí của chính sách policyID.
+        /// </summary>
+        public static IList<PriorityPolicyDetailDTO> GetDetails(Guid policyID)
+        {
+            string[][] table;
+            PriorityPolicyDetailDT.GetPriorityPolicyDetailsByCol(PriorityPolicyDetailColumns.PriorityPolicyID, policyID.ToString(), out table);
+            IList<PriorityPolicyDetailDTO> lst = new List<PriorityPolicyDetailDTO>();
+            foreach (string[] row in table ?? new string[0][])
+            {
+                string spotPos = DBToVarConverter.ToString(row[3]);
+                lst.Add(new PriorityPolicyDetailDTO { ID = DBToVarConverter.ToGuid(row[0]), PriorityPolicyID = DBToVarConverter.ToGuid(row[1]),
+                    Name = DBToVarConverter.ToString(row[2]), SpotPos = spotPos.Length > 0 ? spotPos[0] : ' ', Unit = DBToVarConverter.ToInt32(row[4]),
+                    PolicyType = DBToVarConverter.ToInt16(row[5]), AddedPercent = DBToVarConverter.ToDecimal(row[6]),
+                    AddedValue = DBToVarConverter.ToDecimal(row[7]), Description = DBToVarConverter.ToString(row[8]) });
+            }
+            return lst;
+        }
+
+        /// <summary>
         /// Giá ưu tiên ở vị trí pos theo chính sách policyID, cho spot có mức giá priceLevel và giá spotPrice:
         /// PolicyType 0 là AddedPercent × mức giá chỉ định (Unit), 1 là AddedPercent × priceLevel, 2 là
         /// AddedPercent × spotPrice, 3 là AddedValue; 0 khi chính sách không có vị trí này.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using TVAMS.DataTranslationServices.DataTranslationObjects;
 using TVAMS.PresentationServices.Forms;
 using TVAMS.BusinessServices.BusinessRuleServices;
@@ -102,6 +103,14 @@ namespace TVAMS.BusinessServices.UCController
         public override IList<ObjectDTO> Search(IList<SearchFilter> filters)
         {
             return Price.Search(filters);
+        }
+
+        /// <summary>
+        /// Mức giá của bảng giá theo hình thức quảng cáo và slot
+        /// </summary>
+        public DataTable GetPriceDetails(Guid priceID)
+        {
+            return Price.GetPriceDetails(priceID);
         }
 
         public override Type GetDTOType()

@@ -104,6 +104,14 @@ namespace TVAMS.BusinessServices.UCController
             return PriorityPolicy.Search(filters);
         }
 
+        /// <summary>
+        /// Các mức giá ưu tiên theo vị trí của chính sách
+        /// </summary>
+        public IList<PriorityPolicyDetailDTO> GetDetails(Guid policyID)
+        {
+            return PriorityPolicy.GetDetails(policyID);
+        }
+
         public override Type GetDTOType()
         {
             return typeof(PriorityPolicyDTO);

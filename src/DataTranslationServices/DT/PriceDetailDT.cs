@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using DataAccessServices;
 
 namespace TVAMS.DataTranslationServices.DT
@@ -46,6 +47,23 @@ namespace TVAMS.DataTranslationServices.DT
                 + " WHERE ap.[PriceID] = " + EcsField(ID, priceID) + " AND ap.[AdTypeID] = " + EcsField(ID, adTypeID)
                 + " AND pd." + MINDUR + " < " + EcsField(MINDUR, duration) + " AND pd." + MAXDUR + " >= " + EcsField(MAXDUR, duration);
             return _dBProvider.DARetrieve(query, out table);
+        }
+
+        /// <summary>
+        /// Mức giá của bảng giá priceID theo hình thức quảng cáo và slot dùng bảng giá (như BangGiaPS), cột có tên tiếng Việt.
+        /// </summary>
+        public static DataTable GetPricesOfPrice(String priceID)
+        {
+            String query = " SELECT a.[Code] AS [Hình thức quảng cáo], pd." + MINDUR + " AS [Từ (giây)], pd." + MAXDUR + " AS [Đến (giây)],"
+                + " pd." + UNIT + " AS [Đơn giá], pd." + AMOUNT + " AS [Giá trị],"
+                + " CASE WHEN pd." + PRICETYPE + " = 0 THEN N'Bằng đơn giá' ELSE N'Qui tắc tam xuất' END AS [Cách tính],"
+                + " sb.[Name] AS [Mã giờ quảng cáo], dbo.mySmallIntWeekDay(sl.[WeekDay]) AS [Thứ], sl.[StartDate] AS [Áp dụng từ], sl.[EndDate] AS [Áp dụng đến]"
+                + " FROM [AdType_Price] ap INNER JOIN [AdType] a ON a.[ID] = ap.[AdTypeID] INNER JOIN " + TABLE_NAME + " pd ON pd." + ADTYPE_PRICEID + " = ap.[ID]"
+                + " LEFT JOIN [Slot] sl ON sl.[PriceID] = ap.[PriceID] LEFT JOIN [SubBlock] sb ON sb.[ID] = sl.[SubBlockID]"
+                + " WHERE ap.[PriceID] = " + EcsField(ID, priceID) + " ORDER BY a.[Code], pd." + MINDUR + ", sb.[Name], sl.[WeekDay]";
+            DataSet result;
+            _dBProvider.ExecuteQuery(query, out result);
+            return result.Tables[0];
         }
         #endregion
     }

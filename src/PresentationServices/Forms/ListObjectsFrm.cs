@@ -186,15 +186,21 @@ namespace TVAMS.PresentationServices.Forms
         private void ListObjectsFrm_Load(object sender, EventArgs e)
         {
             if (gridView1.Columns.Count == 0)
-            {
-                foreach (PropertyInfo property in _uICtrl.ObjType.GetProperties())
-                {
-                    DescriptionAttribute caption = (DescriptionAttribute)Attribute.GetCustomAttribute(property, typeof(DescriptionAttribute));
-                    if (caption != null)
-                        gridView1.Columns.Add(new GridColumn { FieldName = property.Name, Caption = caption.Description, Visible = property.PropertyType != typeof(Guid) });
-                }
-            }
+                AddColumns(gridView1, _uICtrl.ObjType);
             BindData();
+        }
+
+        /// <summary>
+        /// A column per property of type that has a Description (its caption); Guid ones hidden.
+        /// </summary>
+        public static void AddColumns(GridView view, Type type)
+        {
+            foreach (PropertyInfo property in type.GetProperties())
+            {
+                DescriptionAttribute caption = (DescriptionAttribute)Attribute.GetCustomAttribute(property, typeof(DescriptionAttribute));
+                if (caption != null)
+                    view.Columns.Add(new GridColumn { FieldName = property.Name, Caption = caption.Description, Visible = property.PropertyType != typeof(Guid) });
+            }
         }
         #endregion
 
