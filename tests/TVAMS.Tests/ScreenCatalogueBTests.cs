@@ -6,6 +6,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using TVAMS.BusinessServices.UCController;
 using TVAMS.DataTranslationServices.DataTranslationObjects;
 using TVAMS.PresentationServices.Forms;
+using TVAMS.PresentationServices.Forms.DetailFrms;
 using TVAMS.PresentationServices.Forms.ListFrms;
 using TVAMS.PresentationServices.Forms.UserControls;
 using TVAMS.PresentationServices.ViewObjects;
@@ -35,7 +36,8 @@ namespace TVAMS.Tests
                 Assert.Equal(adType.Code, prices.GetRowCellValue(0, "Hình thức quảng cáo"));
                 Assert.Equal(5000m, Convert.ToDecimal(prices.GetRowCellValue(0, "Giá trị")));
                 Assert.Equal("Thứ 2", prices.GetRowCellValue(0, "Thứ"));
-            }, null, id =>
+            }, grid => ScreenUtil.Modal(() => new PriceFrm().Display((string)grid.GetRowCellValue(0, "Code")),
+                f => Assert.Equal("Sửa", ScreenUtil.Get<TextEdit>(f, "textEdit_Name").Text)), id =>
             {
                 Sql("DELETE FROM [Slot] WHERE [ID] = '" + slot + "'");
                 Sql("DELETE FROM [PriceDetail] WHERE [AdType_PriceID] = '" + adTypePrice + "'");

@@ -34,7 +34,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             this.gridView_Prices.OptionsBehavior.Editable = false;
             this.Controls.Add(this.gridControl_Prices);
             this.gridControl_Prices.BringToFront();
-            this.ClientSize = new Size(760, 520);
+            this.ClientSize = new Size(760, 440);
             this.Text = "Chi tiết bảng giá";
             this.Info = "bảng giá";
         }

@@ -36,7 +36,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             ListObjectsFrm.AddColumns(this.gridView_Details, typeof(PriorityPolicyDetailModel));
             this.Controls.Add(this.gridControl_Details);
             this.gridControl_Details.BringToFront();
-            this.ClientSize = new Size(640, 500);
+            this.ClientSize = new Size(640, 420);
             this.Text = "Chi tiết bảng giá ưu tiên";
             this.Info = "bảng giá ưu tiên";
         }
