@@ -458,5 +458,13 @@ namespace DataAccessServices
         {
             _dataProvider.ExcuteQuery(strSQL, out Result, listChanel);
         }
+
+        /// <summary>
+        /// Runs a query whose values are the parameters, on this database or on each of listChanel.
+        /// </summary>
+        public void ExecuteQuery(string strSQL, IDictionary<string, object> parameters, out DataSet Result, IList<string> listChanel = null)
+        {
+            _dataProvider.ExcuteQuery(strSQL, parameters, out Result, listChanel);
+        }
     }
 }

@@ -63,6 +63,12 @@ namespace DataAccessServices
         /// results into one DataSet.
         /// </summary>
         public abstract void ExcuteQuery(string query, out DataSet result, IList<string> connectionStrings);
+
+        /// <summary>
+        /// Runs a query whose values are the parameters (name with its @) on the shared
+        /// connection, or on each database of connectionStrings, merged, when it is given.
+        /// </summary>
+        public abstract void ExcuteQuery(string query, IDictionary<string, object> parameters, out DataSet result, IList<string> connectionStrings);
         #endregion
 
         #region Transactions

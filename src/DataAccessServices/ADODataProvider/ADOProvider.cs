@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
@@ -136,6 +137,26 @@ namespace DataAccessServices.ADODataProvider
                 using (SqlDataAdapter adapter = new SqlDataAdapter(query, connection))
                     adapter.Fill(part);
                 result.Merge(part);
+            }
+        }
+
+        public override void ExcuteQuery(string query, IDictionary<string, object> parameters, out DataSet result, IList<string> connectionStrings)
+        {
+            result = new DataSet();
+            foreach (string connectionString in connectionStrings ?? new string[] { null })
+            {
+                SqlConnection connection = connectionString == null ? null : new SqlConnection(connectionString);
+                using (SqlCommand cmd = connection == null ? CreateCommand(query) : new SqlCommand(query, connection))
+                using (SqlDataAdapter adapter = new SqlDataAdapter(cmd))
+                {
+                    foreach (KeyValuePair<string, object> parameter in parameters)
+                        cmd.Parameters.AddWithValue(parameter.Key, parameter.Value ?? DBNull.Value);
+                    DataSet part = new DataSet();
+                    adapter.Fill(part);
+                    result.Merge(part);
+                }
+                if (connection != null)
+                    connection.Dispose();
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using DataAccessServices;
 
@@ -60,9 +61,9 @@ namespace TVAMS.DataTranslationServices.DT
                 + " sb.[Name] AS [Mã giờ quảng cáo], dbo.mySmallIntWeekDay(sl.[WeekDay]) AS [Thứ], sl.[StartDate] AS [Áp dụng từ], sl.[EndDate] AS [Áp dụng đến]"
                 + " FROM [AdType_Price] ap INNER JOIN [AdType] a ON a.[ID] = ap.[AdTypeID] INNER JOIN " + TABLE_NAME + " pd ON pd." + ADTYPE_PRICEID + " = ap.[ID]"
                 + " LEFT JOIN [Slot] sl ON sl.[PriceID] = ap.[PriceID] LEFT JOIN [SubBlock] sb ON sb.[ID] = sl.[SubBlockID]"
-                + " WHERE ap.[PriceID] = " + EcsField(ID, priceID) + " ORDER BY a.[Code], pd." + MINDUR + ", sb.[Name], sl.[WeekDay]";
+                + " WHERE ap.[PriceID] = @PriceID ORDER BY a.[Code], pd." + MINDUR + ", sb.[Name], sl.[WeekDay]";
             DataSet result;
-            _dBProvider.ExecuteQuery(query, out result);
+            _dBProvider.ExecuteQuery(query, new Dictionary<string, object> { { "@PriceID", new Guid(priceID) } }, out result);
             return result.Tables[0];
         }
         #endregion
