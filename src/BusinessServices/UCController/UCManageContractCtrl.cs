@@ -104,6 +104,40 @@ namespace TVAMS.BusinessServices.UCController
         }
 
         /// <summary>
+        /// Các đợt thanh toán của điều khoản sectionID.
+        /// </summary>
+        public IList<PaymentTermDTO> GetPaymentTerms(Guid sectionID)
+        {
+            return PaymentTerm.GetPaymentTermBySectionID(sectionID);
+        }
+
+        /// <summary>
+        /// Thêm hoặc cập nhật các điều khoản của hợp đồng, rồi các đợt thanh toán của chúng; dừng ở lỗi đầu tiên.
+        /// </summary>
+        public bool SaveSections(IList<ContractSectionDTO> sections, IList<PaymentTermDTO> terms)
+        {
+            foreach (ContractSectionDTO dto in sections)
+            {
+                ContractSection bo = new ContractSection(dto);
+                if (!(ContractSection.GetContractSectionByID(dto.ID) == null ? bo.Save() : bo.Update()))
+                {
+                    _validationErrors = bo.ValidationErrors;
+                    return false;
+                }
+            }
+            foreach (PaymentTermDTO dto in terms)
+            {
+                PaymentTerm bo = new PaymentTerm(dto);
+                if (!(PaymentTerm.GetPaymentTermByID(dto.ID) == null ? bo.Save() : bo.Update()))
+                {
+                    _validationErrors = bo.ValidationErrors.Count > 0 ? bo.ValidationErrors : new List<string> { "Lưu đợt thanh toán không thành công" };
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
         /// "mã - tên" của hợp đồng mà txt chỉ tới; "" khi không tìm thấy.
         /// </summary>
         public override string GetFullCode(string txt)

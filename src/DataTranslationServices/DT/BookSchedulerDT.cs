@@ -44,17 +44,18 @@ namespace TVAMS.DataTranslationServices.DT
         private const String USERCODE = "[UserCode]";
         private const String CUSTOMERCODE = "[CustomerCode]";
         private const String TAPEDURATION = "[TapeDuration]";
+        private const String ADSTYLE = "[AdStyle]";
         /// <summary>
         /// Các cột theo thứ tự BookSchedulerColumns, cũng là thứ tự của mảng dữ liệu Insert/UpdateByID.
         /// </summary>
         private static readonly String[] COLUMNS = { ID, CODE, NAME, BOOKNUMBER, TAPEID, CHANELID, CONTRACTID, CONTRACTSECTIONID, JOBCODEID, USERID, REGISTERDATE, VALIDFROM, VALIDTODATE, STATUS, NOTE, SPOTCOUNT, ADJUSTED, PRINTEDCNPS, CREATETIME, MODIFIEDTIME, USERREGISTER, GPRP };
         /// <summary>
         /// Lịch book cùng các mã hiển thị (băng, kênh, hợp đồng, điều khoản, JobCode, sản phẩm, người thực hiện,
-        /// khách hàng, thời lượng băng), dưới dạng bảng con để lọc theo tên cột như bảng gốc.
+        /// khách hàng, thời lượng băng, kiểu hình thức quảng cáo của băng), dưới dạng bảng con để lọc theo tên cột như bảng gốc.
         /// </summary>
         private const String VIEW = "(SELECT bs.*, t.[Code] AS TapeCode, ch.[Code] AS ChanelCode, c.[Code] AS ContractCode,"
             + " cs.[Code] AS ContractSectionCode, j.[Code] AS JobCodeCode, p.[Code] AS ProductCode, u.[UserName] AS UserCode, cus.[Code] AS CustomerCode,"
-            + " t.[Duration] AS TapeDuration FROM [BookScheduler] bs LEFT JOIN [Tape] t ON t.[ID] = bs.[TapeID] LEFT JOIN [Chanel] ch ON ch.[ID] = bs.[ChanelID]"
+            + " t.[Duration] AS TapeDuration, a.[Style] AS AdStyle FROM [BookScheduler] bs LEFT JOIN [Tape] t ON t.[ID] = bs.[TapeID] LEFT JOIN [AdType] a ON a.[ID] = t.[AddTypeID] LEFT JOIN [Chanel] ch ON ch.[ID] = bs.[ChanelID]"
             + " LEFT JOIN [Contract] c ON c.[ID] = bs.[ContractID] LEFT JOIN [ContractSection] cs ON cs.[ID] = bs.[ContractSectionID]"
             + " LEFT JOIN [JobCode] j ON j.[ID] = bs.[JobCodeID] LEFT JOIN [Product] p ON p.[ID] = t.[ProductID] LEFT JOIN [AppUser] u ON u.[ID] = bs.[UserID]"
             + " LEFT JOIN [Customer] cus ON cus.[ID] = c.[CustomerID]) v";
@@ -99,6 +100,7 @@ namespace TVAMS.DataTranslationServices.DT
                 case USERCODE: return DBVar.EscByVarType(value, DBVar.Type.DBString, DBVar.DBNull.NotAble);
                 case CUSTOMERCODE: return DBVar.EscByVarType(value, DBVar.Type.DBString, DBVar.DBNull.NotAble);
                 case TAPEDURATION: return DBVar.EscByVarType(value, DBVar.Type.DBInt32, DBVar.DBNull.NotAble);
+                case ADSTYLE: return DBVar.EscByVarType(value, DBVar.Type.DBInt32, DBVar.DBNull.NotAble);
             }
             return null;
         }

@@ -364,7 +364,7 @@ namespace TVAMS.PresentationServices.ViewObjects
 
             JobCodeDTO job = JobCode.GetJobCodeByID(dto.JobCodeID);
             if (job != null)
-                ret.JobCodeCode = ObjectModel.ToCode(job.Name, job.Code);
+                ret.JobCodeCode = ObjectModel.ToCode(job.Code, job.Name);
 
             ret.SpotCount = dto.SpotCount;
             ret.Adjusted = dto.Adjusted;
