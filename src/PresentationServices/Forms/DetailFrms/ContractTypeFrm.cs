@@ -20,6 +20,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             this.textEdit_Code = new TextEdit();
             this.textEdit_Name = new TextEdit();
             this.buttonEditUserCtrl_ContractSection = new ButtonEditUserCtrl();
+            this.buttonEditUserCtrl_ContractSection.ListFrm = new TVAMS.PresentationServices.Forms.ListFrms.ContractSectionListFrm();
             this.memoEdit_Description = new MemoEdit();
             this.memoEdit_Description.Height = 40;
             this.Text = "Chi tiết loại hợp đồng";
