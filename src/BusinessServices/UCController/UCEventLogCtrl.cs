@@ -16,5 +16,13 @@ namespace TVAMS.BusinessServices.UCController
         {
             return TNSReport.GetList(filePath, chanelCode);
         }
+
+        /// <summary>
+        /// Các dòng của tệp eventlog filePath.
+        /// </summary>
+        public IList<EventlogModel> GetEventlog(string filePath)
+        {
+            return EventlogReport.GetList(filePath);
+        }
     }
 }

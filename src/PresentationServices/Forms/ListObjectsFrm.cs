@@ -161,7 +161,7 @@ namespace TVAMS.PresentationServices.Forms
         /// <summary>
         /// Reruns the last search and redraws the grid.
         /// </summary>
-        private void Reload()
+        protected void Reload()
         {
             if (_quickText.Length > 0)
                 _uICtrl.QuickSearch(_quickText, GetSearchString());

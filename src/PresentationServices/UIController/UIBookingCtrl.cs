@@ -8,7 +8,6 @@ using TVAMS.DataTranslationServices.DataTranslationObjects;
 using TVAMS.PresentationServices.BusinessContext;
 using System.Windows.Forms;
 using TVAMS.PresentationServices.Forms.DetailFrms;
-using TVAMS.DataTranslationServices.DataTranslationObjects.H234Objects;
 using TVAMS.Context;
 using TVAMS.BusinessServices.UCController;
 

@@ -1,3 +1,5 @@
+using TVAMS.PresentationServices.Forms.BookingFrms;
+using TVAMS.PresentationServices.Forms.OtherFrms;
 using TVAMS.PresentationServices.UIController;
 
 namespace TVAMS.PresentationServices.Forms.ListFrms
@@ -11,6 +13,27 @@ namespace TVAMS.PresentationServices.Forms.ListFrms
         {
             _uICtrl = new UIBookSchedulerListCtrl();
             Info = "lịch book";
+        }
+
+        /// <summary>
+        /// Opens the spot grid of the focused booking schedule (Edit and double-click).
+        /// </summary>
+        public override void Edit()
+        {
+            int row = gridView1.FocusedRowHandle;
+            if (row < 0 || row >= _uICtrl.ObjModels.Count)
+                return;
+            new DetailBookingFrm().Display(_uICtrl.ObjModels[row].GetID());
+            Reload();
+        }
+
+        /// <summary>
+        /// Opens the box where a scanned booking schedule code opens its spot grid.
+        /// </summary>
+        public void ShowBarcodeFrm()
+        {
+            new BarcodeFrm().ShowDialog(this);
+            Reload();
         }
     }
 }

@@ -1,0 +1,51 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using TVAMS.BusinessServices.BusinessRuleServices;
+using TVAMS.Configurations;
+using TVAMS.PresentationServices.Forms.BookingFrms;
+using Xunit;
+
+namespace TVAMS.Tests
+{
+    /// <summary>
+    /// The spot booking grid (DetailBookingFrm) driven through its own key handling.
+    /// </summary>
+    [Collection("db")]
+    public class ScreenBookingTests
+    {
+        /// <summary>
+        /// Key A on the cell of date in data's CUT row, as the grid's KeyUp handles it.
+        /// </summary>
+        internal static void BookThroughGrid(BookingData data, DateTime date, int spots)
+        {
+            ConfigurationController.LoadConfigs();
+            DetailBookingFrm frm = new DetailBookingFrm();
+            ScreenUtil.Modal(() => frm.Display(data.BookSchID), f =>
+            {
+                GridView grid = frm.gridView_Spot;
+                int row = Enumerable.Range(0, grid.RowCount).Single(r => (string)grid.GetRowCellValue(r, "SubBlockName") == data.SubBlockName);
+                grid.FocusedRowHandle = row;
+                grid.FocusedColumn = grid.Columns.Single(c => c.Caption == date.Day.ToString());
+                for (int i = 0; i < spots; i++)
+                {
+                    grid.SelectCell(new GridCell(row, grid.FocusedColumn));
+                    ScreenUtil.Call(frm, "gridView_Spot_KeyUp", grid, new KeyEventArgs(Keys.A));
+                    grid.FocusedColumn = grid.Columns.Single(c => c.Caption == date.Day.ToString());
+                }
+                Assert.Equal("Số spot: " + spots, ScreenUtil.Get<Label>(frm, "labelControl_SpotsCount").Text);
+            });
+        }
+
+        [Fact]
+        public void KeyABooksASpotThatIsSavedAndCounted()
+        {
+            DateTime date = new DateTime(2031, 6, 11);
+            BookingData data = TestData.Booking(date, 0, 0);
+            BookThroughGrid(data, date, 1);
+            Assert.Equal(new[] { date }, Spot.GetSpotsOfBookSch(data.BookSchID).Select(s => s.BookDate));
+        }
+    }
+}
