@@ -66,7 +66,6 @@ namespace TVAMS.Tests
 
             ConnectionString = string.Format("Data Source=127.0.0.1,{0};Initial Catalog=TVAMS;Persist Security Info=True;User ID={1};Password={2}", Port, Login, Password);
             WriteConfig(Application.StartupPath, ConnectionString);
-            CopySearchFiles(Application.StartupPath);
             DBAccess.StartDB();
             TVAMSContext.SetCurrentUser(new Credential(AdminLogin, AdminPassword));
         }
@@ -79,24 +78,6 @@ namespace TVAMS.Tests
             File.WriteAllText(Path.Combine(folder, "config.xml"),
                 "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<configuration>\n  <database provider=\"ADOProvider\" alias=\"TVAMS\" Configuration=\"{" +
                 Guid.NewGuid() + "}\" default=\"True\" connectionstring=\"" + Encryption.Crypto.ActionEncrypt(connectionString) + "\"/>\n</configuration>\n");
-        }
-
-        /// <summary>
-        /// The list screens read their search files from the program folder's Search folder too.
-        /// </summary>
-        private static void CopySearchFiles(string folder)
-        {
-            Directory.CreateDirectory(Path.Combine(folder, "Search"));
-            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Search")))
-            {
-                try
-                {
-                    File.Copy(file, Path.Combine(folder, "Search", Path.GetFileName(file)), true);
-                }
-                catch (IOException)
-                {
-                }
-            }
         }
 
         public void Dispose()

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using DataAccessServices;
 
@@ -16,7 +17,7 @@ namespace TVAMS.PresentationServices.Forms.Reports
             + " INNER JOIN [SubBlock] sb ON sb.[ID] = sl.[SubBlockID] INNER JOIN [Block] b ON b.[ID] = sb.[BlockID]"
             + " INNER JOIN [Tape] t ON t.[ID] = bs.[TapeID] LEFT JOIN [Product] p ON p.[ID] = t.[ProductID]"
             + " LEFT JOIN [AdType] a ON a.[ID] = t.[AddTypeID] LEFT JOIN [Contract] c ON c.[ID] = bs.[ContractID]"
-            + " LEFT JOIN [Customer] cu ON cu.[ID] = c.[CustomerID] WHERE DATEDIFF(d, sp.[BookDate], {0}) = 0";
+            + " LEFT JOIN [Customer] cu ON cu.[ID] = c.[CustomerID] WHERE DATEDIFF(d, sp.[BookDate], @date) = 0";
         private const string ORDER = " ORDER BY ch.[Code], b.[StartTime], b.[Code], sb.[Order], sb.[Name], sp.[Ord]";
         private const string VALID = " AND sp.[Status] IN (0, 1, 4)";
         private const string TIME = "SELECT ch.[Code] AS [Kênh], CONVERT(varchar(5), b.[StartTime], 14) AS [Giờ], b.[PrintedName] AS [Block],"
@@ -31,8 +32,7 @@ namespace TVAMS.PresentationServices.Forms.Reports
         {
             return Spots(TIME + "sp.[Ord] AS [STT], sp.[Position] AS [Vị trí], t.[Code] AS [Mã băng], t.[Name] AS [Tên băng],"
                 + " p.[Name] AS [Sản phẩm], t.[Duration] AS [Thời lượng], cu.[PrintedName] AS [Khách hàng], bs.[Code] AS [Lịch book],"
-                + " sp.[Note] AS [Ghi chú]", date, VALID + Type(type) + (string.IsNullOrEmpty(chanel) ? ""
-                : " AND ch.[Code] = " + DBVar.EscByVarType(chanel, DBVar.Type.DBString)));
+                + " sp.[Note] AS [Ghi chú]", date, VALID + Type(type) + (string.IsNullOrEmpty(chanel) ? "" : " AND ch.[Code] = @chanel"), chanel);
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace TVAMS.PresentationServices.Forms.Reports
         public static DataSet GetLichphatngay(DateTime date, int type)
         {
             return Spots(TIME + "sp.[Ord] AS [STT], t.[Code] AS [Mã băng], t.[Name] AS [Tên băng], t.[Duration] AS [Thời lượng],"
-                + " a.[Name] AS [Hình thức]", date, VALID + Type(type));
+                + " a.[Name] AS [Hình thức]", date, VALID + Type(type), "");
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace TVAMS.PresentationServices.Forms.Reports
         public static DataSet GetPhieuHuyLichPhatSong_CYRAVIK(DateTime date)
         {
             return Spots(TIME + "t.[Code] AS [Mã băng], t.[Name] AS [Tên băng], t.[Duration] AS [Thời lượng], cu.[PrintedName] AS [Khách hàng],"
-                + " bs.[Code] AS [Lịch book], sp.[Status] AS [Trạng thái], sp.[Note] AS [Ghi chú]", date, " AND sp.[Status] IN (2, 3)");
+                + " bs.[Code] AS [Lịch book], sp.[Status] AS [Trạng thái], sp.[Note] AS [Ghi chú]", date, " AND sp.[Status] IN (2, 3)", "");
         }
 
         /// <summary>
@@ -61,7 +61,8 @@ namespace TVAMS.PresentationServices.Forms.Reports
             string day = new string[] { "Su", "Mo", "Tu", "We", "Th", "Fr", "Sa" }[(int)date.DayOfWeek];
             return Execute("SELECT CONVERT(varchar(5), pg.[StartTime], 14) AS [Bắt đầu], CONVERT(varchar(5), pg.[EndTime], 14) AS [Kết thúc],"
                 + " pg.[Code] AS [Mã], pg.[Name] AS [Chương trình], b.[PrintedName] AS [Block], pg.[Description] AS [Ghi chú]"
-                + " FROM [Program] pg LEFT JOIN [Block] b ON b.[ID] = pg.[BlockID] WHERE pg.[" + day + "] = 1 ORDER BY pg.[StartTime]");
+                + " FROM [Program] pg LEFT JOIN [Block] b ON b.[ID] = pg.[BlockID] WHERE pg.[" + day + "] = 1 ORDER BY pg.[StartTime]",
+                new Dictionary<string, object>());
         }
 
         private static string Type(int type)
@@ -69,15 +70,15 @@ namespace TVAMS.PresentationServices.Forms.Reports
             return type == 0 ? " AND ISNULL(a.[Style], 0) = 0" : type == 1 ? " AND ISNULL(a.[Style], 0) <> 0" : "";
         }
 
-        private static DataSet Spots(string columns, DateTime date, string where)
+        private static DataSet Spots(string columns, DateTime date, string where, string chanel)
         {
-            return Execute(columns + string.Format(SPOTS, DBVar.EscByVarType(date.ToString(), DBVar.Type.DBDateTime)) + where + ORDER);
+            return Execute(columns + SPOTS + where + ORDER, new Dictionary<string, object> { { "@date", date.Date }, { "@chanel", chanel ?? "" } });
         }
 
-        private static DataSet Execute(string query)
+        private static DataSet Execute(string query, IDictionary<string, object> parameters)
         {
             DataSet ds;
-            DBAccess.CreateInstance().ExecuteQuery(query, out ds);
+            DBAccess.CreateInstance().ExecuteQuery(query, parameters, out ds);
             return ds;
         }
         #endregion
