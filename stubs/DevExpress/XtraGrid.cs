@@ -116,6 +116,23 @@ namespace DevExpress.XtraGrid
             if (_mainView != null) _mainView.OnDataSourceChanged();
         }
 
+        /// <summary>Writes the main view's shown columns (captions, then the rows' values) to an .xlsx file, through ClosedXML.</summary>
+        public void ExportToXlsx(string filePath)
+        {
+            GridView view = View;
+            using (ClosedXML.Excel.XLWorkbook book = new ClosedXML.Excel.XLWorkbook())
+            {
+                ClosedXML.Excel.IXLWorksheet sheet = book.Worksheets.Add("Sheet1");
+                for (int c = 0; c < view.VisibleColumns.Count; c++)
+                {
+                    sheet.Cell(1, c + 1).Value = view.VisibleColumns[c].GetTextCaption();
+                    for (int r = 0; r < view.RowCount; r++)
+                        sheet.Cell(r + 2, c + 1).Value = ClosedXML.Excel.XLCellValue.FromObject(view.GetRowCellValue(r, view.VisibleColumns[c].FieldName));
+                }
+                book.SaveAs(filePath);
+            }
+        }
+
         void ISupportInitialize.BeginInit()
         {
             InitCount++;

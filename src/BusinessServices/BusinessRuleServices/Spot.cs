@@ -213,6 +213,15 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
         }
 
         /// <summary>
+        /// Ghi mọi cột của spot rồi tính lại giá và giá ưu tiên của nó theo slot, băng hình và vị trí
+        /// (dbo.calPriceSpot, dbo.calPriorityPriceSpot).
+        /// </summary>
+        public static bool UpdateInfoAndPrice(SpotDTO spot)
+        {
+            return SpotDT.UpdateSpotInfoAndPriceByID(spot.ID.ToString(), Pack(spot));
+        }
+
+        /// <summary>
         /// Ghi GPRP và giá gross của spot.
         /// </summary>
         public static bool UpdateGPRP(Guid id, decimal gprp, decimal gross)

@@ -920,7 +920,7 @@ namespace TVAMS.BusinessServices.UCController
         /// going backwards, then going forwards. bookDays carries over between the two directions,
         /// so a run on both sides of Date adds up toward LIMITED_DAYS.
         /// </summary>
-        private bool CheckBookInPeriod(DateTime Date, ref string msg, int LIMITED_DAYS, int LIMITED_NEXT_BOOK_DAYS)
+        internal bool CheckBookInPeriod(DateTime Date, ref string msg, int LIMITED_DAYS, int LIMITED_NEXT_BOOK_DAYS)
         {
             int bookDays = 0; // number of days contiguous book before
             int nextBookDays = 0; // number of days contiguous if book on this day

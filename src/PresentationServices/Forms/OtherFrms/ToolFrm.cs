@@ -1,10 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
+using TVAMS.BusinessServices.UCController;
+using TVAMS.DataTranslationServices.DataTranslationObjects;
 
 namespace TVAMS.PresentationServices.Forms.OtherFrms
 {
@@ -72,6 +76,18 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             button.Click += click;
             panel1.Controls.Add(button);
             return button;
+        }
+
+        /// <summary>
+        /// The booking schedules valid on a day of the period.
+        /// </summary>
+        protected static IList<BookSchedulerDTO> BooksOf(DateTime from, DateTime to)
+        {
+            return new UCManageBookSchedulerCtrl().Search(new List<SearchFilter>
+            {
+                new SearchFilter { FieldName = "[ValidFrom]", Operator = "<=", Value = to.Date.AddDays(1).AddSeconds(-1).ToString() },
+                new SearchFilter { FieldName = "[ValidToDate]", Operator = ">=", Value = from.Date.ToString() }
+            }).Cast<BookSchedulerDTO>().ToList();
         }
 
         /// <summary>

@@ -6,8 +6,8 @@ using DataAccessServices;
 namespace TVAMS.PresentationServices.Forms.Reports
 {
     /// <summary>
-    /// Data of the daily sheets that DailyScheduleListFrm prints. type: 0 quảng cáo (spots of ad types of
-    /// style 0), 1 quảng bá (every other style), -1 all.
+    /// Data of the daily sheets that DailyScheduleListFrm prints (type: 0 quảng cáo, spots of ad types of
+    /// style 0; 1 quảng bá, every other style; -1 all) and of the ERP export.
     /// </summary>
     public static class PrintReports
     {
@@ -63,6 +63,20 @@ namespace TVAMS.PresentationServices.Forms.Reports
                 + " pg.[Code] AS [Mã], pg.[Name] AS [Chương trình], b.[PrintedName] AS [Block], pg.[Description] AS [Ghi chú]"
                 + " FROM [Program] pg LEFT JOIN [Block] b ON b.[ID] = pg.[BlockID] WHERE pg.[" + day + "] = 1 ORDER BY pg.[StartTime]",
                 new Dictionary<string, object>());
+        }
+
+        /// <summary>
+        /// Value of the valid spots booked from from to to (days), by customer (with its ERP code), contract
+        /// and section.
+        /// </summary>
+        public static DataSet GetDoanhThuERP(DateTime from, DateTime to)
+        {
+            return Execute("SELECT cu.[ERPCode] AS [Mã ERP], cu.[Name] AS [Khách hàng], c.[Code] AS [Hợp đồng], cs.[Code] AS [Điều khoản],"
+                + " COUNT(*) AS [Số spot], SUM(sp.[Amount] + sp.[PriorityAmount]) AS [Giá trị] FROM [Spot] sp"
+                + " INNER JOIN [BookScheduler] bs ON bs.[ID] = sp.[BookScheudlerID] INNER JOIN [Contract] c ON c.[ID] = bs.[ContractID]"
+                + " INNER JOIN [Customer] cu ON cu.[ID] = c.[CustomerID] LEFT JOIN [ContractSection] cs ON cs.[ID] = bs.[ContractSectionID]"
+                + " WHERE sp.[BookDate] >= @from AND sp.[BookDate] < @to" + VALID + " GROUP BY cu.[ERPCode], cu.[Name], c.[Code], cs.[Code]"
+                + " ORDER BY cu.[Name], c.[Code], cs.[Code]", new Dictionary<string, object> { { "@from", from.Date }, { "@to", to.Date.AddDays(1) } });
         }
 
         private static string Type(int type)
