@@ -1,11 +1,13 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using TVAMS.BusinessServices.BusinessRuleServices;
 using TVAMS.Configurations;
 using TVAMS.PresentationServices.Forms.BookingFrms;
+using TVAMS.PresentationServices.Forms.ListFrms;
 using Xunit;
 
 namespace TVAMS.Tests
@@ -46,6 +48,33 @@ namespace TVAMS.Tests
             BookingData data = TestData.Booking(date, 0, 0);
             BookThroughGrid(data, date, 1);
             Assert.Equal(new[] { date }, Spot.GetSpotsOfBookSch(data.BookSchID).Select(s => s.BookDate));
+        }
+
+        [Fact]
+        public void EditBarcodeAndF8OpenTheSpotGridAndTheSpotsAudit()
+        {
+            DateTime date = new DateTime(2031, 6, 18);
+            BookingData data = TestData.Booking(date, 0, 0);
+            BookThroughGrid(data, date, 1);
+            string code = BookScheduler.GetBookSchByID(data.BookSchID).Code;
+            BookSchedulerListFrm list = new BookSchedulerListFrm();
+            list.Show();
+            list.QuickSearch(code);
+            ScreenUtil.Modal(list.Edit, f =>
+            {
+                GridView grid = ((DetailBookingFrm)f).gridView_Spot;
+                grid.FocusedRowHandle = Enumerable.Range(0, grid.RowCount).Single(r => (string)grid.GetRowCellValue(r, "SubBlockName") == data.SubBlockName);
+                grid.FocusedColumn = grid.Columns.Single(c => c.Caption == date.Day.ToString());
+                ScreenUtil.Call(f, "FocusCell");
+                ScreenUtil.Modal(() => ScreenUtil.Call(f, "gridView_Spot_KeyUp", grid, new KeyEventArgs(Keys.F8)),
+                    a => Assert.True(ScreenUtil.Get<GridView>(a, "gridView1").RowCount > 0));
+            });
+            ScreenUtil.Modal(list.ShowBarcodeFrm, f =>
+            {
+                ScreenUtil.Get<TextEdit>(f, "textEdit_Code").Text = code;
+                ScreenUtil.Modal(() => ScreenUtil.Call(f, "OpenBooking"), b => Assert.StartsWith(code, ScreenUtil.Get<LinkLabel>(b, "linkLabel_BookSchedule").Text));
+            });
+            list.Close();
         }
     }
 }

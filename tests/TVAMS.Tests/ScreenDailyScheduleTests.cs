@@ -7,6 +7,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using TVAMS.BusinessServices.BusinessRuleServices;
 using TVAMS.BusinessServices.UCController;
+using TVAMS.PresentationServices.Forms.BookingFrms;
 using TVAMS.PresentationServices.Forms.DetailFrms;
 using TVAMS.PresentationServices.Forms.ListFrms;
 using TVAMS.PresentationServices.Forms.Reports;
@@ -34,6 +35,8 @@ namespace TVAMS.Tests
             ScreenUtil.Modal(() => frm.Display(date, "TVAMS", 0), f =>
             {
                 Assert.Equal(spots, Enumerable.Range(0, grid.RowCount).Select(r => (Guid)grid.GetRowCellValue(r, "SpotID")));
+                grid.FocusedRowHandle = 2;
+                ScreenUtil.Modal(() => ScreenUtil.Call(frm, "OpenBooking"), b => Assert.IsType<DetailBookingFrm>(b));
                 grid.FocusedRowHandle = 0;
                 ScreenUtil.Call(frm, "Move", SpotDirection.Down);
                 grid.FocusedRowHandle = 1;
