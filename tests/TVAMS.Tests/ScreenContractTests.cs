@@ -107,7 +107,8 @@ namespace TVAMS.Tests
             Assert.Equal(1, grid.RowCount);
             Assert.Equal("LB" + k, grid.GetRowCellValue(0, "Code"));
             Assert.Equal(job.Code + " - " + job.Name, grid.GetRowCellValue(0, "JobCodeCode"));
-            ScreenUtil.Modal(promo.Edit, f =>
+            promo.LoadDetailFrm();
+            ScreenUtil.Modal(() => { promo.DetailFrm.Display((Guid)grid.GetRowCellValue(0, "ID")); promo.QuickSearch(k); }, f =>
             {
                 ScreenUtil.Get<MemoEdit>(f, "memoEdit_Note").Text = "Ghi chú sửa";
                 ScreenUtil.Call(f, "Save");

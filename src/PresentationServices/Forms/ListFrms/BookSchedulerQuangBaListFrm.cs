@@ -4,9 +4,10 @@ using TVAMS.PresentationServices.UIController;
 namespace TVAMS.PresentationServices.Forms.ListFrms
 {
     /// <summary>
-    /// Danh sách lịch book quảng bá.
+    /// Danh sách lịch book quảng bá; Edit and the barcode box open the spot grid as in the
+    /// booking schedule list.
     /// </summary>
-    public class BookSchedulerQuangBaListFrm : ListObjectsFrm
+    public class BookSchedulerQuangBaListFrm : BookSchedulerListFrm
     {
         public BookSchedulerQuangBaListFrm()
         {
