@@ -1,6 +1,8 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using DataAccessServices;
+using TVAMS.PresentationServices.Forms.OtherFrms;
 
 namespace TVAMS.Launcher
 {
@@ -17,9 +19,29 @@ namespace TVAMS.Launcher
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // ConfigDatabaseFrm writes its config files in the current folder; DBAccess reads the program folder.
+            Directory.SetCurrentDirectory(Application.StartupPath);
+            if (!HasDefaultDatabase())
+                new ConfigDatabaseFrm().ShowDialog();
             // The database is opened before the login and closed when the program ends.
             DBAccess.StartDB();
             DBAccess.StopDB();
+        }
+
+        /// <summary>
+        /// true when a config*.xml of the program folder names a default database.
+        /// </summary>
+        private static bool HasDefaultDatabase()
+        {
+            try
+            {
+                DBAccess.LoadConfigInfoDB();
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
     }
 }
