@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
+using DataAccessServices;
 using DataTranslationServices;
 using TVAMS.Configurations.BookRules;
 using TVAMS.DataTranslationServices.DT;
@@ -45,6 +48,34 @@ namespace TVAMS.Configurations
             Settings.MaxGATINCUT = GetInt(values, "MaxGATINCUT");
             string show;
             Settings.ShowDailySchedule = values.TryGetValue("ShowDailySchedule", out show) && DBToVarConverter.ToBoolean(show);
+        }
+
+        /// <summary>
+        /// Ghi các quy tắc book của Settings vào bảng Configuration (thêm dòng còn thiếu), trong một
+        /// giao dịch.
+        /// </summary>
+        public static bool SaveConfigs()
+        {
+            IDictionary<string, string> values = new Dictionary<string, string> {
+                { "MaxTimeOfADay", Settings.MaxTimeOfADay.ToString() }, { "MaxSpotsOfATapeInADay", Settings.MaxSpotsOfATapeInADay.ToString() },
+                { "Range1", Settings.Range1.ToString() }, { "Range2", Settings.Range2.ToString() }, { "NextSpot1", Settings.NextSpot1.ToString() },
+                { "NextSpot2", Settings.NextSpot2.ToString() }, { "MaxGATINCUT", Settings.MaxGATINCUT.ToString() },
+                { "ShowDailySchedule", Settings.ShowDailySchedule.ToString() } };
+            string[][] table;
+            ConfigurationDT.GetConfigurationsByCol(ConfigurationColumns.All, null, out table);
+            bool ok = true;
+            DBAccess.BeginTrans();
+            foreach (KeyValuePair<string, string> value in values)
+            {
+                string[] row = (table ?? new string[0][]).FirstOrDefault(r => r[(int)ConfigurationColumns.Code] == BOOK_RULES + value.Key);
+                ok = ok && (row == null ? ConfigurationDT.Insert(new string[] { Guid.NewGuid().ToString(), BOOK_RULES + value.Key, "", value.Value })
+                    : ConfigurationDT.UpdateByID(row[0], new string[] { row[0], row[1], row[2], value.Value }));
+            }
+            if (ok)
+                DBAccess.CommitTrans();
+            else
+                DBAccess.RollbackTrans();
+            return ok;
         }
 
         private static int GetInt(IDictionary<string, string> values, string name)

@@ -206,7 +206,11 @@ INSERT INTO [dbo].[Resource] ([ID], [Code], [Name], [Description], [Type]) VALUE
  ('d3e904dc-402a-5ea5-bd91-604afd9fa0ed', N'AdminReports', N'Báo cáo thống kê', N'', 31),
  ('8f27d21a-68d9-5246-87ac-5873a7454011', N'FinaceReports', N'Báo cáo kế toán', N'', 31),
  ('7bacb929-5e89-5527-b474-751c7c8d6fb3', N'AdvertisingReports', N'Báo cáo quảng cáo', N'', 31),
- ('3351c37b-e3e8-5f0a-a288-99bcbec9a03f', N'FinaceRecordsOfReports', N'Số liệu tài chính trên báo cáo', N'', 31)
+ ('3351c37b-e3e8-5f0a-a288-99bcbec9a03f', N'FinaceRecordsOfReports', N'Số liệu tài chính trên báo cáo', N'', 31),
+ ('d0346f11-b5b9-5d89-a34c-b44b83bb493a', N'AppUser', N'Người dùng', N'', 31),
+ ('be309169-3a0e-56a2-8351-35d263fb488b', N'Group', N'Nhóm người dùng', N'', 31),
+ ('91df91be-3d2f-5115-acbd-395a1f373348', N'Resource', N'Phân quyền', N'', 31),
+ ('9e2c9e73-3f14-5c41-a9eb-b14be8e0a847', N'Audit', N'Nhật ký', N'', 18)
 INSERT INTO [dbo].[Permission] ([ID], [PermissionType], [ResourceID], [GroupID], [AppUserID], [ValidFrom], [ValidTo]) VALUES
  ('81bd5e2b-e2d4-5516-9489-f8ccbb866447', 31, '31560cc3-5d64-587b-bcc6-fd91a608b07e', '697d51ce-7d62-5da2-bfd5-058eb4d37325', NULL, '1900-01-01T00:00:00', '9999-12-31T00:00:00'),
  ('c3978576-99e1-5802-9c7b-a7c7d7d0c5df', 31, 'b089e2c3-4e1e-5598-99eb-52fe75fe42db', '697d51ce-7d62-5da2-bfd5-058eb4d37325', NULL, '1900-01-01T00:00:00', '9999-12-31T00:00:00'),
@@ -237,7 +241,11 @@ INSERT INTO [dbo].[Permission] ([ID], [PermissionType], [ResourceID], [GroupID],
  ('e741f559-6778-5937-8cab-b1a845bb138f', 31, 'd3e904dc-402a-5ea5-bd91-604afd9fa0ed', '697d51ce-7d62-5da2-bfd5-058eb4d37325', NULL, '1900-01-01T00:00:00', '9999-12-31T00:00:00'),
  ('f9e82e14-41b8-5112-990c-dddf061f4321', 31, '8f27d21a-68d9-5246-87ac-5873a7454011', '697d51ce-7d62-5da2-bfd5-058eb4d37325', NULL, '1900-01-01T00:00:00', '9999-12-31T00:00:00'),
  ('962cf02f-ef08-5b82-870d-7d672ad274b7', 31, '7bacb929-5e89-5527-b474-751c7c8d6fb3', '697d51ce-7d62-5da2-bfd5-058eb4d37325', NULL, '1900-01-01T00:00:00', '9999-12-31T00:00:00'),
- ('7c7e44b6-1b14-584b-891c-40cdf6cf57b5', 31, '3351c37b-e3e8-5f0a-a288-99bcbec9a03f', '697d51ce-7d62-5da2-bfd5-058eb4d37325', NULL, '1900-01-01T00:00:00', '9999-12-31T00:00:00')
+ ('7c7e44b6-1b14-584b-891c-40cdf6cf57b5', 31, '3351c37b-e3e8-5f0a-a288-99bcbec9a03f', '697d51ce-7d62-5da2-bfd5-058eb4d37325', NULL, '1900-01-01T00:00:00', '9999-12-31T00:00:00'),
+ ('fade7638-a150-564b-b3e8-430889e55a11', 31, 'd0346f11-b5b9-5d89-a34c-b44b83bb493a', '697d51ce-7d62-5da2-bfd5-058eb4d37325', NULL, '1900-01-01T00:00:00', '9999-12-31T00:00:00'),
+ ('204f6dce-7247-522b-9856-f5c66b98f9a6', 31, 'be309169-3a0e-56a2-8351-35d263fb488b', '697d51ce-7d62-5da2-bfd5-058eb4d37325', NULL, '1900-01-01T00:00:00', '9999-12-31T00:00:00'),
+ ('ea6679bc-6fd4-5be6-8ccc-b8b5636a48fc', 31, '91df91be-3d2f-5115-acbd-395a1f373348', '697d51ce-7d62-5da2-bfd5-058eb4d37325', NULL, '1900-01-01T00:00:00', '9999-12-31T00:00:00'),
+ ('7d63510f-df73-5b03-9f53-5250491b42f6', 31, '9e2c9e73-3f14-5c41-a9eb-b14be8e0a847', '697d51ce-7d62-5da2-bfd5-058eb4d37325', NULL, '1900-01-01T00:00:00', '9999-12-31T00:00:00')
 GO
 -- Seed: the booking rules read by ConfigurationController.LoadConfigs (Code BookRules.<name>, Value)
 INSERT INTO [dbo].[Configuration] ([ID], [Code], [Description], [Value]) VALUES

@@ -20,7 +20,7 @@ namespace TVAMS.Security
         /// Tệp giấy phép trong thư mục chương trình: dòng 1 là nội dung giấy phép (Base64), dòng 2 là chữ
         /// ký RSA (SHA-256, PKCS#1 v1.5, Base64) của nội dung đó bằng khóa riêng của nhà cung cấp.
         /// </summary>
-        private const string LICENSE_FILE = "TVAMS.lic";
+        public const string LICENSE_FILE = "TVAMS.lic";
 
         /// <summary>
         /// Khóa công khai của nhà cung cấp (modulus, exponent); khóa riêng không có trong chương trình.

@@ -145,6 +145,9 @@ namespace DevExpress.LookAndFeel
     /// <summary>Skin settings.</summary>
     public class UserLookAndFeel
     {
+        /// <summary>The application's look and feel; the skin chosen is kept here.</summary>
+        public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
+
         public string SkinName { get; set; }
     }
 
@@ -156,7 +159,7 @@ namespace DevExpress.LookAndFeel
             container.Add(this);
         }
 
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+        public UserLookAndFeel LookAndFeel { get { return UserLookAndFeel.Default; } }
     }
 }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using TVAMS.DataTranslationServices.DataTranslationObjects;
 using TVAMS.PresentationServices.Forms;
 using TVAMS.BusinessServices.BusinessRuleServices;
@@ -119,6 +120,49 @@ namespace TVAMS.BusinessServices.UCController
                 return PresentationServices.ViewObjects.ObjectModel.ToCode(dto.Code, dto.Name);
             else
                 return "";
+        }
+
+        /// <summary>
+        /// Quyền cấp cho các nhóm người dùng trên tài nguyên resourceID.
+        /// </summary>
+        public IList<PermissionDTO> GetGroupPermissions(Guid resourceID)
+        {
+            return Permission.Search(new List<SearchFilter> { new SearchFilter { FieldName = "[ResourceID]", Operator = "=", Value = resourceID.ToString() } })
+                .Cast<PermissionDTO>().Where(p => p.GroupID != Guid.Empty).ToList();
+        }
+
+        /// <summary>
+        /// Ghi quyền (cờ PermissionTypeEnum) của mỗi nhóm trên tài nguyên resourceID: thêm, sửa, hoặc
+        /// xóa phân quyền khi nhóm không còn quyền nào.
+        /// </summary>
+        public bool SaveGroupPermissions(Guid resourceID, IDictionary<Guid, int> rights)
+        {
+            IList<PermissionDTO> grants = GetGroupPermissions(resourceID);
+            foreach (KeyValuePair<Guid, int> right in rights)
+            {
+                PermissionDTO grant = grants.FirstOrDefault(p => p.GroupID == right.Key);
+                string errs = "";
+                if (grant != null && right.Value == 0)
+                {
+                    if (Permission.DeleteByID(grant.ID, ref errs))
+                        continue;
+                    _validationErrors.Clear();
+                    _validationErrors.Add(errs);
+                    return false;
+                }
+                if (grant == null ? right.Value == 0 : grant.PermissionType == right.Value)
+                    continue;
+                bool isNew = grant == null;
+                grant = grant ?? new PermissionDTO { ResourceID = resourceID, GroupID = right.Key, ValidFrom = new DateTime(1900, 1, 1), ValidTo = new DateTime(9999, 12, 31) };
+                grant.PermissionType = right.Value;
+                Permission permission = new Permission(grant);
+                if (!(isNew ? permission.Save() : permission.Update()))
+                {
+                    _validationErrors = permission.ValidationErrors;
+                    return false;
+                }
+            }
+            return true;
         }
         #endregion
     }

@@ -15,6 +15,7 @@ namespace TVAMS.DataTranslationServices.DT
         private const String CODE = "[Code]";
         private const String DESCRIPTION = "[Description]";
         private const String VALUE = "[Value]";
+        private static readonly String[] COLUMNS = { ID, CODE, DESCRIPTION, VALUE };
         #endregion
 
         #region Methods
@@ -39,6 +40,22 @@ namespace TVAMS.DataTranslationServices.DT
         public static bool GetConfigurationsByCol(ConfigurationColumns col, String value, out String[][] table)
         {
             return TableDT.GetByCol(TABLE_NAME, col, value, EcsField, out table);
+        }
+
+        /// <summary>
+        /// Thêm một dòng; data theo thứ tự ConfigurationColumns.
+        /// </summary>
+        public static bool Insert(String[] data)
+        {
+            return TableDT.Insert(TABLE_NAME, COLUMNS, EcsField, data);
+        }
+
+        /// <summary>
+        /// Ghi các cột của dòng iD (data theo thứ tự ConfigurationColumns).
+        /// </summary>
+        public static bool UpdateByID(String iD, String[] data)
+        {
+            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EcsField, iD, data);
         }
         #endregion
     }

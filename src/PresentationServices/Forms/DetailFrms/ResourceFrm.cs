@@ -37,12 +37,19 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
     private CheckBox checkBox_Delete;
     private CheckBox checkBox_Print;
     private CheckBox checkBox_Create;
+    private DataGridView dataGridView_Groups;
 
     public ResourceFrm()
     {
       InitializeComponent();
 
       _uICtrl = new UIResourceCtrl();
+      // The permissions of each group on the resource, in a grid above the buttons.
+      this.memoEdit_Description.Anchor &= ~AnchorStyles.Bottom;
+      this.ClientSize = new System.Drawing.Size( 422, 468 );
+      this.dataGridView_Groups = new DataGridView { Dock = DockStyle.Bottom, Height = 150, AllowUserToAddRows = false, AllowUserToDeleteRows = false };
+      this.Controls.Add( this.dataGridView_Groups );
+      this.dataGridView_Groups.BringToFront();
       // Handlers are wired only to direct children of the form, after InitializeComponent has
       // added them; controls nested in panels get none.
       foreach( Control c in this.Controls )
@@ -59,6 +66,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
       this.textEdit_Code.Text = res.Code;
       this.textEdit_Name.Text = res.Name;
       this.memoEdit_Description.Text = res.Description;
+      this.dataGridView_Groups.DataSource = ( (UIResourceCtrl)_uICtrl ).LoadGroupPermissions();
 
       // Each box is ticked only when every bit of its flag is set in res.Type; bits outside these
       // five flags are ignored and are not kept on save.
