@@ -47,7 +47,8 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
       // The permissions of each group on the resource, in a grid above the buttons.
       this.memoEdit_Description.Anchor &= ~AnchorStyles.Bottom;
       this.ClientSize = new System.Drawing.Size( 422, 468 );
-      this.dataGridView_Groups = new DataGridView { Dock = DockStyle.Bottom, Height = 150, AllowUserToAddRows = false, AllowUserToDeleteRows = false };
+      this.dataGridView_Groups = new DataGridView { Dock = DockStyle.Bottom, Height = 150, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
+        AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
       this.Controls.Add( this.dataGridView_Groups );
       this.dataGridView_Groups.BringToFront();
       // Handlers are wired only to direct children of the form, after InitializeComponent has
