@@ -127,6 +127,30 @@ namespace TVAMS
 
             GridLocalizer.Active = new VietnameseGridLocalizer();
             Localizer.Active = new VietnameseEditorsLocalizer();
+            string version;
+            try
+            {
+                version = DeployedVersion();
+            }
+            catch (TypeLoadException)
+            {
+                // Mono's System.Deployment holds no ApplicationDeployment.
+                version = Application.ProductVersion;
+            }
+
+            toolStripStatusLabel_Version.Text = string.Format("| Version: {0}", version);
+
+            // Sets the initial values; the Resize and Move handlers update them from then on.
+            _size = this.Size;
+            _point = this.Location;
+            this.Text = Application.ProductName;
+        }
+
+        /// <summary>
+        /// The ClickOnce version, or the assembly's product version.
+        /// </summary>
+        private static string DeployedVersion()
+        {
             string version = "";
             // When the app runs from a ClickOnce (network) deployment, the deployed version is
             // shown. Otherwise the assembly's product version is used.
@@ -141,13 +165,7 @@ namespace TVAMS
             {
                 version = Application.ProductVersion;
             }
-
-            toolStripStatusLabel_Version.Text = string.Format("| Version: {0}", version);
-
-            // Sets the initial values; the Resize and Move handlers update them from then on.
-            _size = this.Size;
-            _point = this.Location;
-            this.Text = Application.ProductName;
+            return version;
         }
 
         /// <summary>

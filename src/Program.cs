@@ -25,7 +25,22 @@ namespace TVAMS.Launcher
                 new ConfigDatabaseFrm().ShowDialog();
             // The database is opened before the login and closed when the program ends.
             DBAccess.StartDB();
-            DBAccess.StopDB();
+            try
+            {
+                MainFrm main = new MainFrm();
+                try
+                {
+                    Application.Run(main);
+                }
+                catch (ObjectDisposedException) when (main.IsDisposed)
+                {
+                    // Without a licence MainFrm_Load closes the window while it is being shown.
+                }
+            }
+            finally
+            {
+                DBAccess.StopDB();
+            }
         }
 
         /// <summary>

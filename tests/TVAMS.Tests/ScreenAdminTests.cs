@@ -207,5 +207,24 @@ namespace TVAMS.Tests
                 DBAccess.StartDB();
             }
         }
+
+        [Fact]
+        public void MainFrmClosesAfterTheLoginForWantOfALicence()
+        {
+            MainFrm main = null;
+            ScreenUtil.Modal(() => main = new MainFrm(), f => Login(f, DatabaseFixture.AdminLogin, DatabaseFixture.AdminPassword));
+            try
+            {
+                main.Show();
+            }
+            catch (ObjectDisposedException)
+            {
+                // Mono reports the window that MainFrm_Load closed while it was being shown.
+            }
+            // The login ended the thread's windows (ExitThread): its quit message is taken off the queue.
+            Application.DoEvents();
+            Assert.True(main.IsDisposed);
+            Assert.Equal(DatabaseFixture.AdminLogin, TVAMSContext.GetCurrentUsername());
+        }
     }
 }

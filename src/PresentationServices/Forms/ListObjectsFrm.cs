@@ -79,6 +79,7 @@ namespace TVAMS.PresentationServices.Forms
             this.gridView1.OptionsSelection.MultiSelect = true;
             this.gridView1.DoubleClick += new EventHandler(this.gridView1_DoubleClick);
             this.gridView1.KeyDown += new KeyEventHandler(this.gridView1_KeyDown);
+            this.gridView1.FocusedRowChanged += delegate { ShowRowButtons(); };
             this.ClientSize = new Size(859, 514);
             this.Controls.Add(this.splitContainer_Main);
             this.StartPosition = FormStartPosition.CenterParent;
@@ -108,6 +109,11 @@ namespace TVAMS.PresentationServices.Forms
         }
 
         public DetailFrm DetailFrm { get; set; }
+
+        /// <summary>
+        /// The main window of this MDI child; null for a picker.
+        /// </summary>
+        public MainFrm ParentFrm { get; set; }
 
         public Permission Permission
         {
@@ -169,6 +175,43 @@ namespace TVAMS.PresentationServices.Forms
                 _uICtrl.Search(GetSearchString());
             RefeshDataSource();
             gridView1.RefreshData();
+            RowsBound();
+        }
+
+        /// <summary>
+        /// Tells the main window the row count and which record buttons apply.
+        /// </summary>
+        private void RowsBound()
+        {
+            if (ParentFrm != null)
+                ParentFrm.UpdateRowCount(gridView1.RowCount);
+            ShowRowButtons();
+        }
+
+        /// <summary>
+        /// Edit and Delete of the main window follow the permission and the focused row.
+        /// </summary>
+        private void ShowRowButtons()
+        {
+            if (ParentFrm == null)
+                return;
+            bool row = FocusedObject != null;
+            Permission permission = Permission;
+            ParentFrm.ShowEditBt(row && permission.CanUpdate);
+            ParentFrm.ShowDelBt(row && permission.CanDelete);
+        }
+
+        protected override void OnActivated(EventArgs e)
+        {
+            base.OnActivated(e);
+            ShowRowButtons();
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (ParentFrm != null)
+                ParentFrm.CloseMe(this);
         }
 
         /// <summary>
@@ -195,6 +238,7 @@ namespace TVAMS.PresentationServices.Forms
                 }
             }
             BindData();
+            RowsBound();
         }
         #endregion
 
