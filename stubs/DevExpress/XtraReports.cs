@@ -1,4 +1,5 @@
 // Part of the stand-in for DevExpress XtraReports: XtraReport, previewed as a window listing the report's rows.
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
@@ -11,6 +12,12 @@ namespace DevExpress.XtraReports.UI
     {
         /// <summary>The report's data: a DataTable, a DataSet, a list or any other grid data source.</summary>
         public object DataSource { get; set; }
+
+        /// <summary>The report's title: the caption of its preview window.</summary>
+        public string DisplayName { get; set; }
+
+        /// <summary>The columns the report shows (field name, caption) in order; none shows every field of the data.</summary>
+        public IDictionary<string, string> Columns { get; } = new Dictionary<string, string>();
 
         /// <summary>Opens the preview window and returns at once.</summary>
         public void ShowPreview()
@@ -29,7 +36,7 @@ namespace DevExpress.XtraReports.UI
 
         private Form CreatePreview()
         {
-            Form form = new Form { Text = GetType().Name, Size = new Size(900, 600), StartPosition = FormStartPosition.CenterScreen };
+            Form form = new Form { Text = DisplayName ?? GetType().Name, Size = new Size(900, 600), StartPosition = FormStartPosition.CenterScreen };
             DataSet set = DataSource as DataSet;
             if (set != null && set.Tables.Count > 1)
             {
@@ -37,22 +44,26 @@ namespace DevExpress.XtraReports.UI
                 foreach (DataTable table in set.Tables)
                 {
                     TabPage page = new TabPage(table.TableName);
-                    page.Controls.Add(CreateTable(table));
+                    page.Controls.Add(CreateTable(table, Columns));
                     tabs.TabPages.Add(page);
                 }
                 form.Controls.Add(tabs);
             }
-            else form.Controls.Add(CreateTable(set != null && set.Tables.Count == 1 ? set.Tables[0] : DataSource));
+            else form.Controls.Add(CreateTable(set != null && set.Tables.Count == 1 ? set.Tables[0] : DataSource, Columns));
             return form;
         }
 
-        private static DataGridView CreateTable(object data)
+        private static DataGridView CreateTable(object data, IDictionary<string, string> columns)
         {
-            return new DataGridView
+            DataGridView table = new DataGridView
             {
-                Dock = DockStyle.Fill, DataSource = data, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
-                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells
+                Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
+                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells, AutoGenerateColumns = columns.Count == 0
             };
+            foreach (KeyValuePair<string, string> column in columns)
+                table.Columns.Add(new DataGridViewTextBoxColumn { Name = column.Key, DataPropertyName = column.Key, HeaderText = column.Value });
+            table.DataSource = data;
+            return table;
         }
     }
 }
