@@ -27,7 +27,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
         /// The ad type (a) of the spot's tape; @AdType -1 keeps every type.
         /// </summary>
         private const string AD_TYPE = "inner join Tape tp on tp.ID = b.BS_TapeID left join AdType a on a.ID = tp.AddTypeID where (@AdType = -1 or a.Style = @AdType) and ";
-        private const string CUSTOMER = "isnull(c.Cus_PrintedName, c.Cus_Name)";
+        private const string CUSTOMER = "isnull(nullif(c.Cus_PrintedName, ''), c.Cus_Name)";
         private const string ACTIVE = "b.SP_Status in (0, 1, 4)";
         private static readonly DateTime MIN_DATE = new DateTime(1900, 1, 1);
         #endregion

@@ -116,7 +116,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             this.splitContainer1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.splitContainer1.Location = new Point(12, 36);
             this.splitContainer1.Name = "splitContainer1";
-            this.splitContainer1.Size = new Size(876, 560);
+            this.splitContainer1.Size = new Size(876, 572);
             this.splitContainer1.SplitterDistance = 290;
             this.splitContainer1.Panel1.Controls.Add(this.groupBox5);
             this.splitContainer1.Panel2.Controls.AddRange(new Control[] { this.groupBox1, this.groupBox2, this.groupBox3, this.groupBox6, this.groupBox4 });
@@ -204,29 +204,31 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             // 
             this.groupBox3.Location = new Point(3, 318);
             this.groupBox3.Name = "groupBox3";
-            this.groupBox3.Size = new Size(575, 140);
+            this.groupBox3.Size = new Size(575, 152);
             this.groupBox3.Text = "Danh sách chọn";
-            this.checkEdit_Customer.Location = new Point(10, 16);
+            this.checkEdit_Customer.Location = new Point(10, 14);
             this.checkEdit_Customer.Name = "checkEdit_Customer";
+            this.checkEdit_Customer.Size = new Size(120, 20);
             this.checkEdit_Customer.Properties.Caption = "Khách hàng";
             this.checkEdit_Customer.CheckedChanged += new System.EventHandler(this.checkEdit_Customer_CheckedChanged_1);
             this.listChooseObjCtrl_Customers.Enabled = false;
             this.listChooseObjCtrl_Customers.Location = new Point(10, 36);
             this.listChooseObjCtrl_Customers.Name = "listChooseObjCtrl_Customers";
-            this.listChooseObjCtrl_Customers.Size = new Size(275, 98);
-            this.checkEdit_BlockList.Location = new Point(292, 16);
+            this.listChooseObjCtrl_Customers.Size = new Size(275, 109);
+            this.checkEdit_BlockList.Location = new Point(292, 14);
             this.checkEdit_BlockList.Name = "checkEdit_BlockList";
+            this.checkEdit_BlockList.Size = new Size(120, 20);
             this.checkEdit_BlockList.Properties.Caption = "Block";
             this.checkEdit_BlockList.CheckedChanged += new System.EventHandler(this.checkEdit_BlockList_CheckedChanged);
             this.listChooseObjCtrl_Blocks.Enabled = false;
             this.listChooseObjCtrl_Blocks.Location = new Point(292, 36);
             this.listChooseObjCtrl_Blocks.Name = "listChooseObjCtrl_Blocks";
-            this.listChooseObjCtrl_Blocks.Size = new Size(275, 98);
+            this.listChooseObjCtrl_Blocks.Size = new Size(275, 109);
             this.groupBox3.Controls.AddRange(new Control[] { this.checkEdit_Customer, this.listChooseObjCtrl_Customers, this.checkEdit_BlockList, this.listChooseObjCtrl_Blocks });
             // 
             // groupBox6: the channels (databases) the report runs on
             // 
-            this.groupBox6.Location = new Point(3, 462);
+            this.groupBox6.Location = new Point(3, 474);
             this.groupBox6.Name = "groupBox6";
             this.groupBox6.Size = new Size(285, 94);
             this.groupBox6.Text = "Kênh";
@@ -237,7 +239,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             // 
             // groupBox4: order of the rows and kinds of sale
             // 
-            this.groupBox4.Location = new Point(293, 462);
+            this.groupBox4.Location = new Point(293, 474);
             this.groupBox4.Name = "groupBox4";
             this.groupBox4.Size = new Size(285, 94);
             this.groupBox4.Text = "Sắp xếp";
@@ -263,19 +265,19 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             // simpleButton_View, simpleButton_Exit
             // 
             this.simpleButton_View.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.simpleButton_View.Location = new Point(732, 605);
+            this.simpleButton_View.Location = new Point(732, 617);
             this.simpleButton_View.Name = "simpleButton_View";
             this.simpleButton_View.Text = "Xem";
             this.simpleButton_View.Click += new System.EventHandler(this.simpleButton_View_Click);
             this.simpleButton_Exit.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.simpleButton_Exit.Location = new Point(813, 605);
+            this.simpleButton_Exit.Location = new Point(813, 617);
             this.simpleButton_Exit.Name = "simpleButton_Exit";
             this.simpleButton_Exit.Text = "Thoát";
             this.simpleButton_Exit.Click += new System.EventHandler(this.simpleButton_Exit_Click);
             // 
             // ReportFilterFrm
             // 
-            this.ClientSize = new Size(900, 640);
+            this.ClientSize = new Size(900, 652);
             this.Controls.AddRange(new Control[] { this.labelControl_Title, this.splitContainer1, this.simpleButton_View, this.simpleButton_Exit });
             this.Name = "ReportFilterFrm";
             this.Text = "Báo cáo";
@@ -311,9 +313,9 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
         private static void Period(GroupBox box, int y, RadioButton radio, string radioName, string text, LabelControl fromLabel, string fromText,
             Control from, string fromName, LabelControl toLabel, string toText, Control to, string toName)
         {
-            radio.AutoSize = true;
             radio.Location = new Point(10, y);
             radio.Name = radioName;
+            radio.Size = new Size(75, 20);
             radio.Text = text;
             fromLabel.AutoSize = true;
             fromLabel.Location = new Point(90, y + 4);
