@@ -104,7 +104,7 @@ namespace TVAMS.Tests
             BookingData data = TestData.Booking(first, 0, 0, key);
             BookSchedulerDTO bs = BookScheduler.GetBookSchByID(data.BookSchID);
             SubBlockDTO cut = SubBlock.GetSubBlockByName(data.SubBlockName);
-            TestData.Add(new UCManageBlockNamesCtrl(), new BlockNamesDTO { BlockID = cut.BlockID, Name = "Chương trình " + key, Description = "", StartDate = cut.StartDate,
+            TestData.Add(new UCManageBlockNamesCtrl(), new BlockNamesDTO { ID = Guid.NewGuid(), BlockID = cut.BlockID, Name = "Chương trình " + key, Description = "", StartDate = cut.StartDate,
                 EndDate = cut.EndDate, StartTime = cut.StartTime, EndTime = cut.EndTime });
             ProductCategoryDTO category = TestData.Add(new UCManageProductCategoryCtrl(), new ProductCategoryDTO { Code = "NH" + key, Name = "Ngành hàng " + key });
             TapeDTO tape = Tape.GetTapeByID(bs.TapeID);
@@ -153,13 +153,15 @@ namespace TVAMS.Tests
         }
 
         /// <summary>
-        /// Runs action: the first modal form it opens is set by filter and accepted (all are closed when filter is
-        /// null), later ones (messages) closed; gives the windows it left open (the previews).
+        /// Runs action: the first modal form it opens is set by filter (again a tick later, after its Load) and
+        /// accepted (all are closed when filter is null), later ones (messages) closed; gives the windows it left
+        /// open (the previews).
         /// </summary>
         private static List<Form> Run(Action action, Action<Form> filter)
         {
             HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             Exception failure = null;
+            Form set = null;
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += delegate
             {
@@ -173,8 +175,12 @@ namespace TVAMS.Tests
                     else
                     {
                         filter(form);
-                        filter = null;
-                        form.DialogResult = DialogResult.OK;
+                        if (set == form)
+                        {
+                            filter = null;
+                            form.DialogResult = DialogResult.OK;
+                        }
+                        set = form;
                     }
                 }
                 catch (Exception ex)
