@@ -11,13 +11,14 @@ namespace TVAMS.PresentationServices.ReportController
     internal static class ReportQuery
     {
         /// <summary>
-        /// The current database (the default one of config*.xml), as the list Run takes.
+        /// The current database (the default one of config*.xml, read once), as the list Run takes.
         /// </summary>
         public static IList<string> Current
         {
             get
             {
-                DatabaseConfiguration.LoadConfig();
+                if (DatabaseConfiguration.ConnectionString == null)
+                    DatabaseConfiguration.LoadConfig();
                 return new[] { DatabaseConfiguration.ConnectionString };
             }
         }

@@ -76,6 +76,9 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                 Print(GetPhieuDKQC(), PrintPhieuDangKy);
         }
 
+        /// <summary>
+        /// Rows of the registration form.
+        /// </summary>
         public DataSet GetPhieuDKQC()
         {
             return Run(PhieuDangKyQC);
@@ -134,6 +137,9 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             Grid("BangThongKeLichXoa", "Bảng thống kê lịch xóa", () => LichXoa);
         }
 
+        /// <summary>
+        /// Rows of the deleted-schedule statistics.
+        /// </summary>
         public DataSet GetBangThongKeLichXoa()
         {
             return Run(LichXoa);
@@ -167,6 +173,9 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             Grid("PhieuHuyLichPhat", "Phiếu hủy lịch phát sóng", () => Slip("2, 3"));
         }
 
+        /// <summary>
+        /// Rows of the cancellation slip.
+        /// </summary>
         public DataSet GetPhieuHuyLichPhat()
         {
             return Run(Slip("2, 3"));
@@ -180,6 +189,9 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             Grid("PhieuBoSung", "Phiếu bổ sung lịch phát sóng", () => Slip("1, 4"));
         }
 
+        /// <summary>
+        /// Rows of the supplementary slip.
+        /// </summary>
         public DataSet GetPhieuBoSung()
         {
             return Run(Slip("1, 4"));
@@ -233,6 +245,9 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             Grid("Plan", "Plan quảng cáo", () => Plan);
         }
 
+        /// <summary>
+        /// Rows of the ad plan.
+        /// </summary>
         public DataSet GetPlan()
         {
             return Run(Plan);
@@ -246,16 +261,25 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             QuangBa((int)AdType.Poppup, "popup");
         }
 
+        /// <summary>
+        /// Lịch quảng bá of the key logos on the first day of the period.
+        /// </summary>
         public void DisplayKeyLogo()
         {
             QuangBa((int)AdType.KeyLogo, "key logo");
         }
 
+        /// <summary>
+        /// Lịch quảng bá of the text panels (bảng chữ) on the first day of the period.
+        /// </summary>
         public void DisplayWordPanel()
         {
             QuangBa((int)AdType.BangChu, "bảng chữ");
         }
 
+        /// <summary>
+        /// Lịch quảng bá of the trailers on the first day of the period.
+        /// </summary>
         public void DisplayTrailer()
         {
             QuangBa(7, "trailer");
