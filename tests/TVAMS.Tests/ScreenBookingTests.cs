@@ -8,6 +8,7 @@ using TVAMS.BusinessServices.BusinessRuleServices;
 using TVAMS.Configurations;
 using TVAMS.PresentationServices.Forms.BookingFrms;
 using TVAMS.PresentationServices.Forms.ListFrms;
+using TVAMS.PresentationServices.Forms.OtherFrms;
 using Xunit;
 
 namespace TVAMS.Tests
@@ -51,7 +52,7 @@ namespace TVAMS.Tests
         }
 
         [Fact]
-        public void EditBarcodeAndF8OpenTheSpotGridAndTheSpotsAudit()
+        public void EditAndF8OpenTheSpotGridAndTheSpotsAudit()
         {
             DateTime date = new DateTime(2031, 6, 18);
             BookingData data = TestData.Booking(date, 0, 0);
@@ -69,11 +70,20 @@ namespace TVAMS.Tests
                 ScreenUtil.Modal(() => ScreenUtil.Call(f, "gridView_Spot_KeyUp", grid, new KeyEventArgs(Keys.F8)),
                     a => Assert.True(ScreenUtil.Get<GridView>(a, "gridView1").RowCount > 0));
             });
-            ScreenUtil.Modal(list.ShowBarcodeFrm, f =>
-            {
-                ScreenUtil.Get<TextEdit>(f, "textEdit_Code").Text = code;
-                ScreenUtil.Modal(() => ScreenUtil.Call(f, "OpenBooking"), b => Assert.StartsWith(code, ScreenUtil.Get<LinkLabel>(b, "linkLabel_BookSchedule").Text));
-            });
+            list.Close();
+        }
+
+        [Fact]
+        public void BarcodeBoxOpensTheScannedSchedulesSpotGrid()
+        {
+            BookingData data = TestData.Booking(new DateTime(2031, 6, 25), 0, 0);
+            string code = BookScheduler.GetBookSchByID(data.BookSchID).Code;
+            BookSchedulerListFrm list = new BookSchedulerListFrm();
+            list.Show();
+            ScreenUtil.Modal(list.ShowBarcodeFrm, f => Assert.IsType<BarcodeFrm>(f));
+            BarcodeFrm barcode = new BarcodeFrm();
+            ScreenUtil.Get<TextEdit>(barcode, "textEdit_Code").Text = code;
+            ScreenUtil.Modal(() => ScreenUtil.Call(barcode, "OpenBooking"), b => Assert.StartsWith(code, ScreenUtil.Get<LinkLabel>(b, "linkLabel_BookSchedule").Text));
             list.Close();
         }
     }

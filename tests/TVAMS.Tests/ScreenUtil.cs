@@ -55,17 +55,23 @@ namespace TVAMS.Tests
                 if (form == null || next >= answers.Length)
                     return;
                 timer.Stop();
-                try
+                Action<Form> answer = answers[next++];
+                // The answer runs from the form's message loop, not inside the tick, so that the
+                // modal forms it opens get their own answers.
+                form.BeginInvoke((Action)delegate
                 {
-                    answers[next++](form);
-                }
-                catch (Exception ex)
-                {
-                    failure = failure ?? ex;
-                }
-                if (form.Visible && form.Modal)
-                    form.Close();
-                timer.Start();
+                    try
+                    {
+                        answer(form);
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = failure ?? ex;
+                    }
+                    if (form.Visible && form.Modal)
+                        form.Close();
+                    timer.Start();
+                });
             };
             timer.Start();
             try
@@ -80,7 +86,7 @@ namespace TVAMS.Tests
             if (failure != null)
                 throw failure;
             if (next < answers.Length)
-                throw new InvalidOperationException("Only " + next + " of " + answers.Length + " modal forms were opened");
+                throw new InvalidOperationException("Only " + next + " of " + answers.Length + " modal forms were opened by " + action.Method.Name);
         }
     }
 }

@@ -1,7 +1,8 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using TVAMS.Configurations;
+using System.Linq;
+using DataAccessServices;
 
 namespace TVAMS.PresentationServices.ReportController
 {
@@ -11,35 +12,17 @@ namespace TVAMS.PresentationServices.ReportController
     internal static class ReportQuery
     {
         /// <summary>
-        /// The current database (the default one of config*.xml, read once), as the list Run takes.
+        /// The current database, as the list Run takes: no list runs on the program's own connection.
         /// </summary>
-        public static IList<string> Current
-        {
-            get
-            {
-                if (DatabaseConfiguration.ConnectionString == null)
-                    DatabaseConfiguration.LoadConfig();
-                return new[] { DatabaseConfiguration.ConnectionString };
-            }
-        }
+        public static readonly IList<string> Current = null;
 
         /// <summary>
         /// The rows of sql on each database of databases (connection strings), merged.
         /// </summary>
         public static DataSet Run(string sql, IList<string> databases, params SqlParameter[] parameters)
         {
-            DataSet result = new DataSet();
-            foreach (string database in databases)
-            {
-                using (SqlDataAdapter adapter = new SqlDataAdapter(sql, database))
-                {
-                    foreach (SqlParameter parameter in parameters)
-                        adapter.SelectCommand.Parameters.Add(((System.ICloneable)parameter).Clone());
-                    DataSet part = new DataSet();
-                    adapter.Fill(part);
-                    result.Merge(part);
-                }
-            }
+            DataSet result;
+            DBAccess.CreateInstance().ExecuteQuery(sql, parameters.ToDictionary(p => p.ParameterName, p => p.Value), out result, databases);
             return result;
         }
     }
