@@ -8,6 +8,11 @@ namespace TVAMS.PresentationServices.Forms.Reports
     /// </summary>
     public class LichChuongTrinh : XtraReport
     {
+        public LichChuongTrinh()
+        {
+            DisplayName = "Lịch chương trình";
+        }
+
         /// <summary>
         /// Ngày của lịch in trên phiếu.
         /// </summary>

@@ -8,6 +8,11 @@ namespace TVAMS.PresentationServices.Forms.Reports
     /// </summary>
     public class LichPhatNgay2 : XtraReport
     {
+        public LichPhatNgay2()
+        {
+            DisplayName = "Lịch phát ngày";
+        }
+
         /// <summary>
         /// Ngày của lịch in trên phiếu.
         /// </summary>

@@ -7,5 +7,9 @@ namespace TVAMS.PresentationServices.Forms.Reports
     /// </summary>
     public class PhieuHuyLichPhatSong_CYRAVIK : XtraReport
     {
+        public PhieuHuyLichPhatSong_CYRAVIK()
+        {
+            DisplayName = "Phiếu hủy lịch phát sóng";
+        }
     }
 }

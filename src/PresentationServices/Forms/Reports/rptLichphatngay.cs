@@ -8,6 +8,11 @@ namespace TVAMS.PresentationServices.Forms.Reports
     /// </summary>
     public class rptLichphatngay : XtraReport
     {
+        public rptLichphatngay()
+        {
+            DisplayName = "Lịch phát ngày (đài)";
+        }
+
         /// <summary>
         /// Ngày của lịch in trên phiếu.
         /// </summary>
