@@ -132,7 +132,7 @@ namespace TVAMS.PresentationServices.Forms
         /// </summary>
         public IList<ObjectModel> SelectedObjects { get; private set; }
 
-        private ObjectModel FocusedObject
+        protected ObjectModel FocusedObject
         {
             get
             {

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using TVAMS.PresentationServices.Forms.ListFrms;
 using TVAMS.PresentationServices.Forms.UserControls;
@@ -75,18 +72,13 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
         }
 
         /// <summary>
-        /// A read-only grid on a new tab, with a column per described, non-ID property of type.
+        /// A read-only grid on a new tab, with the columns a list of type shows.
         /// </summary>
         private GridView NewGrid(string caption, Type type)
         {
             GridView view = new GridView();
             view.OptionsBehavior.Editable = false;
-            foreach (PropertyInfo property in type.GetProperties())
-            {
-                DescriptionAttribute description = (DescriptionAttribute)Attribute.GetCustomAttribute(property, typeof(DescriptionAttribute));
-                if (description != null && property.PropertyType != typeof(Guid))
-                    view.Columns.Add(new GridColumn { FieldName = property.Name, Caption = description.Description, Visible = true });
-            }
+            ListObjectsFrm.AddColumns(view, type);
             TabPage page = new TabPage(caption);
             page.Controls.Add(new GridControl { Dock = DockStyle.Fill, MainView = view });
             this.tabControl1.TabPages.Add(page);

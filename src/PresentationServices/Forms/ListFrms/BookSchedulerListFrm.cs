@@ -20,10 +20,9 @@ namespace TVAMS.PresentationServices.Forms.ListFrms
         /// </summary>
         public override void Edit()
         {
-            int row = gridView1.FocusedRowHandle;
-            if (row < 0 || row >= _uICtrl.ObjModels.Count)
+            if (FocusedObject == null)
                 return;
-            new DetailBookingFrm().Display(_uICtrl.ObjModels[row].GetID());
+            new DetailBookingFrm().Display(FocusedObject.GetID());
             Reload();
         }
 
