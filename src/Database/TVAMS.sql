@@ -258,3 +258,18 @@ INSERT INTO [dbo].[Configuration] ([ID], [Code], [Description], [Value]) VALUES
  ('a7006927-688f-5c9e-877c-775c26712bb8', N'BookRules.MaxGATINCUT', N'Số quảng cáo GAT tối đa trong một CUT (0 là không giới hạn)', N'0'),
  ('08f928bd-9401-558e-af20-68d43c8376e5', N'BookRules.ShowDailySchedule', N'Hiện lịch phát ngày trên màn hình book (True/False)', N'False')
 GO
+-- Seed: the standard durations, 5-second bands up to 300 s, each counting MaxDur / 30 spots of 30 s
+INSERT INTO [dbo].[StdDuration] ([ID], [MinDur], [MaxDur], [Ratio]) VALUES
+ (NEWID(), 0, 5, 0.1667), (NEWID(), 5, 10, 0.3333), (NEWID(), 10, 15, 0.5), (NEWID(), 15, 20, 0.6667), (NEWID(), 20, 25, 0.8333),
+ (NEWID(), 25, 30, 1), (NEWID(), 30, 35, 1.1667), (NEWID(), 35, 40, 1.3333), (NEWID(), 40, 45, 1.5), (NEWID(), 45, 50, 1.6667),
+ (NEWID(), 50, 55, 1.8333), (NEWID(), 55, 60, 2), (NEWID(), 60, 65, 2.1667), (NEWID(), 65, 70, 2.3333), (NEWID(), 70, 75, 2.5),
+ (NEWID(), 75, 80, 2.6667), (NEWID(), 80, 85, 2.8333), (NEWID(), 85, 90, 3), (NEWID(), 90, 95, 3.1667), (NEWID(), 95, 100, 3.3333),
+ (NEWID(), 100, 105, 3.5), (NEWID(), 105, 110, 3.6667), (NEWID(), 110, 115, 3.8333), (NEWID(), 115, 120, 4), (NEWID(), 120, 125, 4.1667),
+ (NEWID(), 125, 130, 4.3333), (NEWID(), 130, 135, 4.5), (NEWID(), 135, 140, 4.6667), (NEWID(), 140, 145, 4.8333), (NEWID(), 145, 150, 5),
+ (NEWID(), 150, 155, 5.1667), (NEWID(), 155, 160, 5.3333), (NEWID(), 160, 165, 5.5), (NEWID(), 165, 170, 5.6667), (NEWID(), 170, 175, 5.8333),
+ (NEWID(), 175, 180, 6), (NEWID(), 180, 185, 6.1667), (NEWID(), 185, 190, 6.3333), (NEWID(), 190, 195, 6.5), (NEWID(), 195, 200, 6.6667),
+ (NEWID(), 200, 205, 6.8333), (NEWID(), 205, 210, 7), (NEWID(), 210, 215, 7.1667), (NEWID(), 215, 220, 7.3333), (NEWID(), 220, 225, 7.5),
+ (NEWID(), 225, 230, 7.6667), (NEWID(), 230, 235, 7.8333), (NEWID(), 235, 240, 8), (NEWID(), 240, 245, 8.1667), (NEWID(), 245, 250, 8.3333),
+ (NEWID(), 250, 255, 8.5), (NEWID(), 255, 260, 8.6667), (NEWID(), 260, 265, 8.8333), (NEWID(), 265, 270, 9), (NEWID(), 270, 275, 9.1667),
+ (NEWID(), 275, 280, 9.3333), (NEWID(), 280, 285, 9.5), (NEWID(), 285, 290, 9.6667), (NEWID(), 290, 295, 9.8333), (NEWID(), 295, 300, 10)
+GO

@@ -117,6 +117,7 @@ namespace TVAMS.Tests
                 Assert.Equal(30, grid.GetRowCellValue(0, "Duration"));
                 Assert.Equal(product.Code, grid.GetRowCellValue(0, "ProductCode"));
                 Assert.Equal(DateTimeUtil.MaxDate, grid.GetRowCellValue(0, "ValidTo"));
+                Assert.Equal(DatabaseFixture.AdminLogin, grid.GetRowCellValue(0, "UserCode"));
             }, id => Sql("DELETE FROM [Tape_Customer] WHERE [TapeID] = '" + id + "'"));
         }
 

@@ -219,5 +219,27 @@ namespace TVAMS.Tests
             });
             list.Close();
         }
+
+        [Fact]
+        public void GrpAddedThroughTheListIsSavedWithTheSectionChosenInThePicker()
+        {
+            BookingData data = TestData.Booking(new DateTime(2032, 5, 6), 0, 0);
+            BookSchedulerDTO bs = BookScheduler.GetBookSchByID(data.BookSchID);
+            GRPListFrm list = new GRPListFrm();
+            list.Show();
+            ScreenUtil.Modal(list.Add, picker =>
+            {
+                Find((ListObjectsFrm)picker, ContractSection.GetContractSectionByID(bs.ContractSectionID).Code);
+                ScreenUtil.Call(picker, "gridView1_KeyDown", null, new KeyEventArgs(Keys.Enter));
+            }, f =>
+            {
+                Set(f, "buttonEditUserCtrl_Tape", Tape.GetTapeByID(bs.TapeID).Code);
+                foreach (string field in new[] { "spinEdit_RequestGRP", "spinEdit_CPRP", "spinEdit_PurchaseGRP" })
+                    ScreenUtil.Get<SpinEdit>(f, field).Value = 2;
+                Assert.True((bool)ScreenUtil.Call(f, "Save"));
+            });
+            list.Close();
+            Assert.Single(GRP.Search(new List<SearchFilter> { new SearchFilter { FieldName = "[ContractSectionID]", Operator = "=", Value = bs.ContractSectionID.ToString() } }));
+        }
     }
 }

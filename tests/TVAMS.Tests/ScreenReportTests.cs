@@ -95,6 +95,22 @@ namespace TVAMS.Tests
             admin.Close();
         }
 
+        [Fact]
+        public void AdvertisingListCountsEachSpotInThirtySecondSpots()
+        {
+            DateTime first = new DateTime(2032, 10, 1);
+            string section = Book(first);
+            ReportFilterFrm frm = new ReportFilterFrm();
+            frm.DisplayAdvertisingReports();
+            SetFilter(frm, first, section);
+            ScreenUtil.Get<RadioButton>(frm, "radioButton_BangKeQC").Checked = true;
+            Form preview = Run(() => ScreenUtil.Call(frm, "simpleButton_View_Click", frm, EventArgs.Empty), null).Single();
+            Assert.Equal(new[] { 0.5m, 0.5m, 0.5m }, preview.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>()
+                .Select(r => Convert.ToDecimal(r.Cells["Số spot 30s"].Value)));
+            preview.Close();
+            frm.Close();
+        }
+
         /// <summary>
         /// Books two spots on first (the 1st of a month) and one a week later; gives the code of their contract section.
         /// </summary>

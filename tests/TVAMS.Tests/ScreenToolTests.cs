@@ -8,6 +8,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using TVAMS.BusinessServices.BusinessRuleServices;
 using TVAMS.BusinessServices.UCController;
+using TVAMS.Configurations;
 using TVAMS.DataTranslationServices.DataTranslationObjects;
 using TVAMS.PresentationServices.Forms.NewStyle;
 using TVAMS.PresentationServices.Forms.OtherFrms;
@@ -168,12 +169,13 @@ namespace TVAMS.Tests
         [Fact]
         public void BookImportThroughItsDialogBooksTheWorkbooksSpots()
         {
-            DateTime date = new DateTime(2032, 1, 14);
+            DateTime date = new DateTime(2032, 3, 10);
             BookingData data = TestData.Booking(date, 0, 0);
+            ConfigurationController.LoadConfigs();
             BookSchedulerDTO own = BookScheduler.GetBookSchByID(data.BookSchID);
             string customer = Customer.GetCustomerByID(Contract.GetContractByID(own.ContractID).CustomerID).Code;
-            string file = Workbook("T2", "01/2032", "M4", customer, "Z4", ContractSection.GetContractSectionByID(own.ContractSectionID).Code, "L5", "7",
-                "AF5", "TVAMS", "X7", Tape.GetTapeByID(own.TapeID).Code, "D12", data.SubBlockName, "U12", "AA");
+            string file = Workbook("T2", "03/2032", "M4", customer, "Z4", ContractSection.GetContractSectionByID(own.ContractSectionID).Code, "L5", "7",
+                "AF5", "TVAMS", "X7", Tape.GetTapeByID(own.TapeID).Code, "D12", data.SubBlockName, "Q12", "AA");
             ScreenUtil.Modal(() => new ImportBookFromExcelFrm().ImportFromExcel(), f =>
             {
                 ScreenUtil.Get<TextEdit>(f, "textEdit_File").Text = file;

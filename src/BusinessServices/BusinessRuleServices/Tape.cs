@@ -215,6 +215,8 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
                 ValidationErrors.Add("Không tìm thấy băng hình");
                 return false;
             }
+            _obj.UserID = old.UserID;
+            _obj.UserCode = old.UserCode;
             FillReferences();
             DBAccess.BeginTrans();
             if (TapeDT.UpdateByID(_obj.ID.ToString(), Pack(_obj)) && SecurityManager.Audit(ObjectCommand.Update, "Tape", _obj.ID, AuditDiff.Of(_obj, old)))

@@ -104,7 +104,7 @@ namespace TVAMS.BusinessServices.UCController
 
                         sTemp = monthYear;
                         dtStart = "01/" + sTemp;
-                        DateTime dt = DateTime.Parse(dtStart, CultureInfo.CurrentCulture);
+                        DateTime dt = DateTime.ParseExact(dtStart, "dd/MM/yyyy", CultureInfo.InvariantCulture);
                         dtStart = string.Format("{0:dd/MM/yyyy}", dt);
                         // If parsing fails, totalDays stays 0 and dtFrom/dtTo stay at today, so no
                         // day columns are chosen and no day is booked.
