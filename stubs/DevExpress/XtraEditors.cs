@@ -38,10 +38,15 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>Text label.</summary>
+    /// <summary>Text label, sized to its text.</summary>
     public class LabelControl : Label
     {
         private readonly AppearanceObject _appearance = new AppearanceObject();
+
+        public LabelControl()
+        {
+            AutoSize = true;
+        }
 
         public AppearanceObject Appearance { get { return _appearance; } }
     }

@@ -65,7 +65,7 @@ namespace TVAMS.Tests
             }
             Assert.Equal(new[] { "Chứng nhận phát sóng", "Phiếu đăng ký quảng cáo", "Kiểm tra spot 1 ngày 1 băng", "Bảng tổng kết quảng cáo",
                 "Bảng kê chi tiết quảng cáo truyền hình", "Lịch phát sóng tháng", "Bảng kê bán GRP", "Tổng hợp doanh thu quảng cáo GRP",
-                "Bảng tổng hợp đối chiếu thời lượng", "Plan quảng cáo", "Lịch quảng bá key logo" }, titles);
+                "Bảng tổng hợp đối chiếu thời lượng", "Plan quảng cáo", "Lịch quảng bá key logo " + first.ToString("dd/MM/yyyy") }, titles);
         }
 
         [Fact]

@@ -13,6 +13,7 @@ using TVAMS.DataTranslationServices.DataTranslationObjects;
 using TVAMS.PresentationServices.Forms.NewStyle;
 using TVAMS.PresentationServices.Forms.OtherFrms;
 using TVAMS.PresentationServices.Forms.UserControls;
+using TVAMS.PresentationServices.ViewObjects;
 using TVAMS.UTIL;
 using Xunit;
 
@@ -76,6 +77,55 @@ namespace TVAMS.Tests
                 });
             });
             Assert.True(Spot.GetSpotsOfBookSch(data.BookSchID).Single().IsBroadcast);
+        }
+
+        [Fact]
+        public void EventlogComparisonMarksSpotsAiredInSwappedOrderAndTakesAOneLineLog()
+        {
+            DateTime date = new DateTime(2033, 4, 13);
+            string k = TestData.NewKey();
+            BookingData data = TestData.Booking(date, 0, 0, k);
+            BookSchedulerDTO bs = BookScheduler.GetBookSchByID(data.BookSchID);
+            TapeDTO tape = Tape.GetTapeByID(bs.TapeID);
+            TapeDTO tape2 = TestData.Add(new UCManageTapeCtrl(), new TapeDTO { Code = "BH2" + k, Name = "Băng 2 " + k, Duration = 15,
+                ValidFrom = tape.ValidFrom, ValidTo = tape.ValidTo, AddTypeID = tape.AddTypeID, CustomerID = tape.CustomerID });
+            BookSchedulerDTO bs2 = TestData.Add(new UCManageBookSchedulerCtrl(), new BookSchedulerDTO { Code = "LB2" + k, Name = "Lịch book 2 " + k,
+                TapeID = tape2.ID, ChanelID = bs.ChanelID, ContractID = bs.ContractID, ContractSectionID = bs.ContractSectionID,
+                RegisterDate = bs.RegisterDate, ValidFrom = bs.ValidFrom, ValidToDate = bs.ValidToDate });
+            SubBlockDTO cut = SubBlock.GetSubBlockByName(data.SubBlockName);
+            SubBlockDTO cut2 = new SubBlockDTO { Name = cut.Name + "B", PrintedName = "", BlockID = cut.BlockID, MaxDuration = 60, StartDate = cut.StartDate,
+                EndDate = cut.EndDate, StartTime = cut.StartTime, EndTime = cut.EndTime, PriceID = cut.PriceID };
+            Assert.True(new SubBlock(cut2).Save());
+            TestData.Add(new UCManageSlotCtrl(), new SlotDTO { SubBlockID = cut2.ID, PriceID = cut.PriceID, WeekDay = (short)date.DayOfWeek,
+                StartDate = cut.StartDate, EndDate = cut.EndDate, IssueDate = cut.StartDate });
+            foreach (BookingData booking in new[] { data, new BookingData { BookSchID = bs2.ID, SubBlockName = cut.Name }, data,
+                new BookingData { BookSchID = bs.ID, SubBlockName = cut2.Name } })
+            {
+                int row;
+                Assert.Null(TestData.Book(TestData.OpenBooking(booking, out row), row, booking, date));
+            }
+            SpotDTO cancelled = Spot.GetSpotsOfBookSch(bs.ID).OrderBy(s => s.Ord).Last(s => s.SlotID != Slot.GetSlotsBySubBlockID(cut2.ID).Single().ID);
+            cancelled.Status = 2;
+            Assert.True(Spot.UpdateInfo(cancelled.ID, cancelled));
+            string log = Workbook("B2", "20:00:00:00", "C2", tape2.Code, "F2", "00:00:15:00", "B3", "20:00:15:00", "C3", tape.Code, "F3", "00:00:15:00",
+                "B4", "20:10:00:00", "C4", tape.Code, "F4", "00:00:15:00"), line = Workbook("B2", "20:00:00:00", "C2", tape2.Code, "F2", "00:00:15:00");
+            ScreenUtil.Modal(() => new CompareEventlogFrm().ShowDialog(), f =>
+            {
+                ScreenUtil.Get<ButtonEditUserCtrl>(f, "buttonEditUserCtrl_Chanel").EditButtonText = "TVAMS";
+                ScreenUtil.Get<DateEdit>(f, "dateEdit_Date").DateTime = date;
+                ScreenUtil.Modal(() => ScreenUtil.Call(f, "Compare"), day =>
+                {
+                    GridView grid = ScreenUtil.Get<GridView>(day, "gridView1");
+                    Assert.Equal(3, grid.RowCount);
+                    ScreenUtil.Get<TextEdit>(day, "textEdit_File").Text = log;
+                    ScreenUtil.Call(day, "Compare");
+                    Assert.Equal(new object[] { BROADCASTSTATUS.NOT_IN_POSITION, BROADCASTSTATUS.NOT_IN_POSITION },
+                        new[] { 0, 1 }.Select(r => grid.GetRowCellValue(r, "BroadcastStatus")));
+                    ScreenUtil.Get<TextEdit>(day, "textEdit_File").Text = line;
+                    ScreenUtil.Call(day, "Compare");
+                    Assert.Equal(BROADCASTSTATUS.OUT_PUT, ScreenUtil.Get<GridView>(day, "gridView2").GetRowCellValue(0, "BroadcastStatus"));
+                });
+            });
         }
 
         [Fact]

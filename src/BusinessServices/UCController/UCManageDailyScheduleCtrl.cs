@@ -999,10 +999,8 @@ namespace TVAMS.BusinessServices.UCController
                             }
                             else
                             {
-                                // The last event has no successor, so its end is measured from the
-                                // previous event's start; with a single event, j - 1 is -1 and the
-                                // indexer throws.
-                                string endEventlog = string.Format("{0:00}", _eventlog[j - 1].HTime) + ":" + string.Format("{0:00}", _eventlog[j - 1].MTime) + ":" + string.Format("{0:00}", _eventlog[j - 1].STime) + ":00";
+                                // The last event has no successor; its end is its start plus its Dur.
+                                string endEventlog = string.Format("{0:00}", _eventlog[j].HTime) + ":" + string.Format("{0:00}", _eventlog[j].MTime) + ":" + string.Format("{0:00}", _eventlog[j].STime) + ":00";
                                 double endEventlogD = ConvertStringtoDouble(endEventlog) + ConvertStringtoDouble(_eventlog[j].Dur);
                                 string STConvert = string.Format("{0:00}", _eventlog[j].HTime) + ":" + string.Format("{0:00}", _eventlog[j].MTime) + ":" + string.Format("{0:00}", _eventlog[j].STime) + ":00";
                                 double STConvertD = ConvertStringtoDouble(STConvert);
@@ -1085,12 +1083,16 @@ namespace TVAMS.BusinessServices.UCController
                         else
                         {
                             // A change of SubBlockCode inside the same Block closes the current
-                            // subblock group; if this is the last row, the new group is not added
-                            // to the result.
+                            // subblock group; on the last row the new group closes the block.
                             _dailyOrderBasedOnDaily.Add(_dailyOrderBasedOnSubblockCode);
                             _dailyOrderBasedOnSubblockCode = new List<DailySchedulerOrderModel>();
                             _dailyOrderBasedOnSubblockCode.Add(_dataSource[i]);
                             SubBlockCode = _dataSource[i].SubBlockCode;
+                            if (i == _dataSource.Count - 1)
+                            {
+                                _dailyOrderBasedOnDaily.Add(_dailyOrderBasedOnSubblockCode);
+                                _dailyOrderBasedOnBlock.Add(_dailyOrderBasedOnDaily);
+                            }
                         }
                     }
                     else

@@ -141,7 +141,7 @@ namespace TVAMS.DataTranslationServices.DT
                 + " LEFT JOIN [ProductCategory] pc ON pc.[ID] = p.[ProductCategoryID] LEFT JOIN [AdType] a ON a.[ID] = t.[AddTypeID]"
                 + " LEFT JOIN [Program] pg ON pg.[ID] = sl.[ProgramID]"
                 + " WHERE ch.[Code] = " + DBVar.EscByVarType(chanelCode, DBVar.Type.DBString, DBVar.DBNull.NotAble)
-                + " AND DATEDIFF(d, sp.[BookDate], " + EcsField(DATE, date) + ") = 0 AND sp.[Status] IN (0, 1, 2, 3, 4, 5)"
+                + " AND DATEDIFF(d, sp.[BookDate], " + EcsField(DATE, date) + ") = 0" + VALID_SPOTS
                 + " ORDER BY b.[StartTime], b.[Code], sb.[Order], sb.[Name], sp.[Ord]";
             return _dBProvider.DARetrieve(query, out table);
         }

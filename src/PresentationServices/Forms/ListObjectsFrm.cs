@@ -41,6 +41,7 @@ namespace TVAMS.PresentationServices.Forms
         private string _quickText = "";
         private IList _rows;
         private string _businessObject;
+        private string _info;
         #endregion
 
         #region Constructors
@@ -95,9 +96,17 @@ namespace TVAMS.PresentationServices.Forms
 
         #region Properties
         /// <summary>
-        /// Name of the kind of object shown.
+        /// Name of the kind of object shown; the window is captioned "Danh sách" and this name.
         /// </summary>
-        public string Info { get; set; }
+        public string Info
+        {
+            get { return _info; }
+            set
+            {
+                _info = value;
+                Text = "Danh sách " + value;
+            }
+        }
 
         /// <summary>
         /// Resource key of the permission; by default the class name less ListFrm/ListFrm2.
@@ -304,7 +313,7 @@ namespace TVAMS.PresentationServices.Forms
         }
 
         /// <summary>
-        /// The shown columns of the rows in a report preview.
+        /// The shown columns of the rows in a report preview titled as the window.
         /// </summary>
         public virtual void Print()
         {
@@ -314,7 +323,7 @@ namespace TVAMS.PresentationServices.Forms
                 table.Columns.Add(column.Caption);
             for (int row = 0; row < gridView1.RowCount; row++)
                 table.Rows.Add(columns.Select(c => Convert.ToString(gridView1.GetRowCellValue(row, c.FieldName))).ToArray());
-            XtraReport report = new XtraReport();
+            XtraReport report = new XtraReport { DisplayName = Text };
             report.DataSource = table;
             report.ShowPreview();
         }

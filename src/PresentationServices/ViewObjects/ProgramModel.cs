@@ -48,9 +48,7 @@ namespace TVAMS.PresentationServices.ViewObjects
         public string Description { get; set; }
         [System.ComponentModel.Description("Block")]
         public string BlockCode { get; set; }
-        /// <summary>
-        /// Unlike the other weekday flags, this one has no Description attribute.
-        /// </summary>
+        [System.ComponentModel.Description("Mo")]
         public bool Mo { get; set; }
         [System.ComponentModel.Description("Tu")]
         public bool Tu { get; set; }

@@ -340,6 +340,7 @@ namespace TVAMS.PresentationServices.Forms.ListFrms
             rptPopup rpt = new rptPopup();
            
             rpt.Style = "popup";
+            rpt.Date = this.SelectedDate;
             rpt.DataSource = ds;
 
             rpt.ShowPreview();

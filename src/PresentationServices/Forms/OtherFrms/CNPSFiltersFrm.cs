@@ -404,7 +404,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
         private void QuangBa(int adType, string style)
         {
             if (Ask("Lịch quảng bá " + style))
-                Print(GetLichQuangBa(adType, FromDate), ds => new rptPopup { Style = style, DataSource = ds.Tables[0] }.ShowPreview());
+                Print(GetLichQuangBa(adType, FromDate), ds => new rptPopup { Style = style, Date = FromDate, DataSource = ds.Tables[0] }.ShowPreview());
         }
         #endregion
     }

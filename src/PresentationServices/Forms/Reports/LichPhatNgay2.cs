@@ -13,9 +13,19 @@ namespace TVAMS.PresentationServices.Forms.Reports
             DisplayName = "Lịch phát ngày";
         }
 
+        private DateTime _date;
+
         /// <summary>
-        /// Ngày của lịch in trên phiếu.
+        /// Ngày của lịch, in trong tiêu đề của phiếu.
         /// </summary>
-        public DateTime Date { get; set; }
+        public DateTime Date
+        {
+            get { return _date; }
+            set
+            {
+                _date = value;
+                DisplayName = string.Format("Lịch phát ngày {0:dd/MM/yyyy}", value);
+            }
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using DevExpress.XtraReports.UI;
 
 namespace TVAMS.PresentationServices.Forms.Reports
@@ -8,6 +9,7 @@ namespace TVAMS.PresentationServices.Forms.Reports
     public class rptPopup : XtraReport
     {
         private string _style;
+        private DateTime _date;
 
         public rptPopup()
         {
@@ -31,7 +33,20 @@ namespace TVAMS.PresentationServices.Forms.Reports
             set
             {
                 _style = value;
-                DisplayName = "Lịch quảng bá " + value;
+                Date = _date;
+            }
+        }
+
+        /// <summary>
+        /// Day of the sheet, named in its title after its kind.
+        /// </summary>
+        public DateTime Date
+        {
+            get { return _date; }
+            set
+            {
+                _date = value;
+                DisplayName = string.Format("Lịch quảng bá {0} {1:dd/MM/yyyy}", _style, value);
             }
         }
     }
