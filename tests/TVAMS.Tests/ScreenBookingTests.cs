@@ -20,9 +20,9 @@ namespace TVAMS.Tests
     public class ScreenBookingTests
     {
         /// <summary>
-        /// Key A on the cell of date in data's CUT row, as the grid's KeyUp handles it.
+        /// Key A (or another position's key) pressed on the cell of date in data's CUT row, as the grid's KeyDown and KeyUp handle it.
         /// </summary>
-        internal static void BookThroughGrid(BookingData data, DateTime date, int spots)
+        internal static void BookThroughGrid(BookingData data, DateTime date, int spots, Keys key = Keys.A)
         {
             ConfigurationController.LoadConfigs();
             DetailBookingFrm frm = new DetailBookingFrm();
@@ -35,7 +35,8 @@ namespace TVAMS.Tests
                 for (int i = 0; i < spots; i++)
                 {
                     grid.SelectCell(new GridCell(row, grid.FocusedColumn));
-                    ScreenUtil.Call(frm, "gridView_Spot_KeyUp", grid, new KeyEventArgs(Keys.A));
+                    ScreenUtil.Call(frm, "gridView_Spot_KeyDown", grid, new KeyEventArgs(key));
+                    ScreenUtil.Call(frm, "gridView_Spot_KeyUp", grid, new KeyEventArgs(key));
                     grid.FocusedColumn = grid.Columns.Single(c => c.Caption == date.Day.ToString());
                 }
                 Assert.Equal("Số spot: " + spots, ScreenUtil.Get<Label>(frm, "labelControl_SpotsCount").Text);

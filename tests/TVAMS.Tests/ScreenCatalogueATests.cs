@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
@@ -9,6 +10,7 @@ using TVAMS.PresentationServices.Forms;
 using TVAMS.PresentationServices.Forms.ListFrms;
 using TVAMS.PresentationServices.Forms.UserControls;
 using TVAMS.PresentationServices.ViewObjects;
+using TVAMS.UTIL;
 using Xunit;
 
 namespace TVAMS.Tests
@@ -127,6 +129,89 @@ namespace TVAMS.Tests
                 string errs = "";
                 Assert.True(new UCManageSlotCtrl().Delete(slot.ID) && SubBlock.DeleteByID(sub.ID, ref errs) && new UCManageBlockNamesCtrl().Delete(names.ID));
             });
+        }
+
+        private static void Click(Form f, string button)
+        {
+            Get<Panel>(f, "panel1").Controls.OfType<Button>().Single(b => b.Text == button).PerformClick();
+        }
+
+        [Fact]
+        public void BlockCutSlotsPriceAndPolicyEnteredOnTheScreensPriceABookedSpot()
+        {
+            string k = TestData.NewKey();
+            DateTime first = new DateTime(2033, 5, 1), date = new DateTime(2033, 5, 11);
+            BookSchedulerDTO bs = TestData.Schedule(k, first, 0);
+            Screen(new PriceListFrm(), f =>
+            {
+                Get<TextEdit>(f, "textEdit_Code").Text = "BG" + k;
+                Click(f, "Thêm dòng");
+                GridView prices = Get<GridView>(f, "gridView_Prices");
+                prices.SetRowCellValue(0, "AdTypeCode", "HT" + k);
+                prices.SetRowCellValue(0, "MaxDur", 30);
+                prices.SetRowCellValue(0, "Amount", 5000m);
+            }).Close();
+            Screen(new PriorityPolicyListFrm(), f =>
+            {
+                Get<TextEdit>(f, "textEdit_Code").Text = "UT" + k;
+                Click(f, "Thêm dòng");
+                GridView details = Get<GridView>(f, "gridView_Details");
+                details.SetRowCellValue(0, "Name", "1 - Đầu block");
+                details.SetRowCellValue(0, "PolicyType", PriorityPolicyDetailModel.GetPolicyTypesDictionary()[2]);
+                details.SetRowCellValue(0, "AddedPercent", 20m);
+            }).Close();
+            BlockListFrm blocks = Screen(new BlockListFrm(), f =>
+            {
+                Get<TextEdit>(f, "textEdit_Code").Text = "BL" + k;
+                Get<ButtonEditUserCtrl>(f, "buttonEditUserCtrl_DaySession").EditButtonText = DaySession(k).Code;
+                Get<ButtonEditUserCtrl>(f, "buttonEditUserCtrl_BlockGroup").EditButtonText = BlockGroup(k).Code;
+                Get<ButtonEditUserCtrl>(f, "buttonEditUserCtrl_Price").EditButtonText = "BG" + k;
+                Get<ButtonEditUserCtrl>(f, "buttonEditUserCtrl_PriorityPolicy").EditButtonText = "UT" + k;
+                Get<SpinEdit>(f, "spinEdit_MaxBookDuration").Value = 600;
+                Get<DateEdit>(f, "dateEdit_ValidFrom").DateTime = first;
+                Get<DateEdit>(f, "dateEdit_ValidTo").DateTime = first.AddMonths(1).AddDays(-1);
+                Get<DateEdit>(f, "dateEdit_StartTime").DateTime = DateTimeUtil.FixedDate.AddHours(20);
+                Get<DateEdit>(f, "dateEdit_EndTime").DateTime = DateTimeUtil.FixedDate.AddHours(21);
+                Click(f, "Thêm dòng");
+                Get<GridView>(f, "gridView_SubBlocks").SetRowCellValue(0, "Name", "CUT" + k);
+                Get<TabControl>(f, "tabControl1").SelectedIndex = 1;
+                Click(f, "Thêm dòng");
+                Click(f, "Thêm dòng");
+                GridView slots = Get<GridView>(f, "gridView_Slots");
+                slots.SetRowCellValue(0, "DayInWeek", (short)date.DayOfWeek);
+                slots.SetRowCellValue(1, "DayInWeek", (short)date.AddDays(1).DayOfWeek);
+            });
+            BlockDTO block = Block.GetBlockByCode("BL" + k);
+            Assert.Equal(new[] { 20, 21 }, new[] { block.StartTime.Hour, block.EndTime.Hour });
+            ScreenBookingTests.BookThroughGrid(new BookingData { BookSchID = bs.ID, SubBlockName = "CUT" + k }, date, 1, Keys.D1);
+            SpotDTO spot = Spot.GetSpotsOfBookSch(bs.ID).Single();
+            Assert.Equal(new[] { 5000m, 1000m }, new[] { spot.Amount, spot.PriorityAmount });
+
+            blocks.QuickSearch("BL" + k);
+            ScreenUtil.Modal(blocks.Edit, f =>
+            {
+                Get<TabControl>(f, "tabControl1").SelectedIndex = 1;
+                GridView slots = Get<GridView>(f, "gridView_Slots");
+                slots.FocusedRowHandle = Enumerable.Range(0, 2).Single(r => (short)slots.GetRowCellValue(r, "DayInWeek") == (short)date.DayOfWeek);
+                ScreenUtil.Modal(() => Click(f, "Xóa dòng"), m => Assert.Equal("Không thể xóa slot vì đang được sử dụng", ScreenUtil.Get<string>(m, "msgbox_text")));
+                Assert.Equal(2, slots.RowCount);
+            });
+            blocks.Close();
+        }
+
+        /// <summary>
+        /// Adds a row named "Thử" through list's detail form (fill sets the rest) and saves it; the list is left open.
+        /// </summary>
+        private static T Screen<T>(T list, Action<Form> fill) where T : ListObjectsFrm
+        {
+            list.Show();
+            ScreenUtil.Modal(list.Add, f =>
+            {
+                Get<TextEdit>(f, "textEdit_Name").Text = "Thử";
+                fill(f);
+                Assert.True((bool)ScreenUtil.Call(f, "Save"));
+            });
+            return list;
         }
 
         [Fact]

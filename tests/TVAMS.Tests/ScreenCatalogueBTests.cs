@@ -22,26 +22,23 @@ namespace TVAMS.Tests
         public void PriceAddSearchEditDelete()
         {
             AdTypeDTO adType = TestData.Add(new UCManageAdTypeCtrl(), new AdTypeDTO { Code = "HT" + TestData.NewKey(), Name = "Spot" });
-            Guid adTypePrice = Guid.NewGuid(), slot = Guid.NewGuid();
             AddSearchEditDelete(new PriceListFrm(), null, id =>
             {
+                Guid adTypePrice = Guid.NewGuid();
                 Sql("INSERT INTO [AdType_Price] ([ID], [AdTypeID], [PriceID]) VALUES ('" + adTypePrice + "', '" + adType.ID + "', '" + id + "')");
                 Sql("INSERT INTO [PriceDetail] ([ID], [Unit], [PriceType], [MinDur], [MaxDur], [Amount], [AdType_PriceID]) VALUES ('"
                     + Guid.NewGuid() + "', 1000, 0, 0, 30, 5000, '" + adTypePrice + "')");
-                Sql("INSERT INTO [Slot] ([ID], [PriceID], [WeekDay]) VALUES ('" + slot + "', '" + id + "', 1)");
             }, f =>
             {
                 GridView prices = ScreenUtil.Get<GridView>(f, "gridView_Prices");
                 Assert.Equal(1, prices.RowCount);
-                Assert.Equal(adType.Code, prices.GetRowCellValue(0, "Hình thức quảng cáo"));
-                Assert.Equal(5000m, Convert.ToDecimal(prices.GetRowCellValue(0, "Giá trị")));
-                Assert.Equal("Thứ 2", prices.GetRowCellValue(0, "Thứ"));
+                Assert.Equal(ObjectModel.ToCode(adType.Code, adType.Name), prices.GetRowCellValue(0, "AdTypeCode"));
+                Assert.Equal(5000m, prices.GetRowCellValue(0, "Amount"));
             }, grid => ScreenUtil.Modal(() => new PriceFrm().Display((string)grid.GetRowCellValue(0, "Code")),
                 f => Assert.Equal("Sửa", ScreenUtil.Get<TextEdit>(f, "textEdit_Name").Text)), id =>
             {
-                Sql("DELETE FROM [Slot] WHERE [ID] = '" + slot + "'");
-                Sql("DELETE FROM [PriceDetail] WHERE [AdType_PriceID] = '" + adTypePrice + "'");
-                Sql("DELETE FROM [AdType_Price] WHERE [ID] = '" + adTypePrice + "'");
+                Sql("DELETE FROM [PriceDetail] WHERE [AdType_PriceID] IN (SELECT [ID] FROM [AdType_Price] WHERE [PriceID] = '" + id + "')");
+                Sql("DELETE FROM [AdType_Price] WHERE [PriceID] = '" + id + "'");
             });
         }
 

@@ -75,18 +75,29 @@ namespace TVAMS.Tests
             Assert.True(new SubBlock(sub).Save());
             Add(new UCManageSlotCtrl(), new SlotDTO { SubBlockID = sub.ID, PriceID = price.ID, WeekDay = (short)date.DayOfWeek,
                 StartDate = first, EndDate = last, IssueDate = first });
+            BookSchedulerDTO bs = Schedule(k, first, maxBookSpot);
+            ContractDTO con = Contract.GetContractByID(bs.ContractID);
+            if (quotaPercent > 0)
+                Add(new UCManageQuotaCtrl(), new QuotaDTO { Code = "HN" + k, Name = "Hạn ngạch " + k,
+                    CustomerID = con.CustomerID, BlockID = block.ID, StartTime = first, EndTime = last, Status = 1, GoldenPercentBL = quotaPercent });
+            return new BookingData { BookSchID = bs.ID, SubBlockName = sub.Name, CustomerName = Customer.GetCustomerByID(con.CustomerID).Name };
+        }
+
+        /// <summary>
+        /// An ad type HT+k, a 15s tape BH+k of it, a contract section DK+k (maxBookSpot, 0 = no limit) and a booking
+        /// schedule LB+k of the tape on the seeded channel for the month of first.
+        /// </summary>
+        public static BookSchedulerDTO Schedule(string k, DateTime first, int maxBookSpot)
+        {
+            DateTime last = first.AddMonths(1).AddDays(-1);
             AdTypeDTO ad = Add(new UCManageAdTypeCtrl(), new AdTypeDTO { Code = "HT" + k, Name = "Hình thức " + k, Style = 1 });
             ContractSectionDTO cs = Section("DK" + k, maxBookSpot);
             ContractDTO con = Contract.GetContractByID(cs.ContractID);
             TapeDTO tape = Add(new UCManageTapeCtrl(), new TapeDTO { Code = "BH" + k, Name = "Băng " + k, Duration = 15,
                 ValidFrom = first, ValidTo = last, AddTypeID = ad.ID, CustomerID = con.CustomerID });
-            BookSchedulerDTO bs = Add(new UCManageBookSchedulerCtrl(), new BookSchedulerDTO { Code = "LB" + k, Name = "Lịch book " + k, TapeID = tape.ID,
+            return Add(new UCManageBookSchedulerCtrl(), new BookSchedulerDTO { Code = "LB" + k, Name = "Lịch book " + k, TapeID = tape.ID,
                 ChanelID = Chanel.GetChanelByCode("TVAMS").ID, ContractID = con.ID, ContractSectionID = cs.ID,
                 RegisterDate = first, ValidFrom = first, ValidToDate = last });
-            if (quotaPercent > 0)
-                Add(new UCManageQuotaCtrl(), new QuotaDTO { Code = "HN" + k, Name = "Hạn ngạch " + k,
-                    CustomerID = con.CustomerID, BlockID = block.ID, StartTime = first, EndTime = last, Status = 1, GoldenPercentBL = quotaPercent });
-            return new BookingData { BookSchID = bs.ID, SubBlockName = sub.Name, CustomerName = Customer.GetCustomerByID(con.CustomerID).Name };
         }
 
         /// <summary>

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
+using System.Linq;
 using BusinessObjects.BusinessRules;
 using DataAccessServices;
 using DataTranslationServices;
@@ -131,11 +133,31 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
         }
 
         /// <summary>
-        /// Mức giá của bảng giá priceID theo hình thức quảng cáo và slot.
+        /// Các mức giá của bảng giá priceID.
         /// </summary>
-        public static DataTable GetPriceDetails(Guid priceID)
+        public static IList<PriceDetailDTO> GetDetails(Guid priceID)
         {
-            return PriceDetailDT.GetPricesOfPrice(priceID.ToString());
+            return PriceDetailDT.GetDetailsOfPrice(priceID).Rows.Cast<DataRow>().Select(r => new PriceDetailDTO { ID = (Guid)r[0], AdTypeID = (Guid)r[1],
+                Unit = Convert.ToDecimal(r[2]), PriceType = Convert.ToInt16(r[3]), MinDur = Convert.ToInt32(r[4]), MaxDur = Convert.ToInt32(r[5]), Amount = Convert.ToDecimal(r[6]) }).ToList();
+        }
+
+        /// <summary>
+        /// Thay các mức giá của bảng giá priceID bằng details, trong một giao dịch; false khi không lưu được.
+        /// </summary>
+        public static bool SaveDetails(Guid priceID, IList<PriceDetailDTO> details)
+        {
+            DBAccess.BeginTrans();
+            try
+            {
+                PriceDetailDT.ReplaceDetailsOfPrice(priceID, details);
+            }
+            catch (DbException)
+            {
+                DBAccess.RollbackTrans();
+                return false;
+            }
+            DBAccess.CommitTrans();
+            return true;
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.Common;
 using BusinessObjects.BusinessRules;
 using DataAccessServices;
 using DataTranslationServices;
@@ -146,6 +147,25 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
                     AddedValue = DBToVarConverter.ToDecimal(row[7]), Description = DBToVarConverter.ToString(row[8]) });
             }
             return lst;
+        }
+
+        /// <summary>
+        /// Thay các mức giá ưu tiên của chính sách policyID bằng details, trong một giao dịch; false khi không lưu được.
+        /// </summary>
+        public static bool SaveDetails(Guid policyID, IList<PriorityPolicyDetailDTO> details)
+        {
+            DBAccess.BeginTrans();
+            try
+            {
+                PriorityPolicyDetailDT.ReplaceDetails(policyID, details);
+            }
+            catch (DbException)
+            {
+                DBAccess.RollbackTrans();
+                return false;
+            }
+            DBAccess.CommitTrans();
+            return true;
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using TVAMS.DataTranslationServices.DataTranslationObjects;
 using TVAMS.PresentationServices.Forms;
 using TVAMS.BusinessServices.BusinessRuleServices;
@@ -106,11 +105,22 @@ namespace TVAMS.BusinessServices.UCController
         }
 
         /// <summary>
-        /// Mức giá của bảng giá theo hình thức quảng cáo và slot
+        /// Các mức giá của bảng giá
         /// </summary>
-        public DataTable GetPriceDetails(Guid priceID)
+        public IList<PriceDetailDTO> GetDetails(Guid priceID)
         {
-            return Price.GetPriceDetails(priceID);
+            return Price.GetDetails(priceID);
+        }
+
+        /// <summary>
+        /// Thay các mức giá của bảng giá
+        /// </summary>
+        public bool SaveDetails(Guid priceID, IList<PriceDetailDTO> details)
+        {
+            if (Price.SaveDetails(priceID, details))
+                return true;
+            _validationErrors = new List<string> { "Lưu mức giá không thành công" };
+            return false;
         }
 
         public override Type GetDTOType()

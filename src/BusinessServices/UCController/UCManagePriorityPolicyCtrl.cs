@@ -112,6 +112,17 @@ namespace TVAMS.BusinessServices.UCController
             return PriorityPolicy.GetDetails(policyID);
         }
 
+        /// <summary>
+        /// Thay các mức giá ưu tiên theo vị trí của chính sách
+        /// </summary>
+        public bool SaveDetails(Guid policyID, IList<PriorityPolicyDetailDTO> details)
+        {
+            if (PriorityPolicy.SaveDetails(policyID, details))
+                return true;
+            _validationErrors = new List<string> { "Lưu giá ưu tiên theo vị trí không thành công" };
+            return false;
+        }
+
         public override Type GetDTOType()
         {
             return typeof(PriorityPolicyDTO);

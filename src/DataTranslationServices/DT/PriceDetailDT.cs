@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using DataAccessServices;
+using TVAMS.DataTranslationServices.DataTranslationObjects;
 
 namespace TVAMS.DataTranslationServices.DT
 {
@@ -51,20 +53,38 @@ namespace TVAMS.DataTranslationServices.DT
         }
 
         /// <summary>
-        /// Mức giá của bảng giá priceID theo hình thức quảng cáo và slot dùng bảng giá (như BangGiaPS), cột có tên tiếng Việt.
+        /// Các mức giá của bảng giá priceID: ID, AdTypeID, Unit, PriceType, MinDur, MaxDur, Amount.
         /// </summary>
-        public static DataTable GetPricesOfPrice(String priceID)
+        public static DataTable GetDetailsOfPrice(Guid priceID)
         {
-            String query = " SELECT a.[Code] AS [Hình thức quảng cáo], pd." + MINDUR + " AS [Từ (giây)], pd." + MAXDUR + " AS [Đến (giây)],"
-                + " pd." + UNIT + " AS [Đơn giá], pd." + AMOUNT + " AS [Giá trị],"
-                + " CASE WHEN pd." + PRICETYPE + " = 0 THEN N'Bằng đơn giá' ELSE N'Qui tắc tam xuất' END AS [Cách tính],"
-                + " sb.[Name] AS [Mã giờ quảng cáo], dbo.mySmallIntWeekDay(sl.[WeekDay]) AS [Thứ], sl.[StartDate] AS [Áp dụng từ], sl.[EndDate] AS [Áp dụng đến]"
-                + " FROM [AdType_Price] ap INNER JOIN [AdType] a ON a.[ID] = ap.[AdTypeID] INNER JOIN " + TABLE_NAME + " pd ON pd." + ADTYPE_PRICEID + " = ap.[ID]"
-                + " LEFT JOIN [Slot] sl ON sl.[PriceID] = ap.[PriceID] LEFT JOIN [SubBlock] sb ON sb.[ID] = sl.[SubBlockID]"
-                + " WHERE ap.[PriceID] = @PriceID ORDER BY a.[Code], pd." + MINDUR + ", sb.[Name], sl.[WeekDay]";
             DataSet result;
-            _dBProvider.ExecuteQuery(query, new Dictionary<string, object> { { "@PriceID", new Guid(priceID) } }, out result);
+            _dBProvider.ExecuteQuery(" SELECT pd.[ID], ap.[AdTypeID], pd." + UNIT + ", pd." + PRICETYPE + ", pd." + MINDUR + ", pd." + MAXDUR + ", pd." + AMOUNT
+                + " FROM [AdType_Price] ap INNER JOIN " + TABLE_NAME + " pd ON pd." + ADTYPE_PRICEID + " = ap.[ID] WHERE ap.[PriceID] = @PriceID ORDER BY pd." + MINDUR,
+                new Dictionary<string, object> { { "@PriceID", priceID } }, out result);
             return result.Tables[0];
+        }
+
+        /// <summary>
+        /// Thay các mức giá của bảng giá priceID bằng details: một dòng AdType_Price cho mỗi hình thức quảng cáo và
+        /// các dòng PriceDetail dưới nó (trong giao dịch của nơi gọi).
+        /// </summary>
+        public static void ReplaceDetailsOfPrice(Guid priceID, IList<PriceDetailDTO> details)
+        {
+            DataSet result;
+            Dictionary<string, object> price = new Dictionary<string, object> { { "@PriceID", priceID } };
+            _dBProvider.ExecuteQuery(" DELETE FROM " + TABLE_NAME + " WHERE " + ADTYPE_PRICEID + " IN (SELECT [ID] FROM [AdType_Price] WHERE [PriceID] = @PriceID)", price, out result);
+            _dBProvider.ExecuteQuery(" DELETE FROM [AdType_Price] WHERE [PriceID] = @PriceID", price, out result);
+            foreach (IGrouping<Guid, PriceDetailDTO> adType in details.GroupBy(d => d.AdTypeID))
+            {
+                Guid adTypePriceID = Guid.NewGuid();
+                _dBProvider.ExecuteQuery(" INSERT INTO [AdType_Price] ([ID], [AdTypeID], [PriceID]) VALUES (@ID, @AdTypeID, @PriceID)",
+                    new Dictionary<string, object> { { "@ID", adTypePriceID }, { "@AdTypeID", adType.Key }, { "@PriceID", priceID } }, out result);
+                foreach (PriceDetailDTO d in adType)
+                    _dBProvider.ExecuteQuery(" INSERT INTO " + TABLE_NAME + " (" + ID + ", " + UNIT + ", " + PRICETYPE + ", " + MINDUR + ", " + MAXDUR + ", " + AMOUNT + ", " + ADTYPE_PRICEID
+                        + ") VALUES (@ID, @Unit, @PriceType, @MinDur, @MaxDur, @Amount, @AdType_PriceID)", new Dictionary<string, object> { { "@ID", d.ID },
+                        { "@Unit", d.Unit }, { "@PriceType", d.PriceType }, { "@MinDur", d.MinDur }, { "@MaxDur", d.MaxDur }, { "@Amount", d.Amount },
+                        { "@AdType_PriceID", adTypePriceID } }, out result);
+            }
         }
         #endregion
     }

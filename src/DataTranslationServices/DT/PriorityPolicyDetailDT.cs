@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using DataAccessServices;
+using TVAMS.DataTranslationServices.DataTranslationObjects;
 
 namespace TVAMS.DataTranslationServices.DT
 {
@@ -10,6 +13,7 @@ namespace TVAMS.DataTranslationServices.DT
     public static class PriorityPolicyDetailDT
     {
         #region Fields
+        static DBAccess _dBProvider = DBAccess.CreateInstance();
         private const String TABLE_NAME = "[PriorityPolicyDetail]";
         private const String ID = "[ID]";
         private const String PRIORITYPOLICYID = "[PriorityPolicyID]";
@@ -46,6 +50,22 @@ namespace TVAMS.DataTranslationServices.DT
         public static bool GetPriorityPolicyDetailsByCol(PriorityPolicyDetailColumns col, String value, out String[][] table)
         {
             return TableDT.GetByCol(TABLE_NAME, col, value, EcsField, out table);
+        }
+
+        /// <summary>
+        /// Thay các dòng của chính sách policyID bằng details (trong giao dịch của nơi gọi).
+        /// </summary>
+        public static void ReplaceDetails(Guid policyID, IList<PriorityPolicyDetailDTO> details)
+        {
+            DataSet result;
+            _dBProvider.ExecuteQuery(" DELETE FROM " + TABLE_NAME + " WHERE " + PRIORITYPOLICYID + " = @PriorityPolicyID",
+                new Dictionary<string, object> { { "@PriorityPolicyID", policyID } }, out result);
+            foreach (PriorityPolicyDetailDTO d in details)
+                _dBProvider.ExecuteQuery(" INSERT INTO " + TABLE_NAME + " (" + String.Join(", ", ID, PRIORITYPOLICYID, NAME, SPOTPOS, UNIT, POLICYTYPE, ADDEDPERCENT, ADDEDVALUE, DESCRIPTION)
+                    + ") VALUES (@ID, @PriorityPolicyID, @Name, @SpotPos, @Unit, @PolicyType, @AddedPercent, @AddedValue, @Description)",
+                    new Dictionary<string, object> { { "@ID", d.ID }, { "@PriorityPolicyID", policyID }, { "@Name", d.Name }, { "@SpotPos", d.SpotPos.ToString() },
+                    { "@Unit", d.Unit }, { "@PolicyType", d.PolicyType }, { "@AddedPercent", d.AddedPercent }, { "@AddedValue", d.AddedValue },
+                    { "@Description", d.Description } }, out result);
         }
         #endregion
     }

@@ -1,3 +1,5 @@
+using System.ComponentModel;
+using System.Linq;
 using TVAMS.BusinessServices.UCController;
 using TVAMS.UTIL;
 using TVAMS.PresentationServices.ViewObjects;
@@ -13,7 +15,53 @@ namespace TVAMS.PresentationServices.UIController
             _uCCtrl = new UCManageBlockCtrl();
         }
         #endregion
-     
 
+        private UCManageBlockCtrl UCCtrl
+        {
+            get { return (UCManageBlockCtrl)_uCCtrl; }
+        }
+
+        /// <summary>
+        /// Sub-blocks (CUTs) of the loaded block, new ones included; each holds its slots.
+        /// </summary>
+        public BindingList<SubBlockModel> SubBlocks { get; private set; }
+
+        /// <summary>
+        /// Names of the loaded block, new ones included.
+        /// </summary>
+        public BindingList<BlockNamesModel> Names { get; private set; }
+
+        /// <summary>
+        /// Reads the sub-blocks, with their slots, and the names of the loaded block.
+        /// </summary>
+        public void LoadDetails()
+        {
+            BlockModel block = (BlockModel)ObjModel;
+            SubBlocks = new BindingList<SubBlockModel>(block.GetSubBlocks());
+            Names = new BindingList<BlockNamesModel>(block.GetBlockNames());
+        }
+
+        /// <summary>
+        /// Saves the block first, then its sub-blocks, their slots and its names.
+        /// </summary>
+        public override bool Save()
+        {
+            if (!base.Save())
+                return false;
+            foreach (SubBlockModel subBlock in SubBlocks)
+                subBlock.BlockID = _objID;
+            foreach (BlockNamesModel name in Names)
+                name.BlockID = _objID;
+            return UCCtrl.SaveDetails(SubBlocks.Select(SubBlockModel.ToDTO).ToList(),
+                SubBlocks.SelectMany(b => b.GetAllSlots()).Select(SlotModel.ToDTO).ToList(), Names.Select(BlockNamesModel.ToDTO).ToList());
+        }
+
+        /// <summary>
+        /// Deletes the stored sub-block, slot or name of a row; false with the refusal in ValidationErrors.
+        /// </summary>
+        public bool DeleteRow(ObjectModel row)
+        {
+            return UCCtrl.DeleteDetail(DataMapper.Mapper.ToDTO(row));
+        }
     }
 }

@@ -1,10 +1,12 @@
-using System.Data;
+using System.ComponentModel;
+using System.Linq;
 using TVAMS.BusinessServices.UCController;
+using TVAMS.PresentationServices.ViewObjects;
 
 namespace TVAMS.PresentationServices.UIController
 {
     /// <summary>
-    /// Detail controller for a single price list, backed by UCManagePriceCtrl.
+    /// Detail controller for a single price list, backed by UCManagePriceCtrl; saves its prices with it.
     /// </summary>
     internal class UIPriceCtrl : UIDetailCtrl
     {
@@ -14,11 +16,21 @@ namespace TVAMS.PresentationServices.UIController
         }
 
         /// <summary>
-        /// Prices of the loaded price list per ad type and slot.
+        /// Prices of the loaded price list, new ones included.
         /// </summary>
-        public DataTable GetPriceDetails()
+        public BindingList<PriceDetailModel> Details { get; private set; }
+
+        public void LoadDetails()
         {
-            return ((UCManagePriceCtrl)_uCCtrl).GetPriceDetails(_objID);
+            Details = new BindingList<PriceDetailModel>(((UCManagePriceCtrl)_uCCtrl).GetDetails(_objID).Select(PriceDetailModel.FromDTO).ToList());
+        }
+
+        /// <summary>
+        /// Saves the price list, then its prices.
+        /// </summary>
+        public override bool Save()
+        {
+            return base.Save() && ((UCManagePriceCtrl)_uCCtrl).SaveDetails(_objID, Details.Select(PriceDetailModel.ToDTO).ToList());
         }
     }
 }

@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using TVAMS.BusinessServices.UCController;
 using TVAMS.PresentationServices.ViewObjects;
@@ -6,7 +6,8 @@ using TVAMS.PresentationServices.ViewObjects;
 namespace TVAMS.PresentationServices.UIController
 {
     /// <summary>
-    /// Detail controller for a single priority price list, backed by UCManagePriorityPolicyCtrl.
+    /// Detail controller for a single priority price list, backed by UCManagePriorityPolicyCtrl; saves its
+    /// surcharges per position with it.
     /// </summary>
     internal class UIPriorityPolicyCtrl : UIDetailCtrl
     {
@@ -16,11 +17,25 @@ namespace TVAMS.PresentationServices.UIController
         }
 
         /// <summary>
-        /// Surcharges per position of the loaded priority price list.
+        /// Surcharges per position of the loaded priority price list, new ones included.
         /// </summary>
-        public IList<PriorityPolicyDetailModel> GetDetails()
+        public BindingList<PriorityPolicyDetailModel> Details { get; private set; }
+
+        public void LoadDetails()
         {
-            return ((UCManagePriorityPolicyCtrl)_uCCtrl).GetDetails(_objID).Select(PriorityPolicyDetailModel.FromDTO).ToList();
+            Details = new BindingList<PriorityPolicyDetailModel>(((UCManagePriorityPolicyCtrl)_uCCtrl).GetDetails(_objID).Select(PriorityPolicyDetailModel.FromDTO).ToList());
+        }
+
+        /// <summary>
+        /// Saves the priority price list, then its surcharges.
+        /// </summary>
+        public override bool Save()
+        {
+            if (!base.Save())
+                return false;
+            foreach (PriorityPolicyDetailModel detail in Details)
+                detail.PriorityPolicyID = _objID;
+            return ((UCManagePriorityPolicyCtrl)_uCCtrl).SaveDetails(_objID, Details.Select(PriorityPolicyDetailModel.ToDTO).ToList());
         }
     }
 }

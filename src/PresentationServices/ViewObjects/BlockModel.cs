@@ -22,6 +22,15 @@ namespace TVAMS.PresentationServices.ViewObjects
         [Description("Tên")]
         public string Name { get; set; }
 
+        [Description("Tên khi in")]
+        public string PrintedName { get; set; }
+
+        [Description("T/g bắt đầu")]
+        public DateTime StartTime { get; set; }
+
+        [Description("T/g kết thúc")]
+        public DateTime EndTime { get; set; }
+
         [Description("Buổi")]
         public string DaySessionCode { get; set; }
 
@@ -106,6 +115,9 @@ namespace TVAMS.PresentationServices.ViewObjects
             ID = Guid.NewGuid();
             Code = "";
             Name = "";
+            PrintedName = "";
+            StartTime = DateTimeUtil.FixedDate;
+            EndTime = DateTimeUtil.FixedDate;
             DaySessionCode = "";
             BlockGroupCode = "";
             PriorityPolicyCode = "";
@@ -132,6 +144,9 @@ namespace TVAMS.PresentationServices.ViewObjects
             bModel.ID = dto.ID;
             bModel.Code = dto.Code;
             bModel.Name = dto.Name;
+            bModel.PrintedName = dto.PrintedName;
+            bModel.StartTime = dto.StartTime;
+            bModel.EndTime = dto.EndTime;
             DaySessionDTO xDaySessionDTO = DaySession.GetDaySessionByID(dto.DaySessionID);
             if (xDaySessionDTO != null)
             {
@@ -197,6 +212,9 @@ namespace TVAMS.PresentationServices.ViewObjects
             blockDTO.ID = model.ID;
             blockDTO.Code = TVAMS.UTIL.Util.StandardString(model.Code);
             blockDTO.Name = model.Name;
+            blockDTO.PrintedName = model.PrintedName;
+            blockDTO.StartTime = model.StartTime;
+            blockDTO.EndTime = model.EndTime;
             DaySessionDTO daySessionDTO = DaySession.GetDaySessionByCode(ObjectModel.GetCodeFrom(model.DaySessionCode));
             if (daySessionDTO != null)
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -6,6 +7,7 @@ using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
 using TVAMS.PresentationServices.Forms.UserControls;
 using TVAMS.PresentationServices.UIController;
 using TVAMS.PresentationServices.ViewObjects;
@@ -269,6 +271,31 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
                 ClientSize = new Size(ClientSize.Width, Math.Max(ClientSize.Height, y + panel1.Height));
             }
             base.OnLoad(e);
+        }
+
+        /// <summary>
+        /// "Thêm dòng" and "Xóa dòng" on the bottom panel, right of Close, for a grid of rows saved with the form.
+        /// </summary>
+        protected void AddRowButtons(EventHandler add, EventHandler delete)
+        {
+            Button addRow = new Button { Text = "Thêm dòng", Location = new Point(415, 4) }, deleteRow = new Button { Text = "Xóa dòng", Location = new Point(496, 4) };
+            addRow.Click += add;
+            deleteRow.Click += delete;
+            foreach (Button button in new Button[] { addRow, deleteRow })
+            {
+                button.FlatStyle = FlatStyle.Flat;
+                button.Size = new Size(75, 40);
+                panel1.Controls.Add(button);
+            }
+        }
+
+        /// <summary>
+        /// Removes the focused row of a grid of rows saved with the form.
+        /// </summary>
+        protected static void DeleteFocusedRow(GridView view)
+        {
+            if (view.FocusedRowHandle >= 0)
+                ((IList)view.GridControl.DataSource).RemoveAt(view.FocusedRowHandle);
         }
         #endregion
 

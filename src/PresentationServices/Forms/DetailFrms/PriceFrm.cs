@@ -5,11 +5,12 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using TVAMS.PresentationServices.UIController;
+using TVAMS.PresentationServices.ViewObjects;
 
 namespace TVAMS.PresentationServices.Forms.DetailFrms
 {
     /// <summary>
-    /// Chi tiết bảng giá, với các mức giá theo hình thức quảng cáo và slot (chỉ xem).
+    /// Chi tiết bảng giá, với các mức giá theo hình thức quảng cáo và thời lượng, sửa trên lưới và lưu cùng bảng giá.
     /// </summary>
     public class PriceFrm : DetailFrm
     {
@@ -31,7 +32,8 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             this.gridControl_Prices.MainView = this.gridView_Prices;
             this.gridControl_Prices.Dock = DockStyle.Bottom;
             this.gridControl_Prices.Height = 220;
-            this.gridView_Prices.OptionsBehavior.Editable = false;
+            ListObjectsFrm.AddColumns(this.gridView_Prices, typeof(PriceDetailModel));
+            AddRowButtons(delegate { UICtrl.Details.Add(new PriceDetailModel()); }, delegate { DeleteFocusedRow(gridView_Prices); });
             this.Controls.Add(this.gridControl_Prices);
             this.gridControl_Prices.BringToFront();
             this.ClientSize = new Size(760, 440);
@@ -45,10 +47,16 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             _uICtrl = new UIPriceCtrl();
         }
 
+        private UIPriceCtrl UICtrl
+        {
+            get { return (UIPriceCtrl)_uICtrl; }
+        }
+
         protected override void DataToForm()
         {
             base.DataToForm();
-            gridControl_Prices.DataSource = ((UIPriceCtrl)_uICtrl).GetPriceDetails();
+            UICtrl.LoadDetails();
+            gridControl_Prices.DataSource = UICtrl.Details;
         }
 
         #region IEntryForm Members

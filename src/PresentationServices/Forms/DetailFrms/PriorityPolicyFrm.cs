@@ -10,7 +10,7 @@ using TVAMS.PresentationServices.ViewObjects;
 namespace TVAMS.PresentationServices.Forms.DetailFrms
 {
     /// <summary>
-    /// Chi tiết bảng giá ưu tiên, với các mức giá theo vị trí (chỉ xem).
+    /// Chi tiết bảng giá ưu tiên, với các mức giá theo vị trí, sửa trên lưới và lưu cùng bảng giá ưu tiên.
     /// </summary>
     public class PriorityPolicyFrm : DetailFrm
     {
@@ -32,8 +32,8 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             this.gridControl_Details.MainView = this.gridView_Details;
             this.gridControl_Details.Dock = DockStyle.Bottom;
             this.gridControl_Details.Height = 200;
-            this.gridView_Details.OptionsBehavior.Editable = false;
             ListObjectsFrm.AddColumns(this.gridView_Details, typeof(PriorityPolicyDetailModel));
+            AddRowButtons(delegate { UICtrl.Details.Add(new PriorityPolicyDetailModel()); }, delegate { DeleteFocusedRow(gridView_Details); });
             this.Controls.Add(this.gridControl_Details);
             this.gridControl_Details.BringToFront();
             this.ClientSize = new Size(640, 420);
@@ -47,10 +47,16 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             _uICtrl = new UIPriorityPolicyCtrl();
         }
 
+        private UIPriorityPolicyCtrl UICtrl
+        {
+            get { return (UIPriorityPolicyCtrl)_uICtrl; }
+        }
+
         protected override void DataToForm()
         {
             base.DataToForm();
-            gridControl_Details.DataSource = ((UIPriorityPolicyCtrl)_uICtrl).GetDetails();
+            UICtrl.LoadDetails();
+            gridControl_Details.DataSource = UICtrl.Details;
         }
 
         #region IEntryForm Members
