@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using TVAMS.DataTranslationServices.DataTranslationObjects;
 using TVAMS.PresentationServices.Forms;
 using TVAMS.BusinessServices.BusinessRuleServices;
@@ -110,51 +111,51 @@ namespace TVAMS.BusinessServices.UCController
         }
 
         /// <summary>
-        /// Lưu các block con, slot và tên của block (thêm dòng mới, sửa dòng đã có); dừng ở dòng đầu tiên bị từ chối.
+        /// Lưu các block con, slot (UCManageSlotCtrl) và tên (UCManageBlockNamesCtrl) của block: thêm dòng mới, sửa dòng đã
+        /// có; dừng ở dòng đầu tiên bị từ chối.
         /// </summary>
         public bool SaveDetails(IList<SubBlockDTO> subBlocks, IList<SlotDTO> slots, IList<BlockNamesDTO> names)
         {
             foreach (SubBlockDTO dto in subBlocks)
             {
                 SubBlock bo = new SubBlock(dto);
-                if (!Saved(bo, SubBlock.GetSubBlockByID(dto.ID) == null ? bo.Save() : bo.Update()))
-                    return false;
+                if (!(SubBlock.GetSubBlockByID(dto.ID) == null ? bo.Save() : bo.Update()))
+                    return Refused(bo.ValidationErrors);
             }
+            UCManageSlotCtrl slotCtrl = new UCManageSlotCtrl();
             foreach (SlotDTO dto in slots)
-            {
-                Slot bo = new Slot(dto);
-                if (!Saved(bo, Slot.GetSlotByID(dto.ID) == null ? bo.Save() : bo.Update()))
-                    return false;
-            }
+                if (!(slotCtrl.GetByID(dto.ID) == null ? slotCtrl.Add(dto) : slotCtrl.Update(dto)))
+                    return Refused(slotCtrl.ValidationErrors);
+            UCManageBlockNamesCtrl namesCtrl = new UCManageBlockNamesCtrl();
             foreach (BlockNamesDTO dto in names)
-            {
-                BlockNames bo = new BlockNames(dto);
-                if (!Saved(bo, BlockNames.GetBlockNamesByID(dto.ID) == null ? bo.Save() : bo.Update()))
-                    return false;
-            }
+                if (!(namesCtrl.GetByID(dto.ID) == null ? namesCtrl.Add(dto) : namesCtrl.Update(dto)))
+                    return Refused(namesCtrl.ValidationErrors);
             return true;
         }
 
-        private bool Saved(global::BusinessObjects.BusinessObject bo, bool ok)
-        {
-            if (!ok)
-                _validationErrors = bo.ValidationErrors.Count > 0 ? bo.ValidationErrors : new List<string> { "Lưu chi tiết block không thành công" };
-            return ok;
-        }
-
         /// <summary>
-        /// Xóa một block con, slot hoặc tên của block; từ chối (ValidationErrors) khi còn dữ liệu khác dùng tới nó.
+        /// Xóa một block con, slot (UCManageSlotCtrl) hoặc tên (UCManageBlockNamesCtrl) của block; từ chối khi còn dữ liệu
+        /// khác dùng tới nó.
         /// </summary>
         public bool DeleteDetail(ObjectDTO dto)
         {
-            string errs = "";
             SubBlockDTO subBlock = dto as SubBlockDTO;
+            if (subBlock != null)
+            {
+                string errs = "";
+                return SubBlock.DeleteByID(subBlock.ID, ref errs) || Refused(new List<string> { errs });
+            }
             SlotDTO slot = dto as SlotDTO;
-            if (subBlock != null ? SubBlock.DeleteByID(subBlock.ID, ref errs) : slot != null ? Slot.DeleteByID(slot.ID, ref errs)
-                : BlockNames.DeleteByID(((BlockNamesDTO)dto).ID, ref errs))
-                return true;
-            _validationErrors.Clear();
-            _validationErrors.Add(errs.Length > 0 ? errs : "Xóa tên block không thành công");
+            UCManageInfoCtrl ctrl = slot != null ? (UCManageInfoCtrl)new UCManageSlotCtrl() : new UCManageBlockNamesCtrl();
+            return ctrl.Delete(slot != null ? slot.ID : ((BlockNamesDTO)dto).ID) || Refused(ctrl.ValidationErrors);
+        }
+
+        /// <summary>
+        /// Giữ lỗi của dòng bị từ chối (một lỗi chung khi dòng không nêu lỗi); trả false.
+        /// </summary>
+        private bool Refused(IList<string> errors)
+        {
+            _validationErrors = errors.Any(e => e.Length > 0) ? errors : new List<string> { "Thao tác trên chi tiết block không thành công" };
             return false;
         }
 
