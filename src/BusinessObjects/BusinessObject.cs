@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Data.Common;
+using DataAccessServices;
 using BusinessObjects.BusinessRules;
 using TVAMS.DataTranslationServices.DataTranslationObjects;
 
@@ -56,6 +59,25 @@ namespace BusinessObjects
                 }
             }
             return isValid;
+        }
+
+        /// <summary>
+        /// Runs work in one transaction; false, rolled back, when the database refuses it.
+        /// </summary>
+        protected static bool InTransaction(Action work)
+        {
+            DBAccess.BeginTrans();
+            try
+            {
+                work();
+            }
+            catch (DbException)
+            {
+                DBAccess.RollbackTrans();
+                return false;
+            }
+            DBAccess.CommitTrans();
+            return true;
         }
         #endregion
     }

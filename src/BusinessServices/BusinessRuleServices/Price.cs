@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.Common;
 using System.Linq;
 using BusinessObjects.BusinessRules;
 using DataAccessServices;
@@ -146,18 +145,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
         /// </summary>
         public static bool SaveDetails(Guid priceID, IList<PriceDetailDTO> details)
         {
-            DBAccess.BeginTrans();
-            try
-            {
-                PriceDetailDT.ReplaceDetailsOfPrice(priceID, details);
-            }
-            catch (DbException)
-            {
-                DBAccess.RollbackTrans();
-                return false;
-            }
-            DBAccess.CommitTrans();
-            return true;
+            return InTransaction(() => PriceDetailDT.ReplaceDetailsOfPrice(priceID, details));
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.Common;
 using BusinessObjects.BusinessRules;
 using DataAccessServices;
 using DataTranslationServices;
@@ -154,18 +153,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
         /// </summary>
         public static bool SaveDetails(Guid policyID, IList<PriorityPolicyDetailDTO> details)
         {
-            DBAccess.BeginTrans();
-            try
-            {
-                PriorityPolicyDetailDT.ReplaceDetails(policyID, details);
-            }
-            catch (DbException)
-            {
-                DBAccess.RollbackTrans();
-                return false;
-            }
-            DBAccess.CommitTrans();
-            return true;
+            return InTransaction(() => PriorityPolicyDetailDT.ReplaceDetails(policyID, details));
         }
 
         /// <summary>
