@@ -123,7 +123,7 @@ namespace TVAMS.DataTranslationServices.DT
         }
 
         /// <summary>
-        /// Lịch phát sóng chi tiết ngày date của kênh chanelCode: mỗi spot (trạng thái 0-5) một dòng theo thứ tự cột
+        /// Lịch phát sóng chi tiết ngày date của kênh chanelCode: mỗi spot còn hiệu lực (trạng thái 0, 1, 4) một dòng theo thứ tự cột
         /// DailySchOrdColumns (StartTime/EndTime là giờ của block; AdType là mã hình thức, IntAdStyle kiểu của nó),
         /// xếp theo giờ block, block, thứ tự CUT rồi thứ tự spot.
         /// </summary>
