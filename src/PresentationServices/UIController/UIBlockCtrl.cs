@@ -42,17 +42,11 @@ namespace TVAMS.PresentationServices.UIController
         }
 
         /// <summary>
-        /// Saves the block first, then its sub-blocks, their slots and its names.
+        /// Saves the block first, then its sub-blocks, their slots and its names (rows take the block's ID when added).
         /// </summary>
         public override bool Save()
         {
-            if (!base.Save())
-                return false;
-            foreach (SubBlockModel subBlock in SubBlocks)
-                subBlock.BlockID = _objID;
-            foreach (BlockNamesModel name in Names)
-                name.BlockID = _objID;
-            return UCCtrl.SaveDetails(SubBlocks.Select(SubBlockModel.ToDTO).ToList(),
+            return base.Save() && UCCtrl.SaveDetails(SubBlocks.Select(SubBlockModel.ToDTO).ToList(),
                 SubBlocks.SelectMany(b => b.GetAllSlots()).Select(SlotModel.ToDTO).ToList(), Names.Select(BlockNamesModel.ToDTO).ToList());
         }
 

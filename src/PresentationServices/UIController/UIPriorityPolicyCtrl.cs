@@ -31,11 +31,7 @@ namespace TVAMS.PresentationServices.UIController
         /// </summary>
         public override bool Save()
         {
-            if (!base.Save())
-                return false;
-            foreach (PriorityPolicyDetailModel detail in Details)
-                detail.PriorityPolicyID = _objID;
-            return ((UCManagePriorityPolicyCtrl)_uCCtrl).SaveDetails(_objID, Details.Select(PriorityPolicyDetailModel.ToDTO).ToList());
+            return base.Save() && ((UCManagePriorityPolicyCtrl)_uCCtrl).SaveDetails(_objID, Details.Select(PriorityPolicyDetailModel.ToDTO).ToList());
         }
     }
 }

@@ -37,8 +37,6 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
         private GridView gridView_Sections;
         private GridControl gridControl_Terms;
         private GridView gridView_Terms;
-        private Button button_AddSection;
-        private Button button_AddTerm;
 
         private void InitializeComponent()
         {
@@ -59,8 +57,6 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             this.gridView_Sections = new GridView();
             this.gridControl_Terms = new GridControl();
             this.gridView_Terms = new GridView();
-            this.button_AddSection = new Button();
-            this.button_AddTerm = new Button();
             this.buttonEditUserCtrl_Customer.ListFrm = new CustomerListFrm();
             this.buttonEditUserCtrl_Employee.ListFrm = new EmployeeListFrm();
             this.buttonEditUserCtrl_Block.ListFrm = new BlockListFrm();
@@ -78,17 +74,8 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             this.gridControl_Terms.Dock = DockStyle.Bottom;
             this.gridControl_Terms.Height = 100;
             AddColumns(this.gridView_Terms, typeof(PaymentTermModel), "PaymentDate", "Amount", "Currency");
-            this.button_AddSection.Text = "Thêm điều khoản";
-            this.button_AddSection.Click += new EventHandler(this.button_AddSection_Click);
-            this.button_AddTerm.Text = "Thêm đợt TT";
-            this.button_AddTerm.Click += new EventHandler(this.button_AddTerm_Click);
-            foreach (Button button in new Button[] { button_AddSection, button_AddTerm })
-            {
-                button.FlatStyle = FlatStyle.Flat;
-                button.Size = new Size(75, 40);
-                button.Location = new Point(button == button_AddSection ? 415 : 496, 4);
-                this.panel1.Controls.Add(button);
-            }
+            AddPanelButton("Thêm điều khoản", new EventHandler(this.button_AddSection_Click));
+            AddPanelButton("Thêm đợt TT", new EventHandler(this.button_AddTerm_Click));
             this.Controls.Add(this.gridControl_Terms);
             this.Controls.Add(this.gridControl_Sections);
             this.gridControl_Terms.BringToFront();

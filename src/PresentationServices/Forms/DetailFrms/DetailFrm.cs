@@ -274,19 +274,22 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
         }
 
         /// <summary>
-        /// "Thêm dòng" and "Xóa dòng" on the bottom panel, right of Close, for a grid of rows saved with the form.
+        /// A button on the bottom panel, right of Close and of the buttons added before it.
+        /// </summary>
+        protected void AddPanelButton(string text, EventHandler click)
+        {
+            Button button = new Button { Text = text, FlatStyle = FlatStyle.Flat, Size = new Size(75, 40), Location = new Point(415 + 81 * (panel1.Controls.Count - 4), 4) };
+            button.Click += click;
+            panel1.Controls.Add(button);
+        }
+
+        /// <summary>
+        /// "Thêm dòng" and "Xóa dòng" on the bottom panel, for a grid of rows saved with the form.
         /// </summary>
         protected void AddRowButtons(EventHandler add, EventHandler delete)
         {
-            Button addRow = new Button { Text = "Thêm dòng", Location = new Point(415, 4) }, deleteRow = new Button { Text = "Xóa dòng", Location = new Point(496, 4) };
-            addRow.Click += add;
-            deleteRow.Click += delete;
-            foreach (Button button in new Button[] { addRow, deleteRow })
-            {
-                button.FlatStyle = FlatStyle.Flat;
-                button.Size = new Size(75, 40);
-                panel1.Controls.Add(button);
-            }
+            AddPanelButton("Thêm dòng", add);
+            AddPanelButton("Xóa dòng", delete);
         }
 
         /// <summary>
