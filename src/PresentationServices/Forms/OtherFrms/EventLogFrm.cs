@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using DevExpress.XtraEditors;
 using TVAMS.PresentationServices.Forms.DetailFrms;
 using TVAMS.PresentationServices.Forms.ListFrms;
@@ -23,7 +22,6 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             dateEdit_Date = Field("Ngày", new DateEdit { DateTime = DateTime.Today });
             Command("Đối chiếu", delegate { Compare(); });
             gridControl1.Visible = false;
-            ClientSize = new Size(560, 40);
             Text = "Đối chiếu thực phát";
         }
 

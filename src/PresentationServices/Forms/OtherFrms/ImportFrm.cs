@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
@@ -17,15 +16,6 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             textEdit_File = FileField("Tệp Excel");
             Command("Nhập", delegate { Run(); });
             gridControl1.Visible = false;
-        }
-
-        /// <summary>
-        /// The dialog takes the room of its fields, on one line.
-        /// </summary>
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            ClientSize = panel1.PreferredSize;
         }
 
         /// <summary>

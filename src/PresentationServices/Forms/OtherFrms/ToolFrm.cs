@@ -43,6 +43,16 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
 
         #region Methods
         /// <summary>
+        /// A dialog that hides its grid takes the room of its fields, on one line.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            if (!gridControl1.Visible)
+                ClientSize = panel1.PreferredSize;
+        }
+
+        /// <summary>
         /// Adds an input with its caption to the strip.
         /// </summary>
         protected T Field<T>(string caption, T control) where T : Control
