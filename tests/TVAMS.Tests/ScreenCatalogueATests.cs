@@ -220,12 +220,17 @@ namespace TVAMS.Tests
             string k = TestData.NewKey();
             BlockDTO block = TestData.Add(new UCManageBlockCtrl(), new BlockDTO { Code = "BL" + k, Name = "Block " + k, DaySessionID = DaySession(k).ID,
                 BlockGroupID = BlockGroup(k).ID, MaxBookDuration = 600, ValidFrom = DateTime.Today, ValidTo = DateTime.Today });
+            DateTime start = DateTime.Today.AddHours(19), end = start.AddMinutes(45);
             Crud(new ProgramListFrm(), "CT" + k, f =>
             {
                 Get<ButtonEditUserCtrl>(f, "buttonEditUserCtrl_Block").EditButtonText = block.Code;
+                Get<DateEdit>(f, "dateEdit_StartTime").DateTime = start;
+                Get<DateEdit>(f, "dateEdit_EndTime").DateTime = end;
                 Get<CheckEdit[]>(f, "checkEdit_Days")[6].Checked = true;
             }, f =>
             {
+                Assert.Equal(new[] { start, end }, new[] { Get<DateEdit>(f, "dateEdit_StartTime").DateTime, Get<DateEdit>(f, "dateEdit_EndTime").DateTime });
+                Assert.Equal("19:45", Get<DateEdit>(f, "dateEdit_EndTime").Text);
                 Assert.Equal(ObjectModel.ToCode(block.Code, block.Name), Get<ButtonEditUserCtrl>(f, "buttonEditUserCtrl_Block").EditButtonText);
                 Assert.True(Get<CheckEdit[]>(f, "checkEdit_Days")[6].Checked);
                 Assert.False(Get<CheckEdit[]>(f, "checkEdit_Days")[0].Checked);

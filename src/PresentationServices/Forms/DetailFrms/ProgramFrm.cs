@@ -24,7 +24,9 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             this.textEdit_Code = new TextEdit();
             this.textEdit_Name = new TextEdit();
             this.dateEdit_StartTime = new DateEdit();
+            this.dateEdit_StartTime.Properties.DisplayFormat.FormatString = "HH:mm";
             this.dateEdit_EndTime = new DateEdit();
+            this.dateEdit_EndTime.Properties.DisplayFormat.FormatString = "HH:mm";
             this.buttonEditUserCtrl_Block = new ButtonEditUserCtrl();
             this.buttonEditUserCtrl_Block.ListFrm = new BlockListFrm();
             this.checkEdit_Days = new CheckEdit[] { new CheckEdit(), new CheckEdit(), new CheckEdit(), new CheckEdit(), new CheckEdit(), new CheckEdit(), new CheckEdit() };
