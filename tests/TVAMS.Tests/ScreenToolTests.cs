@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using ClosedXML.Excel;
 using DataAccessServices;
 using DevExpress.XtraEditors;
@@ -117,6 +118,7 @@ namespace TVAMS.Tests
                 {
                     GridView grid = ScreenUtil.Get<GridView>(day, "gridView1");
                     Assert.Equal(3, grid.RowCount);
+                    Assert.DoesNotContain("Lưu", ScreenUtil.Get<Control>(day, "panel1").Controls.Cast<Control>().Select(c => c.Text));
                     ScreenUtil.Get<TextEdit>(day, "textEdit_File").Text = log;
                     ScreenUtil.Call(day, "Compare");
                     Assert.Equal(new object[] { BROADCASTSTATUS.NOT_IN_POSITION, BROADCASTSTATUS.NOT_IN_POSITION },

@@ -19,7 +19,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
     /// <summary>
     /// Lịch phát sóng chi tiết một ngày của một kênh, theo thứ tự phát (block, CUT, spot). Mode 0 sắp lịch:
     /// chuyển spot lên/xuống trong CUT, đổi chỗ hai spot, sắp tự động, lưu thứ tự, chốt/mở chốt ngày, mở lịch
-    /// book của spot; mode 1 đối chiếu với báo cáo giám sát TNS, mode 2 với eventlog, rồi lưu spot đã phát.
+    /// book của spot; mode 1 đối chiếu với báo cáo giám sát TNS rồi lưu spot đã phát, mode 2 đối chiếu với eventlog.
     /// </summary>
     public class DailySchedulerOrderFrm : ToolFrm
     {
@@ -107,7 +107,8 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
                 textEdit_File = FileField(mode == 1 ? "Báo cáo TNS" : "Eventlog");
                 Command("Đối chiếu", delegate { Compare(); });
             }
-            Command("Lưu", delegate { Save(); });
+            if (mode != 2)
+                Command("Lưu", delegate { Save(); });
             LoadRows();
             gridView1.FocusedRowHandle = Math.Max(0, _rows.FindIndex(r => r.SpotID == spotID));
             ShowDialog();
@@ -288,7 +289,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
         }
 
         /// <summary>
-        /// Mode 0 stores the order; modes 1 and 2 store which spots were broadcast.
+        /// Mode 0 stores the order; mode 1 stores which spots were broadcast.
         /// </summary>
         private void Save()
         {
