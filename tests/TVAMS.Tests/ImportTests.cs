@@ -13,7 +13,7 @@ namespace TVAMS.Tests
     /// <summary>
     /// GRP import from Data/grp.xlsx: months across row 3 from L3 (Jan, then Feb), from row 6 blocks of
     /// 3 rows: GRPIMP-CS / GRPIMP-T1 / CPRP 250000 with daily GRP 1.5 + 2 + 0.5 and GPRP 1 + 0.25 in
-    /// January (9 and 7 on 1 Feb), then GRPIMP-CS / GRPIMP-T9 (no such tape), then TOTAL.
+    /// January (9 and 7 on 1 Feb, GRP 3 on 29 Feb), then GRPIMP-CS / GRPIMP-T9 (no such tape), then TOTAL.
     /// Data/book.xlsx: January 2031 on TVAMS for section DKIMPBOOK, tape BHIMPBOOK: CUTIMPBOOK "AA" on Wed 15, "A" on Thu 16.
     /// Data/infosys.xlsx: 12 Feb 2031, CUTIMPGPRP / BHIMPGPRP GRP 2.5, then CUTNONE (no such CUT).
     /// Data/tns.xlsx: VTV3 rows T1 (12:00, 30s, C1, "1/3"), S2 (18:00, 15s, C2, "3/3"), G3 (21:00, 20s, C3, "2/2").
@@ -61,6 +61,12 @@ namespace TVAMS.Tests
             Assert.Equal(1, import.UpdatedGRP);
             Assert.Equal(0, import.NewGRP);
             Assert.Contains("Không tìm thấy băng hình: GRPIMP-T9", msg);
+
+            // February of a leap year spans 29 day columns.
+            GRPDTO leap = TestData.Add(new UCManageGRPCtrl(), new GRPDTO { TapeID = tape.ID, ContractSectionID = section.ID, RequestGRP = 1, CPRP = 1,
+                PurchaseGRP = 5, Note = "", BookMonth = new DateTime(2028, 2, 1) });
+            Assert.True(import.ImportFromExcel(file, leap.BookMonth, ref msg));
+            Assert.Equal(12m, GRP.GetGRPByID(leap.ID).RequestGRP);
         }
 
         [Fact]

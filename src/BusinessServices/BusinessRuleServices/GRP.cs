@@ -179,9 +179,11 @@ namespace TVAMS.BusinessServices.BusinessRuleServices {
         public bool Update() {
             if (Validate()) {
                 // The stored row is read before writing so the audit can record old and new
-                // values; it must exist, otherwise objOld is null and the diff throws.
+                // values; a row that no longer exists fails the update.
                 GRPDTO objOld = GetAGRPByCol(GRPColumns.ID, _obj.ID.ToString());
-                
+                if (objOld == null) {
+                    return false;
+                }
                 string changes = DiffGRPs(_obj, objOld);
                 // This audit call is outside a transaction and its result is not checked, so the
                 // update proceeds regardless.
@@ -288,12 +290,13 @@ namespace TVAMS.BusinessServices.BusinessRuleServices {
                     item.MaxGRP = requestGRP * (100 + sectionDTO.MaxPercent) / 100;
                     item.CPRP = cprp;
                     
-                    // Returns true once a match is found even if the update fails; only a
-                    // successful update raises the updated counter.
+                    // A failed update replaces the message above, since nothing was stored.
                     if (GRP.UpdateByID(item.ID, item)) {
                         _updatedGRP++;
+                        return true;
                     }
-                    return true;
+                    msg = string.Format("Lỗi khi cập nhật GRP của băng hình {0}", tapeCode);
+                    return false;
                 }
             }
             GRPDTO newGRP = new GRPDTO();
@@ -317,8 +320,8 @@ namespace TVAMS.BusinessServices.BusinessRuleServices {
 
                 return true;
             }
-            // Reached only when Save fails; assumes at least one validation error exists.
-            msg = string.Format("Lỗi khi thêm GRP: {0}", bNewGRP.ValidationErrors[0]);
+            // Reached only when Save fails; a failed insert or audit leaves no validation error.
+            msg = string.Format("Lỗi khi thêm GRP: {0}", bNewGRP.ValidationErrors.FirstOrDefault() ?? "không lưu được");
             return false;
         }
 
@@ -398,6 +401,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices {
             try {
                 excelWorkbook = xl.Workbooks.Open(filePath, 0, true, 5, "", "", true, Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
             } catch (Exception ex) {
+                xl.Quit();
                 DevExpress.XtraEditors.XtraMessageBox.Show("Không mở được file");
                 return false;
             }
@@ -418,10 +422,9 @@ namespace TVAMS.BusinessServices.BusinessRuleServices {
                     excelCell = ((Excel._Worksheet)_workSheet).get_Range(currentColumn + intRow, currentColumn + intRow);
                     tmp = (string)(excelCell).Cells.get_Value();
 
-                    // Days are counted for the current calendar year, while the booking month
-                    // below uses month.Year; the two differ when importing another year's
-                    // schedule.
-                    int daysInMonth = DateTimeUtil.GetDaysInMonth(DateTime.Today.Year, tmp);
+                    // Days are counted for the year being imported, the same year the booking
+                    // month below uses, so February has 29 columns in a leap year.
+                    int daysInMonth = DateTimeUtil.GetDaysInMonth(month.Year, tmp);
 
                     row = 6;
                     if (DateTimeUtil.StrMonthToInt(tmp) == month.Month) {
