@@ -130,6 +130,10 @@ namespace TVAMS.Tests
             Assert.Equal(new[] { BROADCASTSTATUS.OK, BROADCASTSTATUS.NOTBROADCAST, BROADCASTSTATUS.WRONG_POSITION }, schedule.Select(s => s.BroadcastStatus));
             Assert.Equal(new[] { BROADCASTSTATUS.OK, BROADCASTSTATUS.WRONG_POSITION, BROADCASTSTATUS.ADDED }, report.Select(r => r.BroadcastStatus));
             Assert.Equal("12:00:00", schedule[0].BroadcastTime);
+
+            // A file that cannot be read gives no rows, not those of the previous read.
+            ScreenUtil.Modal(() => report = new UCEventLogCtrl().GetReport("TVAMS", DataFile("tns.xlsx") + ".none"), box => { });
+            Assert.Empty(report);
         }
     }
 }

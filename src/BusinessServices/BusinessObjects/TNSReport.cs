@@ -21,13 +21,13 @@ namespace TVAMS.BusinessServices.BusinessObjects
         static IList<TNSReportModel> _items = new List<TNSReportModel>();
         /// <summary>
         /// chanelCode does not take part in the read. Rows come back exactly as they appear in the
-        /// sheet.
+        /// sheet; a read that fails gives no rows.
         /// </summary>
         public static IList<TNSReportModel> GetList(string filePath, string chanelCode)
         {
-            ReadFromExcel(filePath);
-
             IList<TNSReportModel> list = new List<TNSReportModel>();
+            if (!ReadFromExcel(filePath))
+                return list;
             // Returns a copy, so callers never hold the shared list that the next read clears.
             for (int i = 0; i < _items.Count; i++)
             {
@@ -65,6 +65,7 @@ namespace TVAMS.BusinessServices.BusinessObjects
             }
             catch (Exception)
             {
+                objApp.Quit();
                 XtraMessageBox.Show("Không mở được file");
                 return false;
             }
