@@ -19,8 +19,8 @@ namespace DataAccessServices
     public class DBAccess
     {
         /// <summary>
-        /// Upper bound on _numTryToConnect; once the count exceeds it, ReConnectToServer rethrows
-        /// instead of retrying.
+        /// Upper bound on _numTryToConnect, the reconnects tried since the last open succeeded;
+        /// once the count exceeds it, ReConnectToServer rethrows instead of retrying.
         /// </summary>
         private const int MAX_TRY = 10;       //So lan toi da khi ket noi
         /// <summary>
@@ -124,18 +124,18 @@ namespace DataAccessServices
                     string strPassword = GetValue(strParamenters[4]);
                     mirror = GetValue(strParamenters[5]);
 
-                    // The mirror becomes the data source and the old server is appended after the
-                    // password, so switching again swaps the two back.
+                    // The mirror becomes the data source and the old server its Failover Partner,
+                    // so switching again swaps the two back.
                     _connectionString = string.Format
-                      ("Data Source={0};Initial Catalog={1};Persist Security Info=True;User ID={2};Password={3}{4}",
+                      ("Data Source={0};Initial Catalog={1};Persist Security Info=True;User ID={2};Password={3};Failover Partner={4}",
                       mirror, strInitialCatalog, strUserId, strPassword,_server);
 
                     _dataProvider.SetConnectionString(_connectionString);
                     _dataProvider.ReOpenConnection();
                 }     
             }
-            // Counted on every call, success or not, and shared with ReConnectToServer's limit.
-            _numTryToConnect++;
+            // Reached only once a connection is open, so ReConnectToServer's count starts again.
+            _numTryToConnect = 0;
         }
 
         //Create a new instance of the data provider.
@@ -310,6 +310,7 @@ namespace DataAccessServices
             try
             {
                 _dataProvider.OpenConnection();
+                _numTryToConnect = 0;
                 ReConnect.CloseReconnect();
             }
             catch (Exception)

@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using DataAccessServices;
 using DataTranslationServices;
@@ -106,6 +107,35 @@ namespace TVAMS.Tests
             finally
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = saved;
+            }
+        }
+
+        [Fact]
+        public void ReconnectsThatSucceedLeaveTheRetriesAndFailoverSwapsServers()
+        {
+            for (int i = 0; i < 11; i++)
+                DBAccess.ReStartDB();
+            typeof(DBAccess).GetMethod("ReConnectToServer", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new Exception() });
+
+            FieldInfo field = typeof(DBAccess).GetField("_connectionString", BindingFlags.NonPublic | BindingFlags.Static);
+            DBProvider provider = (DBProvider)typeof(DBAccess).GetField("_dataProvider", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            string real = (string)field.GetValue(null), down = "127.0.0.1,1", server = real.Split(';')[0].Substring("Data Source=".Length);
+            string main = real.Replace(server, down) + ";Failover Partner=" + server;
+            try
+            {
+                field.SetValue(null, main);
+                provider.SetConnectionString(main);
+                Assert.ThrowsAny<Exception>(() => provider.ReOpenConnection());
+                DBAccess.ReStartDB(); // the main server is down: the mirror takes over
+                Assert.Equal(real + ";Failover Partner=" + down, field.GetValue(null));
+                string[][] table;
+                Assert.True(_db.DARetrieve("SELECT COUNT(*) FROM [Chanel]", out table));
+            }
+            finally
+            {
+                field.SetValue(null, real);
+                provider.SetConnectionString(real);
+                provider.ReOpenConnection();
             }
         }
 
