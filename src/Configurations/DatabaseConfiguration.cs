@@ -56,10 +56,11 @@ namespace TVAMS.Configurations
                     _database = GetValue(words[1]);
                     _userID = GetValue(words[3]);
                     _password = GetValue(words[4]);
-                    // Stops at the first default file, leaving that reader open because Close
-                    // below is skipped.
+                    // Stops at the first default file, closing its reader first.
+                    rdr.Close();
                     break;
                 }
+                _connectionString = null;
                 rdr.Close();
             }
                     

@@ -199,8 +199,12 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
             {
                 // The stored record is read and the diff is built before the transaction begins.
                 // This lets the audit text describe the change from the old values to the new
-                // ones.
+                // ones. A record that no longer exists fails the update.
                 BlockNamesDTO oldBlockName = GetABlockNamesByCol(BlockNamesColumns.ID, this._obj.ID.ToString());
+                if (oldBlockName == null)
+                {
+                    return false;
+                }
                 String diff = DiffBlockNamess(this._obj, oldBlockName);
                 String[] blocknamesStr = PackToStringArray(this._obj);
 
@@ -316,7 +320,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
                     }
                 }
                 // This applies only when StartTime is later than EndTime. In that case a start
-                // time on second 0 is moved to second 1.
+                // time on second 0 is moved to second 1, and one on second 1 back to second 0.
                 if (this._obj.StartTime > this._obj.EndTime)
                 {
                     if (this._obj.StartTime.Second == 0)
@@ -325,7 +329,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
                     }
                     else if (this._obj.StartTime.Second == 1)
                     {
-                        this._obj.StartTime.AddSeconds(-1);
+                        this._obj.StartTime = this._obj.StartTime.AddSeconds(-1);
                     }
                 }
                 return true;

@@ -435,8 +435,8 @@ namespace TVAMS.DataTranslationServices.DT
                 Paramenterized("b.BS_ID", "=", bookID));
             DBAccess dba = DBAccess.CreateInstance();
             DataSet ds = new DataSet();
-            // The DataSet created above is replaced by the out argument. The boolean result of
-            // ExecuteQuery is not passed on, so callers only see the returned DataSet.
+            // The DataSet created above is replaced by the out argument. ExecuteQuery returns
+            // nothing; a failing query throws out to the caller.
             dba.ExecuteQuery(query, out ds);
             return ds;
         }
