@@ -1,5 +1,9 @@
 using System;
+using System.Linq;
+using System.Reflection;
+using TVAMS.BusinessServices.BusinessRuleServices;
 using TVAMS.BusinessServices.UCController;
+using TVAMS.DataTranslationServices.DataTranslationObjects;
 using Xunit;
 
 namespace TVAMS.Tests
@@ -34,6 +38,24 @@ namespace TVAMS.Tests
             Assert.Null(TestData.Book(ctrl, row, data, date));
             Assert.Equal("Vượt số spot tối đa của điều khoản hợp đồng (2/1)", TestData.Book(ctrl, row, data, date));
             Assert.Equal(1, ctrl.SpotsCount);
+        }
+
+        [Fact]
+        public void ScheduleIntoTheNextMonthOpensAndASpotTakesTheOrdAfterTheLast()
+        {
+            DateTime date = new DateTime(2031, 1, 29);
+            BookingData data = TestData.Booking(date, 0, 0);
+            BookSchedulerDTO bs = BookScheduler.GetBookSchByID(data.BookSchID);
+            bs.ValidFrom = date.AddDays(-1);
+            bs.ValidToDate = date.AddDays(5);
+            Assert.True(new UCManageBookSchedulerCtrl().Update(bs));
+            int row;
+            UCBookCtrl ctrl = TestData.OpenBooking(data, out row);
+            Assert.Null(TestData.Book(ctrl, row, data, date));
+            Assert.Equal(1, ctrl.SpotsCount);
+
+            MethodInfo next = typeof(UCBookCtrl).GetMethod("GetNextAvaliableOrd", BindingFlags.NonPublic | BindingFlags.Static);
+            Assert.Equal(3, next.Invoke(null, new object[] { new short[] { 1, 2, 2 }.Select(o => new SpotDTO { Ord = o }).ToList() }));
         }
     }
 }

@@ -123,10 +123,10 @@ namespace TVAMS.BusinessServices.UCController
 
                 // Each row holds FIXED_COLS leading cells, then one cell per day from StartDate,
                 // so the cell for a date sits at FIXED_COLS plus its day offset. The width comes
-                // from the day-of-month numbers: a schedule running from the 3rd to the 7th gives
-                // 4 + (7 - 3 + 1) = 9 cells. Array.Resize on the still-null row allocates it
-                // fresh.
-                Array.Resize(ref _bookedSlots[i], 4 + (EndDate.Day - StartDate.Day + 1));
+                // from the days between the dates: a schedule running from the 3rd to the 7th gives
+                // 4 + (7 - 3 + 1) = 9 cells, also across the end of a month. Array.Resize on the
+                // still-null row allocates it fresh.
+                Array.Resize(ref _bookedSlots[i], FIXED_COLS + (EndDate - StartDate).Days + 1);
                 int j = 0;
                 for (DateTime date = StartDate; date <= EndDate; date = date.AddDays(1))
                 {
@@ -455,7 +455,7 @@ namespace TVAMS.BusinessServices.UCController
             // This runs whether or not that spot is active.
             if (bookedSpots[bookedSpots.Count - 1].Ord > maxOrd)
                 maxOrd = bookedSpots[bookedSpots.Count - 1].Ord;
-            else if (bookedSpots[bookedSpots.Count - 1].Ord > minOrd)
+            else if (bookedSpots[bookedSpots.Count - 1].Ord < minOrd)
                 minOrd = bookedSpots[bookedSpots.Count - 1].Ord;
 
             if (minOrd > 1)
