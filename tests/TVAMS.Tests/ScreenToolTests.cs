@@ -125,7 +125,9 @@ namespace TVAMS.Tests
                         new[] { 0, 1 }.Select(r => grid.GetRowCellValue(r, "BroadcastStatus")));
                     ScreenUtil.Get<TextEdit>(day, "textEdit_File").Text = line;
                     ScreenUtil.Call(day, "Compare");
-                    Assert.Equal(BROADCASTSTATUS.OUT_PUT, ScreenUtil.Get<GridView>(day, "gridView2").GetRowCellValue(0, "BroadcastStatus"));
+                    // One event against three spots of two CUTs: the day is still compared, its block has more than the log's.
+                    Assert.Equal(BROADCASTSTATUS.MISSING_BROADCAST, ScreenUtil.Get<GridView>(day, "gridView2").GetRowCellValue(0, "BroadcastStatus"));
+                    Assert.Equal(BROADCASTSTATUS.OUT_BROADCAST, grid.GetRowCellValue(2, "BroadcastStatus"));
                 });
             });
         }

@@ -244,9 +244,8 @@ namespace TVAMS.BusinessServices.UCController
                 bookAd = bookAd.Replace("G", "");
                 bookAd = bookAd.Replace("S", "");
             }
-            // For style 5, the codes F1 to F24 are grouped under the report codes S, T, C and D.
-            // Contains is a substring test, so "F1" also matches inside "F10F11..." and an empty
-            // booked code matches every group.
+            // For style 5, the codes F1 to F24 are grouped under the report codes S, T, C and D;
+            // a code matches its group only whole, between commas.
             if (style == 5)
             {
                 bookAd = bookAd.Replace("T", "");
@@ -256,19 +255,19 @@ namespace TVAMS.BusinessServices.UCController
                 switch (tns)
                 {
                     case "S":
-                        if ("F1F2F3F4F5F6F7F8F9".Contains(bookAd))
+                        if (",F1,F2,F3,F4,F5,F6,F7,F8,F9,".Contains("," + bookAd + ","))
                             return true;
                         break;
                     case "T":
-                        if ("F10F11F12F13".Contains(bookAd))
+                        if (",F10,F11,F12,F13,".Contains("," + bookAd + ","))
                             return true;
                         break;
                     case "C":
-                        if ("F14F15F16F17".Contains(bookAd))
+                        if (",F14,F15,F16,F17,".Contains("," + bookAd + ","))
                             return true;
                         break;
                     case "D":
-                        if ("F18F19F20F21F22F23F24".Contains(bookAd))
+                        if (",F18,F19,F20,F21,F22,F23,F24,".Contains("," + bookAd + ","))
                             return true;
                         break;
                     default:
@@ -438,14 +437,13 @@ namespace TVAMS.BusinessServices.UCController
         }
 
         /// <summary>
-        /// The swap only changes the local parameters; the caller's variables and list are
-        /// unchanged.
+        /// Swaps rows i and j of the list.
         /// </summary>
-        public void SwapRows(DailySchedulerOrderModel r1, DailySchedulerOrderModel r2)
+        public void SwapRows(IList<DailySchedulerOrderModel> rows, int i, int j)
         {
-            DailySchedulerOrderModel tmp = r1;
-            r1 = r2;
-            r2 = tmp;
+            DailySchedulerOrderModel tmp = rows[i];
+            rows[i] = rows[j];
+            rows[j] = tmp;
         }
         /// <summary>
         /// Packed, nếu có 2 QC cùng Product Category và cùng SubBlock nằm cạnh nhau
@@ -477,14 +475,14 @@ namespace TVAMS.BusinessServices.UCController
                         tmp = NextAvaliablePos(_dataSource, i, 1);//Tim phan tu tiep sau. tra ve chi so
                         if (tmp >= 0)
                         {
-                            // SwapSpots changes only the database; _dataSource keeps its old
-                            // order, so later comparisons in this loop read the order from before
-                            // the swaps.
+                            // The rows are swapped in the list as in the database, so later
+                            // comparisons in this loop read the new order.
                             if (!SwapSpots(_dataSource[i + 1].SpotID, _dataSource[tmp].SpotID))
                             {
                                 DBAccess.RollbackTrans();
                                 return;
                             }
+                            SwapRows(_dataSource, i + 1, tmp);
                         }
                     }
 
@@ -500,6 +498,7 @@ namespace TVAMS.BusinessServices.UCController
                                 DBAccess.RollbackTrans();
                                 return;
                             }
+                            SwapRows(_dataSource, i, tmp);
                         }
                     }
                 }
@@ -564,11 +563,10 @@ namespace TVAMS.BusinessServices.UCController
                 {
                     int countEventLog = getEventlogBlock.Count;
                     int countDailyOrder = getDailyBlock.Count;
-                    if (countDailyOrder > countEventLog)
                     {
                         // Schedule blocks with no event-log block of the same time are marked
-                        // OUT_BROADCAST. This pairing pass runs only when the schedule has more
-                        // blocks than the event log.
+                        // OUT_BROADCAST, and so are event-log blocks with no schedule block; the
+                        // blocks of the same time on both sides are then compared.
                         for (int i = 0; i < countDailyOrder; i++)
                         {
                             bool flag = false;
@@ -592,6 +590,15 @@ namespace TVAMS.BusinessServices.UCController
                                     }
                                 }
                             }
+                        }
+                        for (int j = 0; j < countEventLog; j++)
+                        {
+                            bool found = false;
+                            for (int i = 0; i < countDailyOrder && !found; i++)
+                                found = getDailyBlock[i][0][0].Start_end_Time.Equals(getEventlogBlock[j][0][0].StartEndTime);
+                            for (int w = 0; !found && w < getEventlogBlock[j].Count; w++)
+                                for (int k = 0; k < getEventlogBlock[j][w].Count; k++)
+                                    getEventlogBlock[j][w][k].BroadcastStatus = BROADCASTSTATUS.OUT_BROADCAST;
                         }
 
                         for (int i = 0; i < countDailyOrder; i++)
@@ -1014,6 +1021,7 @@ namespace TVAMS.BusinessServices.UCController
                                     _eventlogTmp.Add(_eventlog[j]);
                                     _eventlogBasedOnDaily.Add(_eventlogTmp);
                                     _eventlogBasedOnBlock.Add(_eventlogBasedOnDaily);
+                                    _eventlogBasedOnDaily = new List<IList<EventlogModel>>();
                                 }
                                 else
                                 {
@@ -1021,6 +1029,7 @@ namespace TVAMS.BusinessServices.UCController
                                     _eventlog[j].BroadcastStatus = BROADCASTSTATUS.OUT_PUT;
                                     _eventlogBasedOnDaily.Add(_eventlogTmp);
                                     _eventlogBasedOnBlock.Add(_eventlogBasedOnDaily);
+                                    _eventlogBasedOnDaily = new List<IList<EventlogModel>>();
                                 }
                             }
                         }
@@ -1057,9 +1066,6 @@ namespace TVAMS.BusinessServices.UCController
             // Index 0 is read before any count check, so an empty list throws here.
             string SubBlock = _dataSource[0].Block;
             string SubBlockCode = _dataSource[0].SubBlockCode;
-            // When the schedule has more rows than the event log, nothing is grouped and an empty
-            // list is returned.
-            if (_dataSource.Count <= _eventlog.Count)
             {
                 for (int i = 0; i < _dataSource.Count; i++)
                 {
@@ -1167,10 +1173,9 @@ namespace TVAMS.BusinessServices.UCController
                     int tmp_stime1 = tmp + 5;
                     if (tmp_stime1 < 60)
                     {
-                        // The two conditions are joined by "or", so once hour and minute match,
-                        // either seconds bound alone is enough.
+                        // Hour and minute must match and the seconds lie within 5 of each other.
                         if ((_htime1 == _htime2 && _mtime1 == _mtime2 && _stime2 <= _stime1 + 5)
-                            || (_htime1 == _htime2 && _mtime1 == _mtime2 && _stime2 >= _stime1 - 5))
+                            && (_htime1 == _htime2 && _mtime1 == _mtime2 && _stime2 >= _stime1 - 5))
                         {
                             return true;
                         }
@@ -1197,6 +1202,8 @@ namespace TVAMS.BusinessServices.UCController
             int gat_counter = 0;
             for (int i = 0; i < dataSource.Count; i++)
             {
+                if (i > 0 && dataSource[i].SubBlockCode != dataSource[i - 1].SubBlockCode)
+                    gat_counter = 0;
                 // The first GAT found in a subblock is swapped to the subblock's first spot, and
                 // the next one to its last spot, unless a GAT is already there.
                 if (AdTypeModel.GetStyle(dataSource[i].AdStyle) == DailySchedulerOrderModel.GAT)
@@ -1209,9 +1216,9 @@ namespace TVAMS.BusinessServices.UCController
                         for (; startPos >= 0 && (dataSource[startPos].SubBlockCode == dataSource[i].SubBlockCode); startPos--) ;
                             if (!AdTypeModel.IsGAT(dataSource[startPos + 1].AdStyle))
                             {
-                                // These swaps change only the database; dataSource keeps its old
-                                // order.
-                                SwapSpots(dataSource[startPos + 1].SpotID, dataSource[i].SpotID);
+                                // The rows are swapped in the list as in the database.
+                                if (SwapSpots(dataSource[startPos + 1].SpotID, dataSource[i].SpotID))
+                                    SwapRows(dataSource, startPos + 1, i);
                             }
 
                         gat_counter++;
@@ -1222,7 +1229,8 @@ namespace TVAMS.BusinessServices.UCController
                         for (; endPos < dataSource.Count && dataSource[endPos].SubBlockCode == dataSource[i].SubBlockCode; endPos++) ;
                             if(!AdTypeModel.IsGAT(dataSource[endPos - 1].AdStyle))
                             {
-                                SwapSpots(dataSource[endPos - 1].SpotID, dataSource[i].SpotID);
+                                if (SwapSpots(dataSource[endPos - 1].SpotID, dataSource[i].SpotID))
+                                    SwapRows(dataSource, endPos - 1, i);
                                 gat_counter++;
                             }
                     }
