@@ -28,13 +28,16 @@ namespace TVAMS.Tests
             return file;
         }
 
+        /// <summary>What the last Import returned.</summary>
+        private static bool _done;
+
         /// <summary>
         /// Import(file, ref msg) of an internal import controller; returns the message.
         /// </summary>
         private static string Import(string ctrl, string file)
         {
             object[] args = { file, "" };
-            TestData.Call(Activator.CreateInstance(typeof(UCBookCtrl).Assembly.GetType("TVAMS.BusinessServices.UCController." + ctrl), true), "Import", args);
+            _done = (bool)TestData.Call(Activator.CreateInstance(typeof(UCBookCtrl).Assembly.GetType("TVAMS.BusinessServices.UCController." + ctrl), true), "Import", args);
             return (string)args[1];
         }
 
@@ -70,6 +73,11 @@ namespace TVAMS.Tests
             BookingData data = TestData.Booking(date, 0, 0, "IMPBOOK");
             BookSchedulerDTO own = BookScheduler.GetBookSchByID(data.BookSchID);
             string code = BookScheduler.GetCode(Customer.GetCustomerByID(Contract.GetContractByID(own.ContractID).CustomerID).Code, "12");
+            // A month held as a date stops the import at its message; a cell that is no month reports the error.
+            ScreenUtil.Modal(() => Import("UCImportBookCtrl", ScreenToolTests.Workbook("T2", new DateTime(2031, 1, 1), "Z4", "DKIMPBOOK", "L5", "12", "AF5", "TVAMS",
+                "X7", "BHIMPBOOK", "D12", "CUTIMPBOOK", "V12", "A")), m => { });
+            Assert.Null(BookScheduler.GetBookSchedulerByCode(code));
+            Assert.StartsWith("Lỗi: ", Import("UCImportBookCtrl", ScreenToolTests.Workbook("T2", "x")));
 
             string msg = Import("UCImportBookCtrl", DataFile("book.xlsx"));
             BookSchedulerDTO book = BookScheduler.GetBookSchedulerByCode(code);
@@ -77,6 +85,7 @@ namespace TVAMS.Tests
             Assert.Equal(new object[] { own.TapeID, own.ContractSectionID, new DateTime(2031, 1, 1), new DateTime(2031, 1, 31) },
                 new object[] { book.TapeID, book.ContractSectionID, book.ValidFrom, book.ValidToDate });
             Assert.Equal(new[] { date, date }, Spot.GetSpotsOfBookSch(book.ID).Select(s => s.BookDate));
+            Assert.Equal(new[] { "A", "A" }, Spot.GetSpotsOfBookSch(book.ID).Select(s => s.Note));
             Assert.Contains("CUT: CUTIMPBOOK không cho phép book vào ngày 16/01/2031", msg);
             Assert.Contains("nhập được 2 thành công, bị lỗi 1", msg);
 
@@ -105,6 +114,19 @@ namespace TVAMS.Tests
             Assert.Equal(1000000m, spot.Amount);
             Assert.Contains("Ngày 12/02/2031, cut CUTNONE, tape BHIMPGPRP: Không tìm thấy spot trong lịch book: Error", msg);
             Assert.Contains("Tổng kết: nhập được 1 spot, không tìm thấy 1 spot, không thể cập nhật 0 spot", msg);
+            Assert.False(_done);
+
+            // With a spot booked on CUTNONE too, every row updates and the import succeeds.
+            SubBlockDTO cut = SubBlock.GetSubBlockByName(data.SubBlockName);
+            SubBlockDTO none = new SubBlockDTO { Name = "CUTNONE", PrintedName = "", BlockID = cut.BlockID, MaxDuration = 60, StartDate = cut.StartDate,
+                EndDate = cut.EndDate, StartTime = cut.StartTime, EndTime = cut.EndTime, PriceID = cut.PriceID };
+            Assert.True(new SubBlock(none).Save());
+            TestData.Add(new UCManageSlotCtrl(), new SlotDTO { SubBlockID = none.ID, PriceID = cut.PriceID, WeekDay = (short)date.DayOfWeek,
+                StartDate = cut.StartDate, EndDate = cut.EndDate, IssueDate = cut.StartDate });
+            BookingData other = new BookingData { BookSchID = data.BookSchID, SubBlockName = none.Name };
+            Assert.Null(TestData.Book(TestData.OpenBooking(other, out row), row, other, date));
+            Assert.Contains("nhập được 2 spot, không tìm thấy 0 spot", Import("UCImportSpotGPRPCtrl", DataFile("infosys.xlsx")));
+            Assert.True(_done);
         }
 
         [Fact]

@@ -30,7 +30,7 @@ namespace TVAMS.Tests
         /// <summary>
         /// A workbook whose first sheet holds the cells (A1 reference, value).
         /// </summary>
-        private static string Workbook(params object[] cells)
+        internal static string Workbook(params object[] cells)
         {
             string file = Path.Combine(Path.GetTempPath(), "tvams-" + Guid.NewGuid().ToString("N") + ".xlsx");
             using (XLWorkbook book = new XLWorkbook())

@@ -43,6 +43,7 @@ namespace TVAMS.BusinessServices.UCController
             {
                 wbResult = false;
                 MessageBox.Show("Không mở được file: " + ex.ToString());
+                objApp.Quit();
                 return false;
             }
             //Get the first worksheet
@@ -50,7 +51,7 @@ namespace TVAMS.BusinessServices.UCController
             try
             {
                 // If the sheet cannot be read, ws stays null and the first get_Range below throws
-                // into the silent catch, so msg is left empty.
+                // into the catch at the end, which puts the error in msg.
                 ws = (Microsoft.Office.Interop.Excel.Worksheet)objApp.ActiveWorkbook.ActiveSheet;
             }
             catch
@@ -58,6 +59,7 @@ namespace TVAMS.BusinessServices.UCController
             }
             if (wbResult)
             {
+                StringBuilder sbMessage = null;
                 try
                 {
                     int result = 0;
@@ -106,8 +108,7 @@ namespace TVAMS.BusinessServices.UCController
                         dtStart = "01/" + sTemp;
                         DateTime dt = DateTime.ParseExact(dtStart, "dd/MM/yyyy", CultureInfo.InvariantCulture);
                         dtStart = string.Format("{0:dd/MM/yyyy}", dt);
-                        // If parsing fails, totalDays stays 0 and dtFrom/dtTo stay at today, so no
-                        // day columns are chosen and no day is booked.
+                        // If parsing fails, the import stops below before anything is saved.
                         totalDays = DateTime.DaysInMonth(tmp.Year, tmp.Month);
                         dtEnd = totalDays.ToString() + "/" + sTemp;
                         dtEnd = string.Format("{0:dd/MM/yyyy}", dtEnd);
@@ -118,6 +119,7 @@ namespace TVAMS.BusinessServices.UCController
                     catch (Exception)
                     {
                         MessageBox.Show("Vui lòng định dạng tháng phát sóng trong file template theo định dạng sau: MM/yyyy");
+                        return false;
                     }
 
                     // Index 1 is M4, the customer. Index 14 is Z4, the contract section code (M is
@@ -215,7 +217,7 @@ namespace TVAMS.BusinessServices.UCController
                         }
                         return false;
                     }
-                    StringBuilder sbMessage = new StringBuilder(msg);
+                    sbMessage = new StringBuilder(msg);
                     sbMessage.AppendLine(string.Format("Đã thêm thành công lịch book [{0}]", book.Code));
 
                     string columnStart = "";
@@ -275,10 +277,9 @@ namespace TVAMS.BusinessServices.UCController
                                 foreach (char c in value)
                                 {
                                     SpotPos pos = SpotPos.PosA;
-                                    if (c != 'A' && string.IsNullOrEmpty(value))
-                                    {
-                                        value = c.ToString();
-                                    }
+                                    // Each character books one spot, which takes that character
+                                    // as its note.
+                                    value = c.ToString();
 
                                     // pos is always PosA here, so whether the spot is booked
                                     // depends on ExistSlot for that cut and day.
@@ -306,8 +307,6 @@ namespace TVAMS.BusinessServices.UCController
                                         if (ok)
                                         {
                                             decimal fp;
-                                            // The whole cell text is passed as the spot value, not
-                                            // just the current character.
                                             if (bookCtrl.BookASpot(cutCode, dt, pos, value, ref price, ref sellPrice, out fp, 0, DateTimeUtil.FixedDate, 0))
                                             {
                                                 sbMessage.AppendLine(string.Format("\r\nspot [CUT: {0}, ngày: {1:dd/MM/yyyy}, vị trí: {2}: --> Nhập thành công.", cutCode, dt, Spot.PostionToChar(pos)));
@@ -347,13 +346,19 @@ namespace TVAMS.BusinessServices.UCController
                     sbMessage.AppendLine(string.Format("--- Tổng kết: nhập được {0} thành công, bị lỗi {1}", result, errCount));
                     msg = sbMessage.ToString();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    // What was saved before the error is reported with it.
+                    msg = (sbMessage == null ? "" : sbMessage.ToString()) + "Lỗi: " + ex.Message;
+                }
+                finally
+                {
+                    // The workbook is closed and Excel quit on every path, the early returns too.
+                    object missing = Type.Missing;
+                    ((Microsoft.Office.Interop.Excel._Workbook)objApp.ActiveWorkbook).Close(missing, missing, missing);
+                    objApp.Quit();
                 }
             }
-            // Only the workbook is closed here. The early returns above leave it open.
-            object missing = Type.Missing;
-            ((Microsoft.Office.Interop.Excel._Workbook)objApp.ActiveWorkbook).Close(missing, missing, missing);
             return false;
         }
     }

@@ -146,7 +146,8 @@ namespace TVAMS.BusinessServices.UCController
             bufferMsg.AppendLine("-----------------------------------------------------");
             bufferMsg.AppendLine(string.Format("Tổng kết: nhập được {0} spot, không tìm thấy {1} spot, không thể cập nhật {2} spot", numUpdateSpot, numErrorSpot, numErrUpdateSpot));
             msg = bufferMsg.ToString();
-            return false;
+            // Success only when the file gave rows and every one of them updated its spot.
+            return Records.Count > 0 && numUpdateSpot == Records.Count;
         }
 
         public bool UpdateSpotGRP(DataInfosysDTO row, ref string msg)
