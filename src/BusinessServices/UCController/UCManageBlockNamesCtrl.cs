@@ -71,8 +71,9 @@ namespace TVAMS.BusinessServices.UCController
             }
             else
             {
-                // The list is not cleared before adding, so errors from earlier calls stay ahead
-                // of this one.
+                // Delete reports a single error string, so the list is cleared first to keep only
+                // this call's message.
+                _validationErrors.Clear();
                 _validationErrors.Add(Errors);
                 return false;
             }

@@ -74,8 +74,9 @@ namespace TVAMS.BusinessServices.UCController
             }
             else
             {
-                // Unlike the customer controller, the list is not cleared here, so this message is
-                // added after any errors already stored.
+                // Delete reports a single error string, so the list is cleared first to keep only
+                // this call's message.
+                _validationErrors.Clear();
                 _validationErrors.Add(Errors);
                 return false;
             }
