@@ -30,7 +30,7 @@ namespace TVAMS.Tests
         /// <summary>
         /// A workbook whose first sheet holds the cells (A1 reference, value).
         /// </summary>
-        private static string Workbook(params object[] cells)
+        internal static string Workbook(params object[] cells)
         {
             string file = Path.Combine(Path.GetTempPath(), "tvams-" + Guid.NewGuid().ToString("N") + ".xlsx");
             using (XLWorkbook book = new XLWorkbook())
@@ -125,7 +125,9 @@ namespace TVAMS.Tests
                         new[] { 0, 1 }.Select(r => grid.GetRowCellValue(r, "BroadcastStatus")));
                     ScreenUtil.Get<TextEdit>(day, "textEdit_File").Text = line;
                     ScreenUtil.Call(day, "Compare");
-                    Assert.Equal(BROADCASTSTATUS.OUT_PUT, ScreenUtil.Get<GridView>(day, "gridView2").GetRowCellValue(0, "BroadcastStatus"));
+                    // One event against three spots of two CUTs: the day is still compared, its block has more than the log's.
+                    Assert.Equal(BROADCASTSTATUS.MISSING_BROADCAST, ScreenUtil.Get<GridView>(day, "gridView2").GetRowCellValue(0, "BroadcastStatus"));
+                    Assert.Equal(BROADCASTSTATUS.OUT_BROADCAST, grid.GetRowCellValue(2, "BroadcastStatus"));
                 });
             });
         }
