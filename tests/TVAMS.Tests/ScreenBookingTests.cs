@@ -6,6 +6,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using TVAMS.BusinessServices.BusinessRuleServices;
 using TVAMS.Configurations;
+using TVAMS.DataTranslationServices.DataTranslationObjects;
 using TVAMS.PresentationServices.Forms.BookingFrms;
 using TVAMS.PresentationServices.Forms.ListFrms;
 using TVAMS.PresentationServices.Forms.OtherFrms;
@@ -50,6 +51,46 @@ namespace TVAMS.Tests
             BookingData data = TestData.Booking(date, 0, 0);
             BookThroughGrid(data, date, 1);
             Assert.Equal(new[] { date }, Spot.GetSpotsOfBookSch(data.BookSchID).Select(s => s.BookDate));
+        }
+
+        /// <summary>
+        /// Focuses the cell of date in data's CUT row of the open grid, as a click does; the row handle is returned.
+        /// </summary>
+        private static int Focus(DetailBookingFrm frm, BookingData data, DateTime date)
+        {
+            GridView grid = frm.gridView_Spot;
+            grid.FocusedRowHandle = Enumerable.Range(0, grid.RowCount).Single(r => (string)grid.GetRowCellValue(r, "SubBlockName") == data.SubBlockName);
+            grid.FocusedColumn = grid.Columns.Single(c => c.Caption == date.Day.ToString());
+            ScreenUtil.Call(frm, "FocusCell");
+            return grid.FocusedRowHandle;
+        }
+
+        [Fact]
+        public void EveningTimeIsSavedWithTheCutNameCellSelectedAndNoScheduleOpensNoGrid()
+        {
+            Assert.Throws<InvalidOperationException>(() => ScreenUtil.Modal(() => new DetailBookingFrm().Display(Guid.Empty), f => { }));
+            DateTime date = new DateTime(2031, 7, 1);
+            BookingData data = TestData.Booking(date, 0, 0);
+            BookThroughGrid(data, date, 1);
+            DetailBookingFrm frm = new DetailBookingFrm();
+            ScreenUtil.Modal(() => frm.Display(data.BookSchID), f =>
+            {
+                int row = Focus(frm, data, date);
+                TextEdit time = ScreenUtil.Get<TextEdit>(frm, "textEdit_BroadcastTime");
+                foreach (string text in new[] { "20:30:00", "00:65:00" })
+                {
+                    time.Text = text;
+                    ScreenUtil.Call(time, "OnValidating", new System.ComponentModel.CancelEventArgs());
+                }
+                Assert.Equal("20:30:00", time.Text);
+                ScreenUtil.Get<TextEdit>(frm, "textEdit_Note").Text = "Tối";
+                frm.gridView_Spot.SelectCell(new GridCell(row, frm.gridView_Spot.Columns.Single(c => c.FieldName == "SubBlockName")));
+                frm.gridView_Spot.SelectCell(new GridCell(row, frm.gridView_Spot.FocusedColumn));
+                ScreenUtil.Call(frm, "button_SaveSpot_Click", null, EventArgs.Empty);
+            });
+            SpotDTO spot = Spot.GetSpotsOfBookSch(data.BookSchID).Single();
+            Assert.Equal("Tối", spot.Note);
+            Assert.Equal(20, spot.ScheduleTime.Hour);
         }
 
         [Fact]

@@ -212,7 +212,7 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
             this.textEdit_BroadcastTime.Location = new System.Drawing.Point(57, 14);
             this.textEdit_BroadcastTime.Name = "textEdit_BroadcastTime";
             this.textEdit_BroadcastTime.Properties.Mask.AutoComplete = DevExpress.XtraEditors.Mask.AutoCompleteType.Optimistic;
-            this.textEdit_BroadcastTime.Properties.Mask.EditMask = "[0-1][0-9]:[0-6][0-9]:[0-6][0-9]";
+            this.textEdit_BroadcastTime.Properties.Mask.EditMask = "([0-1][0-9]|2[0-3]):[0-5][0-9]:[0-5][0-9]";
             this.textEdit_BroadcastTime.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
             this.textEdit_BroadcastTime.Size = new System.Drawing.Size(103, 20);
             this.textEdit_BroadcastTime.TabIndex = 1;
@@ -1029,13 +1029,18 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
             if (bookSchID != Guid.Empty)
             {
                 _uICtrl = new TVAMS.PresentationServices.UIController.UIBookingCtrl(bookSchID);
+                this.ShowDialog();
             }
-            this.ShowDialog();
         }
 
         public void DisplaySpot(Guid spotID, string CUT)
         {
-
+            if (!_permission.CanRead)
+            {
+                DevExpress.XtraEditors.XtraMessageBox.Show("Bạn không có quyền xem lịch book. Vui lòng liên hệ với người quản trị để được cấp quyền",
+                    "Không có quyền xem lịch", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                return;
+            }
             _uICtrl = new TVAMS.PresentationServices.UIController.UIBookingCtrl(spotID, true);
             _spotID = spotID;
             _cut = CUT;
@@ -1152,11 +1157,12 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
                     
                 for (int i = gridView_Spot.FocusedRowHandle + 1; i < gridView_Spot.RowCount; i++)
                 {
-                    if (this._uICtrl.CanThisBeBooked(gridView_Spot.GetDataSourceRowIndex(i), nextCol))
+                    if (this._uICtrl.CanThisBeBooked(gridView_Spot.GetDataSourceRowIndex(i), FIXED_COLS))
                     {
                         gridView_Spot.FocusedRowHandle = i;
                         gridView_Spot.FocusedColumn = gridView_Spot.VisibleColumns[FIXED_COLS];
                         gridView_Spot.ShowEditor();
+                        break;
                     }
 
               }
@@ -1568,7 +1574,7 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
             DevExpress.XtraGrid.Views.Base.GridCell[] sel = gridView_Spot.GetSelectedCells();
             for (int i = 0; i < sel.Length; i++)
             {
-                if (Convert.ToString(this.gridView_Spot.GetRowCellValue(sel[i].RowHandle, sel[i].Column.FieldName)) != "")
+                if (sel[i].Column.Tag != null && Convert.ToString(this.gridView_Spot.GetRowCellValue(sel[i].RowHandle, sel[i].Column.FieldName)) != "")
                 {
                     string subBlock = (string)this.gridView_Spot.GetRowCellValue(sel[i].RowHandle, "SubBlockName");
                     DateTime day = (DateTime)sel[i].Column.Tag;
@@ -1674,6 +1680,12 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
         {
             if (e.KeyCode == Keys.Delete)
             {
+                if (!_permission.CanUpdate)
+                {
+                    DevExpress.XtraEditors.XtraMessageBox.Show("Bạn không có quyền nhập lịch book. Vui lòng liên hệ với người quản trị để được cấp quyền",
+                        "Không có quyền nhập lịch", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    return;
+                }
                _uICtrl.DeleteSpot(SubBlockName, Date, listBox_Spots.SelectedIndex);
                 listBox_Spots.Visible = false;
                 InvalidateRow(SubBlockName);
