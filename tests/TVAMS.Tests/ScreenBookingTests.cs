@@ -1,15 +1,20 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using TVAMS.BusinessServices.BusinessRuleServices;
+using TVAMS.BusinessServices.UCController;
 using TVAMS.Configurations;
+using TVAMS.Context;
 using TVAMS.DataTranslationServices.DataTranslationObjects;
+using TVAMS.Launcher;
 using TVAMS.PresentationServices.Forms.BookingFrms;
 using TVAMS.PresentationServices.Forms.ListFrms;
 using TVAMS.PresentationServices.Forms.OtherFrms;
+using TVAMS.Security;
 using Xunit;
 
 namespace TVAMS.Tests
@@ -91,6 +96,57 @@ namespace TVAMS.Tests
             SpotDTO spot = Spot.GetSpotsOfBookSch(data.BookSchID).Single();
             Assert.Equal("Tối", spot.Note);
             Assert.Equal(20, spot.ScheduleTime.Hour);
+        }
+
+        [Fact]
+        public void KeySOnTheLastDayMovesToTheFirstDayOfTheNextBookableRow()
+        {
+            DateTime first = new DateTime(2034, 3, 1);
+            BookingData a = TestData.Booking(first, 0, 0), b = TestData.Booking(first, 0, 0);
+            DetailBookingFrm frm = new DetailBookingFrm();
+            ScreenUtil.Modal(() => frm.Display(a.BookSchID), f =>
+            {
+                GridView grid = frm.gridView_Spot;
+                int[] rows = Enumerable.Range(0, grid.RowCount).Where(r => (string)grid.GetRowCellValue(r, "SubBlockName") == a.SubBlockName
+                    || (string)grid.GetRowCellValue(r, "SubBlockName") == b.SubBlockName).ToArray();
+                grid.FocusedRowHandle = rows[0];
+                grid.FocusedColumn = grid.Columns.Single(c => c.Caption == "31");
+                ScreenUtil.Call(frm, "gridView_Spot_KeyUp", grid, new KeyEventArgs(Keys.S));
+                Assert.InRange(grid.FocusedRowHandle, rows[0] + 1, rows[1]);
+                Assert.Equal("1", grid.FocusedColumn.Caption);
+            });
+        }
+
+        [Fact]
+        public void UserWithoutRightsNeitherOpensASpotNorDeletesOneFromTheSpotList()
+        {
+            DateTime date = new DateTime(2031, 7, 8);
+            BookingData data = TestData.Booking(date, 0, 0);
+            BookThroughGrid(data, date, 2);
+            string k = TestData.NewKey();
+            AppUserDTO user = TestData.Add(new UCManageAppUserCtrl(), new AppUserDTO { UserName = "nv" + k, Password = "mk" + k, EmployeeID = TVAMSContext.User.EmployeeID });
+            GroupDTO group = TestData.Add(new UCManageGroupCtrl(), new GroupDTO { Code = "NH" + k, Name = "Nhóm " + k });
+            Assert.True(new UCManageGroupCtrl().SaveUsersOfGroup(group.ID, new List<Guid> { user.ID }));
+            try
+            {
+                Assert.True(TVAMSContext.SetCurrentUser(new Credential(user.UserName, "mk" + k)));
+                ScreenUtil.Modal(() => new DetailBookingFrm().DisplaySpot(Spot.GetSpotsOfBookSch(data.BookSchID)[0].ID, data.SubBlockName),
+                    box => Assert.IsNotType<DetailBookingFrm>(box));
+                Assert.True(new BusinessServices.BusinessRuleServices.Permission(new PermissionDTO { PermissionType = (int)PermissionTypeEnum.Read, ResourceID = Resource.GetResourceByCode("BookScheduler").ID,
+                    GroupID = group.ID, ValidFrom = DateTime.Today.AddDays(-1), ValidTo = DateTime.Today.AddDays(1) }).Save());
+                DetailBookingFrm frm = new DetailBookingFrm();
+                ScreenUtil.Modal(() => frm.Display(data.BookSchID), f =>
+                {
+                    Focus(frm, data, date);
+                    ScreenUtil.Get<ListBox>(frm, "listBox_Spots").SelectedIndex = 0;
+                    ScreenUtil.Modal(() => ScreenUtil.Call(frm, "listBox_Spots_KeyUp", null, new KeyEventArgs(Keys.Delete)), box => { });
+                });
+                Assert.Equal(2, Spot.GetSpotsOfBookSch(data.BookSchID).Count);
+            }
+            finally
+            {
+                Assert.True(TVAMSContext.SetCurrentUser(new Credential(DatabaseFixture.AdminLogin, DatabaseFixture.AdminPassword)));
+            }
         }
 
         [Fact]
