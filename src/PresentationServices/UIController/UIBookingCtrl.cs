@@ -93,12 +93,14 @@ namespace TVAMS.PresentationServices.UIController
         }
 
         /// <summary>
-        /// Uses _uCBookCtrl, so it must run only after that field has been assigned.
+        /// Loads the CUT rows; their slots are built only when a constructor has assigned
+        /// _uCBookCtrl for a booking schedule.
         /// </summary>
         private void Initialize()
         {
             _bookingVOs = BookingCUT.GetList();
-            _uCBookCtrl.ConstructSlot(_bookingVOs);
+            if (_uCBookCtrl != null)
+                _uCBookCtrl.ConstructSlot(_bookingVOs);
         }
 
         public UIBookingCtrl(Guid bookSchID)

@@ -68,12 +68,13 @@ namespace TVAMS.PresentationServices.ViewObjects
         private IList<BlockNamesModel> _names = new List<BlockNamesModel>();
         
         /// <summary>
-        /// Loads sub-blocks from the store by this block's ID on every call and appends them to the
-        /// instance list it returns.
+        /// Loads sub-blocks from the store by this block's ID on every call and puts them in place of
+        /// the instance list's contents, which it returns.
         /// </summary>
         public IList<SubBlockModel> GetSubBlocks()
         {
             IList<SubBlockDTO> _subBlockDTOs = SubBlock.GetSubBlockByBlockID(ID);
+            _subBlocks.Clear();
             for (int i = 0; i < _subBlockDTOs.Count; i++)
             {
                 _subBlocks.Add(SubBlockModel.FromDTO(_subBlockDTOs[i]));
@@ -87,6 +88,7 @@ namespace TVAMS.PresentationServices.ViewObjects
         internal IList<BlockNamesModel> GetBlockNames()
         {
             IList<BlockNamesDTO> _blockNamesDTOs = BlockNames.GetBlockNamesByBlockID(ID);
+            _names.Clear();
             for (int i = 0; i < _blockNamesDTOs.Count; i++)
             {
                 _names.Add(BlockNamesModel.FromDTO(_blockNamesDTOs[i]));

@@ -88,6 +88,8 @@ namespace TVAMS.PresentationServices.ViewObjects
         {
             Tape_CustomerDTO ret = new Tape_CustomerDTO();
             ret.ID = model.ID;
+            // The model's TapeID is kept unless the tape code resolves to a tape.
+            ret.TapeID = model.TapeID;
             TapeDTO tape = Tape.GetTapeByCode(GetCodeFrom(model.TapeCode));
             if (tape != null)
                 ret.TapeID = tape.ID;
@@ -95,8 +97,6 @@ namespace TVAMS.PresentationServices.ViewObjects
             CustomerDTO cus = Customer.GetCustomerByCode(GetCodeFrom(model.CustomerCode));
             if (cus != null)
                 ret.CustomerID = cus.ID;
-            // The model's TapeID replaces the ID found by the tape-code lookup above.
-            ret.TapeID = model.TapeID;
             ret.FromDate = model.FromDate;
             ret.ToDate = model.ToDate;
             return ret;

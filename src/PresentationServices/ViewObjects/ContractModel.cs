@@ -96,12 +96,13 @@ namespace TVAMS.PresentationServices.ViewObjects
         }
 
         /// <summary>
-        /// Loads the sections of this contract from storage by ID and adds each one, mapped to a
-        /// view model, to the held list.
+        /// Loads the sections of this contract from storage by ID and puts them, mapped to view
+        /// models, in place of the held list's contents.
         /// </summary>
         public IList<ContractSectionModel> GetContractSections()
         {
             IList<ContractSectionDTO> dtos = ContractSection.GetContractSectionByContractID(ID);
+            _contractSections.Clear();
 
             for (int i = 0; i < dtos.Count; i++)
             {
@@ -157,7 +158,7 @@ namespace TVAMS.PresentationServices.ViewObjects
         {
             ContractModel model = new ContractModel();
             model.ID = dto.ID;
-            model.Name = dto.Code;
+            model.Name = dto.Name;
             model.Code = dto.Code;
             CustomerDTO customer = Customer.GetCustomerByID(dto.CustomerID);
             if (customer != null)
@@ -216,7 +217,7 @@ namespace TVAMS.PresentationServices.ViewObjects
             ContractDTO dto = new ContractDTO();
             dto.ID = model.ID;
             dto.Code = Util.StandardString(model.Code);
-            dto.Name = model.Code;
+            dto.Name = string.IsNullOrEmpty(model.Name) ? model.Code : model.Name;
 
             CustomerDTO customerDTO = Customer.GetCustomerByCode(ObjectModel.GetCodeFrom(model.CustomerCode));
             if (customerDTO != null)

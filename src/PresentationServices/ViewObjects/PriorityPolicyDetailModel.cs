@@ -101,8 +101,8 @@ namespace TVAMS.PresentationServices.ViewObjects
             PriorityPolicyDetailModel model = new PriorityPolicyDetailModel();
             model.ID = dto.ID;
             model.Name = dto.Name;
-            // SpotPos is copied as stored. ToDTO instead takes it from the first character of
-            // Name.
+            // SpotPos is copied as stored. ToDTO takes it from the first character of Name only
+            // when it is not set.
             model.SpotPos = dto.SpotPos;
             model.PriorityPolicyID = dto.PriorityPolicyID;
             model.Unit = dto.Unit;
@@ -124,8 +124,9 @@ namespace TVAMS.PresentationServices.ViewObjects
             PriorityPolicyDetailDTO dto = new PriorityPolicyDetailDTO();
             dto.ID = model.ID;
             dto.Name = model.Name;
-            // An empty or null Name leaves SpotPos at the DTO's default.
-            if (!string.IsNullOrEmpty(dto.Name))
+            dto.SpotPos = model.SpotPos;
+            // An unset SpotPos is taken from the first character of Name, when there is one.
+            if (dto.SpotPos == '\0' && !string.IsNullOrEmpty(dto.Name))
             {
                 dto.SpotPos = dto.Name[0];
             }
