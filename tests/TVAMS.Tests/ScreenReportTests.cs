@@ -11,6 +11,7 @@ using TVAMS.DataTranslationServices.DataTranslationObjects;
 using TVAMS.PresentationServices.Forms.OtherFrms;
 using TVAMS.PresentationServices.Forms.Reports;
 using TVAMS.PresentationServices.Forms.UserControls;
+using TVAMS.PresentationServices.ReportController.BusinessObjectReports;
 using Xunit;
 
 namespace TVAMS.Tests
@@ -22,6 +23,18 @@ namespace TVAMS.Tests
     [Collection("db")]
     public class ScreenReportTests
     {
+        [Fact]
+        public void ContractListingRowsAreReadFromTheDataSet()
+        {
+            DataSet ds = new DataSet();
+            DataTable table = ds.Tables.Add();
+            for (int i = 0; i < 9; i++)
+                table.Columns.Add();
+            table.Rows.Add("Khách hàng", "HD1", new DateTime(2032, 8, 1).ToString(), "Tiền Book", "1000", "0", "10", "Đang Thực Hiện", "Nội dung");
+            BangKeHopDong row = new BangKeHopDong().Fill(ds).Single();
+            Assert.Equal(new object[] { "HD1", 1000d, 10, "Nội dung" }, new object[] { row.ContractCode, row.ContractSectionValue, row.ContractSectionDiscount, row.ContractContent });
+        }
+
         [Fact]
         public void EveryReportRunsOnTheBookedMonth()
         {

@@ -79,13 +79,13 @@ namespace TVAMS.PresentationServices.ReportController.BusinessObjectReports
         }
 
         /// <summary>
-        /// Builds one row per record, reading columns by position: 0 customer, 1 code, 2 sign date,
-        /// 3 revenue flag, 4 value, 5 excluded value, 6 discount, 7 status, 8 content.
+        /// Builds and returns one row per record of ds's first table (as ReportFilterFrm.BangKeHopDong
+        /// selects it), reading columns by position: 0 customer, 1 code, 2 sign date, 3 revenue flag,
+        /// 4 value, 5 excluded value, 6 discount, 7 status, 8 content.
         /// </summary>
-        public void Fill()
+        public List<BangKeHopDong> Fill(System.Data.DataSet ds)
         {
             List<BangKeHopDong> BangKeHopDong = new List<BangKeHopDong>();
-            System.Data.DataSet ds =new System.Data.DataSet();
 
             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
             {
@@ -106,6 +106,7 @@ namespace TVAMS.PresentationServices.ReportController.BusinessObjectReports
 
                 BangKeHopDong.Add(hopdong);
             }
+            return BangKeHopDong;
         }
 
     }
