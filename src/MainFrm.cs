@@ -377,6 +377,8 @@ namespace TVAMS
             {
                 bool visible = false;
                 string tagId = null;
+                if (toolStrip.DropDownItems[i].Tag != null)
+                    tagId = toolStrip.DropDownItems[i].Tag.ToString();
                 if (forceVisible == false)
                 {
                     visible = forceVisible;
@@ -384,9 +386,6 @@ namespace TVAMS
                 }
                 else
                 {
-                    if (toolStrip.DropDownItems[i].Tag != null)
-                        tagId = toolStrip.DropDownItems[i].Tag.ToString();
-
                     // The Tag strings set in the designer must match the resource names the
                     // security manager knows, for example "Chanel" or "BookScheduler".
                     Permission p = SecurityManager.GetPermission(tagId);
@@ -457,6 +456,10 @@ namespace TVAMS
                 this.kếToánToolStripMenuItem.Enabled = p1.CanRead;
                 Permission p2 = SecurityManager.GetPermission("AdvertisingReports");
                 quảngCáoToolStripMenuItem.Enabled = p2.CanRead;
+                // The logged-out state hides them.
+                this.báoCáoThốngKêToolStripMenuItem.Visible = true;
+                this.kếToánToolStripMenuItem.Visible = true;
+                this.quảngCáoToolStripMenuItem.Visible = true;
 
                 // Only these three function buttons get per-item checks. The reports button is
                 // handled by the three permission lookups above.
@@ -955,7 +958,8 @@ namespace TVAMS
 
         /// <summary>
         /// Called by a list form when it closes. It disposes the form and drops it from the
-        /// registry, so the setter opens a fresh instance next time.
+        /// registry and, when it is the active one, from ListFrm, so the setter opens a fresh
+        /// instance next time and the search box no longer reaches it.
         /// </summary>
         internal void CloseMe(ListObjectsFrm listObjectsFrm)
         {
@@ -963,6 +967,8 @@ namespace TVAMS
             {
                 if (_listFrms[i] == listObjectsFrm)
                 {
+                    if (_listFrm == listObjectsFrm)
+                        _listFrm = null;
                     _listFrms[i].Dispose();
                     _listFrms.RemoveAt(i);
                 }

@@ -10,6 +10,7 @@ using TVAMS.Configurations.BookRules;
 using TVAMS.Context;
 using TVAMS.DataTranslationServices.DataTranslationObjects;
 using TVAMS.DataTranslationServices.DT;
+using TVAMS.PresentationServices.Forms;
 using TVAMS.PresentationServices.Forms.ListFrms;
 using TVAMS.PresentationServices.Forms.OtherFrms;
 using TVAMS.PresentationServices.ViewObjects;
@@ -206,6 +207,24 @@ namespace TVAMS.Tests
                 DatabaseFixture.WriteConfig(folder, _fixture.ConnectionString);
                 DBAccess.StartDB();
             }
+        }
+
+        [Fact]
+        public void MainFrmLoggedOutDisablesItsFunctionsForgetsAClosedListAndShowsTheReportsAtTheLogin()
+        {
+            MainFrm main = null;
+            ScreenUtil.Modal(() => main = new MainFrm(), f => { });
+            ToolStripMenuItem reports = ScreenUtil.Get<ToolStripMenuItem>(main, "báoCáoThốngKêToolStripMenuItem");
+            Assert.False(reports.Available);
+            Assert.DoesNotContain(ScreenUtil.Get<ToolStripSplitButton>(main, "toolStripSplitButton6").DropDownItems.Cast<ToolStripItem>(), item => item.Tag != null && item.Enabled);
+            main.Show();
+            ScreenUtil.Call(main, "lịchBookToolStripMenuItem_Click", null, EventArgs.Empty);
+            ScreenUtil.Get<ListObjectsFrm>(main, "_listFrm").Close();
+            Assert.Null(ScreenUtil.Get<ListObjectsFrm>(main, "_listFrm"));
+            ScreenUtil.Modal(() => ScreenUtil.Call(main, "SetupSecurity"), f => Login(f, DatabaseFixture.AdminLogin, DatabaseFixture.AdminPassword));
+            Assert.True(reports.Available);
+            Application.DoEvents();
+            main.Dispose();
         }
 
         [Fact]
