@@ -21,6 +21,12 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                foreach (System.Drawing.Brush brush in new System.Drawing.Brush[] { _disableWeekendSlotBrush, _disableSlotBrush, _weekendSlotBrush,
+                    _canceledSlotBrush, _indianRedBrush, _limeBrush, _tealRedBrush, _appWorkspaceBrush, _normalSlotBrush })
+                    brush.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -1241,7 +1247,7 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
                 listBox_Spots.DataSource = spots;
                 listBox_Spots.DisplayMember = "Position";
                 listBox_Spots.ValueMember = "ID";
-                Point scrPoint = Cursor.Position;
+                Point scrPoint = listBox_Spots.Parent.PointToClient(Cursor.Position);
                 scrPoint.X = scrPoint.X - 30;
                 scrPoint.Y = scrPoint.Y - 60;
                 listBox_Spots.Location = scrPoint;
@@ -1617,7 +1623,6 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
                     {
                         UpdateBookInfo();
                         InvalidateRow(this.gridView_Spot.FocusedRowHandle);
-                        MoveToNextColumn();
                         IsUpdated = true;
                     }
                     gridView_Spot.SelectCell(sel[i]);

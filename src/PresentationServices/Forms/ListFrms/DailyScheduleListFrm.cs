@@ -334,9 +334,11 @@ namespace TVAMS.PresentationServices.Forms.ListFrms
         /// </summary>
         private void PrintLichQuangBa(int adType)
         {
-            // A filters form is created only to fetch data through it and is never shown.
+            // A filters form is created only to fetch data through it; it is never shown and is
+            // disposed once the data is read.
             CNPSFiltersFrm _cnpsFrm = new CNPSFiltersFrm();
             DataSet ds = _cnpsFrm.GetLichQuangBa(adType, this.SelectedDate);
+            _cnpsFrm.Dispose();
             rptPopup rpt = new rptPopup();
            
             rpt.Style = "popup";

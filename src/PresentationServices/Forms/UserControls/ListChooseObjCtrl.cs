@@ -66,13 +66,14 @@ namespace TVAMS.PresentationServices.Forms.UserControls
         }
 
         /// <summary>
-        /// The row handle is used as the list index, so grid rows must stay in list order.
+        /// The row handle is mapped to its list index, so a sorted or filtered grid removes the
+        /// clicked row.
         /// </summary>
         private void gridView1_RowCellClick(object sender, DevExpress.XtraGrid.Views.Grid.RowCellClickEventArgs e)
         {
             if (e.Column.FieldName == "acion")
             {
-                _objs.RemoveAt(e.RowHandle);
+                _objs.RemoveAt(gridView1.GetDataSourceRowIndex(e.RowHandle));
                 gridView1.RefreshData();
             }
         }        
