@@ -74,12 +74,17 @@ namespace TVAMS.Tests
         public void EveningTimeIsSavedWithTheCutNameCellSelectedAndNoScheduleOpensNoGrid()
         {
             Assert.Throws<InvalidOperationException>(() => ScreenUtil.Modal(() => new DetailBookingFrm().Display(Guid.Empty), f => { }));
-            DateTime date = new DateTime(2031, 7, 1);
+            // A day other than the first, of a schedule that runs into the next month.
+            DateTime date = new DateTime(2031, 7, 15);
             BookingData data = TestData.Booking(date, 0, 0);
+            BookSchedulerDTO bs = BookScheduler.GetBookSchByID(data.BookSchID);
+            bs.ValidToDate = new DateTime(2031, 8, 2);
+            Assert.True(new UCManageBookSchedulerCtrl().Update(bs));
             BookThroughGrid(data, date, 1);
             DetailBookingFrm frm = new DetailBookingFrm();
             ScreenUtil.Modal(() => frm.Display(data.BookSchID), f =>
             {
+                Assert.Equal(bs.ValidToDate, frm.gridView_Spot.Columns.Last().Tag);
                 int row = Focus(frm, data, date);
                 TextEdit time = ScreenUtil.Get<TextEdit>(frm, "textEdit_BroadcastTime");
                 foreach (string text in new[] { "20:30:00", "00:65:00" })

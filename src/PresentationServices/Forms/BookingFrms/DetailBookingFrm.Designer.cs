@@ -1130,11 +1130,15 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
                     this.gridView_Spot.Columns[i].Fixed == DevExpress.XtraGrid.Columns.FixedStyle.None)
                     this.gridView_Spot.Columns.RemoveAt(i);
             }
-            for (int i = _uICtrl.StartDate.Day; i <= _uICtrl.EndDate.Day; i++)
+            // One column a day from the first date to the last, across the end of a month too; each
+            // takes its own field name, under which its cells are read.
+            for (DateTime day = _uICtrl.StartDate.Date; day <= _uICtrl.EndDate.Date; day = day.AddDays(1))
             {
+                int i = day.Day;
                 DevExpress.XtraGrid.Columns.GridColumn dynamicCol = gridView_Spot.Columns.Add();
                 dynamicCol.Caption = i.ToString();
                 dynamicCol.Name = "colDay" + i;
+                dynamicCol.FieldName = "colDay" + day.ToString("yyyyMMdd");
                 dynamicCol.UnboundType = DevExpress.Data.UnboundColumnType.String;
                 dynamicCol.Width = 35;
                 dynamicCol.Visible = true;
@@ -1143,7 +1147,7 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
                 dynamicCol.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.False;
                 dynamicCol.OptionsColumn.AllowMove = false;
                 dynamicCol.OptionsColumn.AllowSize = false;
-                dynamicCol.Tag = new DateTime(_uICtrl.StartDate.Year, _uICtrl.StartDate.Month, i);
+                dynamicCol.Tag = day;
             }
         }
         private void MoveToNextColumn()
