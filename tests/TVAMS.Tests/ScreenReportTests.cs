@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using DataAccessServices;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using TVAMS.BusinessServices.BusinessRuleServices;
@@ -74,12 +75,20 @@ namespace TVAMS.Tests
             DateTime first = new DateTime(2032, 9, 1);
             string section = Book(first);
             Preview(f => f.DisplayPhieuDKQC(), first, section, "Phiếu đăng ký quảng cáo",
-                row => Assert.Equal(new object[] { "A", "A", "" }, new[] { 1, 8, 2 }.Select(d => row.Cells["date" + d].FormattedValue)));
+                row => Assert.Equal(new object[] { "A", "A", "", "2" }, new[] { "date1", "date8", "date2", "SpotNum" }.Select(c => row.Cells[c].FormattedValue)));
             Preview(f => f.DisplayCNPS(), first, section, "Chứng nhận phát sóng",
                 row => Assert.Equal(new object[] { section, "AA", "A" }, new[] { "SectionCode", "date1", "date8" }.Select(c => row.Cells[c].Value)));
             Preview(f => f.DisplayBangKeGRP(), first, section, "Bảng kê bán GRP", row => Assert.Equal(3, Convert.ToInt32(row.Cells["Spots"].Value)));
             Preview(f => f.DisplayDoiChieuThoiLuong(), first, section, "Bảng tổng hợp đối chiếu thời lượng",
                 row => Assert.Equal(new[] { 3, 45, 0 }, new[] { "Spot15", "Duration", "Spot30" }.Select(c => Convert.ToInt32(row.Cells[c].Value))));
+            DateTime last = new DateTime(2032, 12, 31);
+            string key = TestData.NewKey();
+            BookingData data = TestData.Booking(last, 0, 0, key);
+            int cut;
+            UCBookCtrl ctrl = TestData.OpenBooking(data, out cut);
+            Assert.Null(TestData.Book(ctrl, cut, data, last));
+            Assert.Null(TestData.Book(ctrl, cut, data, last));
+            Preview(f => f.DisplayCNPS(), last, "DK" + key, "Chứng nhận phát sóng", row => Assert.Equal("AA", row.Cells["date31"].Value));
 
             AdminReportFrm admin = new AdminReportFrm();
             admin.Show();
@@ -108,6 +117,76 @@ namespace TVAMS.Tests
             Assert.Equal(new[] { 0.5m, 0.5m, 0.5m }, preview.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>()
                 .Select(r => Convert.ToDecimal(r.Cells["Số spot 30s"].Value)));
             preview.Close();
+            frm.Close();
+        }
+
+        [Fact]
+        public void FilteredReportsKeepWhatTheFilterMatches()
+        {
+            DateTime first = new DateTime(2032, 11, 1);
+            string section = Book(first), key = section.Substring(2);
+            DBAccess db = DBAccess.CreateInstance();
+            Guid adTypePrice = Guid.NewGuid();
+            Assert.True(db.DAQuery("UPDATE [Block] SET [Status] = 2 WHERE [Code] = 'BL" + key + "'"));
+            Assert.True(db.DAQuery(string.Format("INSERT INTO [AdType_Price] ([ID], [AdTypeID], [PriceID]) VALUES ('{0}', '{1}', '{2}')", adTypePrice,
+                AdType.GetAdTypeByCode("HT" + key).ID, Price.GetPriceByCode("BG" + key).ID)));
+            Assert.True(db.DAQuery(string.Format("INSERT INTO [PriceDetail] ([ID], [Unit], [PriceType], [MinDur], [MaxDur], [Amount], [AdType_PriceID])"
+                + " VALUES ('{0}', 1, 0, 0, 30, 500, '{1}')", Guid.NewGuid(), adTypePrice)));
+            Action<Form> filter = f =>
+            {
+                SetFilter(f, first, section);
+                ScreenUtil.Get<CheckEdit>(f, "checkEdit_Contract").Checked = true;
+                ScreenUtil.Get<ButtonEditUserCtrl>(f, "buttonEditUserCtrl_Contract").EditButtonText = Contract.GetContractByID(ContractSection.GetContractSectionByCode(section).ContractID).Code;
+            };
+            CNPSFiltersFrm data = new CNPSFiltersFrm();
+            data.Show();
+            filter(data);
+            Assert.Equal(2, data.GetPhieuDKQC().Tables[0].Rows.Count);
+            data.Close();
+
+            ReportFilterFrm frm = new ReportFilterFrm();
+            frm.DisplayFinaceReports();
+            filter(frm);
+            Func<string, string[][]> view = report =>
+            {
+                ScreenUtil.Get<RadioButton>(frm, report).Checked = true;
+                List<Form> previews = Run(() => ScreenUtil.Call(frm, "simpleButton_View_Click", frm, EventArgs.Empty), null);
+                string[][] rows = previews.SelectMany(p => p.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>()
+                    .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray())).ToArray();
+                CloseAll(previews);
+                return rows;
+            };
+            Assert.NotEmpty(view("radioButton_BangKeTraQuyenLoi"));
+            Assert.NotEmpty(view("radioButton_DoanhThuPSTH"));
+            Assert.Single(view("radioButton_BangGiaPS"), r => r.Contains("B" + key));
+            ScreenUtil.Get<DateEdit>(frm, "dateEdit_FromMonth").DateTime = ScreenUtil.Get<DateEdit>(frm, "dateEdit_ToMonth").DateTime = first.AddMonths(1);
+            Assert.DoesNotContain(view("radioButton_BangGiaPS"), r => r.Contains("B" + key));
+            frm.Close();
+        }
+
+        [Fact]
+        public void GrpReportsKeepEachYearApart()
+        {
+            DateTime first = new DateTime(2033, 1, 1);
+            string section = Book(first), key = section.Substring(2);
+            BookSchedulerDTO bs = BookScheduler.GetBookSchedulerByCode("LB" + key);
+            Guid next = Guid.NewGuid();
+            DBAccess db = DBAccess.CreateInstance();
+            Assert.True(db.DAQuery(string.Format("INSERT INTO [BookScheduler] ([ID], [Code], [TapeID], [ChanelID], [ContractID], [ContractSectionID], [ValidFrom])"
+                + " VALUES ('{0}', 'LN{1}', '{2}', '{3}', '{4}', '{5}', '2034-01-01')", next, key, bs.TapeID, bs.ChanelID, bs.ContractID, bs.ContractSectionID)));
+            Assert.True(db.DAQuery(string.Format("INSERT INTO [Spot] ([ID], [BookScheudlerID], [BookDate], [Position], [Status]) VALUES ('{0}', '{1}', '2034-01-01', 'A', 0)",
+                Guid.NewGuid(), next)));
+            TestData.Add(new UCManageGRPCtrl(), new GRPDTO { TapeID = bs.TapeID, ContractSectionID = bs.ContractSectionID, RequestGRP = 10, GPRP = 4, MaxGRP = 8,
+                CPRP = 2, PurchaseGRP = 5, Note = "", BookMonth = first.AddYears(1) });
+            Assert.True(db.DAQuery("UPDATE [Contract] SET [CType] = 1 WHERE [ID] = '" + bs.ContractID + "'"));
+            ReportFilterFrm frm = new ReportFilterFrm();
+            frm.DisplayFinaceReports();
+            SetFilter(frm, first, section);
+            Assert.Equal(3, Convert.ToInt32(frm.GetTongHopDoanhThuGRP().Tables[0].Rows[0]["Spots"]));
+            ScreenUtil.Get<CheckEdit>(frm, "checkEdit_Block").Checked = true;
+            ScreenUtil.Get<ButtonEditUserCtrl>(frm, "buttonEditUserCtrl_BlockCodeFrom").EditButtonText = "BL" + key;
+            ScreenUtil.Get<ButtonEditUserCtrl>(frm, "buttonEditUserCtrl_BlockCodeTo").EditButtonText = "BL" + key;
+            Assert.Equal(6m, Convert.ToDecimal(frm.GetTheoDoiDiscountGRP().Tables[0].Rows.Cast<DataRow>().Single()["Value"]));
             frm.Close();
         }
 

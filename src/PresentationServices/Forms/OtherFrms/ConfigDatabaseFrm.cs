@@ -424,7 +424,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                 {
                     // Each "key=value" pair is split on '='. For "Data Source=srv1" the key is
                     // "Data Source" and the value is "srv1".
-                    cnStringInfo.Add(temp[j].Split(new char[] { '=' })[0], temp[j].Split(new char[] { '=' })[1]);
+                    cnStringInfo.Add(temp[j].Split(new char[] { '=' }, 2)[0], temp[j].Split(new char[] { '=' }, 2)[1]);
                 }
                 // Missing keys fall back to an empty string so the text boxes never receive null.
                 _server = cnStringInfo.ContainsKey("Data Source") ? cnStringInfo["Data Source"] : "";
@@ -498,13 +498,13 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
         }
 
         /// <summary>
-        /// Returns the part after the first '=': "User ID=sa" gives "sa". Null or empty input gives
-        /// "".
+        /// Returns the part after the first '=': "User ID=sa" gives "sa", "Password=a=b" gives "a=b".
+        /// Null or empty input gives "".
         /// </summary>
         private string GetValue(string word)
         {
             if (string.IsNullOrEmpty(word)) return "";
-            return word.Split('=')[1];
+            return word.Substring(word.IndexOf('=') + 1);
         }
         /// <summary>
         /// The form opens with the editors read-only; Add or Update unlocks them. The main entry,
@@ -563,10 +563,11 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
         /// <summary>
         /// Registers a channel in the main database. It reads the channel's ID from its own
         /// database, keeping the last row returned, and inserts a row keyed by a new GUID into
-        /// Configuration through ConnecStringMain. Any failure is swallowed.
+        /// Configuration through ConnecStringMain. A failure is shown and leaves the ID empty.
         /// </summary>
         private void CreateConfiguration(string connecstring, string alias)
         {
+            _configuration = string.Empty;
             IList<string> lst = new List<string>();
             lst.Add(connecstring);
             var strSQL = "Select ID from Chanel";
@@ -587,8 +588,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                 reader.Close();
                 cmd.Dispose();
                 _conn.Close();
-                // With no channel row, nothing is inserted and _configuration keeps its previous
-                // value, which is then written into the new file.
+                // With no channel row, nothing is inserted and _configuration stays empty.
                 if (string.IsNullOrEmpty(channelID)) return;
                 var conID = Guid.NewGuid();
                 var inseart = "Insert into Configuration values(@ID,@Code,@Description,@Value)";
@@ -607,12 +607,18 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                 cmd.ExecuteNonQuery();
                 cmd.Dispose();
                 _conn.Close();
-                // Only a successful insert sets _configuration and appends its ID to
-                // ListConfigurationID.
+                // Only a successful insert sets _configuration; ListConfigurationID gets it
+                // either way, in step with the list item the caller adds.
                 _configuration = conID.ToString();
+            }
+            catch (Exception ex)
+            {
+                XtraMessageBox.Show("Không ghi được cấu hình kênh vào main database: " + ex.Message);
+            }
+            finally
+            {
                 ListConfigurationID.Add(_configuration);
             }
-            catch { }
         }
         
         private void simpleButton_Test_Click(object sender, EventArgs e)
@@ -630,6 +636,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             {
                 XtraMessageBox.Show("Cannot connect to database server");
             }
+            conn.Dispose();
         }
 
         private void list_config_SelectedIndexChanged(object sender, EventArgs e)
@@ -745,6 +752,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                         // are ignored and the local removal still goes ahead.
                         cmd.Parameters.AddWithValue("@ID", (object)ListConfigurationID[list_config.FocusedItem.Index] ?? DBNull.Value);
                         cmd.ExecuteNonQuery();
+                        _conDelete.Close();
                     }
                     catch
                     { }
@@ -793,12 +801,12 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             {
                 return;
             }
-            // -1 means a new entry with nothing focused. Otherwise the focused entry's own alias
-            // and database are exempt from the duplicate checks below.
-            int focusIndex = list_config.FocusedItem != null ? list_config.FocusedItem.Index : -1;
+            // -1 means a new entry. Otherwise the focused entry, the one being edited, is exempt
+            // from the duplicate checks below.
+            int focusIndex = isDatabaseChanged && list_config.FocusedItem != null ? list_config.FocusedItem.Index : -1;
             for (int i = 0; i < list_config.Items.Count; i++)
             {
-                if (textEdit_chanel.Text.Equals(list_config.Items[i].Text) && (focusIndex < 0 || !textEdit_chanel.Text.ToLower().Equals(list_config.Items[focusIndex].Text.ToLower())))
+                if (textEdit_chanel.Text.Equals(list_config.Items[i].Text) && i != focusIndex)
                 {
                     if (DialogResult.Yes == XtraMessageBox.Show("Trùng tên kênh, bạn có muốn thay đổi?", "Confirm", MessageBoxButtons.YesNo))
                     {
@@ -812,7 +820,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                 }
                 // listDatabase is indexed in step with list_config.Items, so the two lists must be
                 // the same length.
-                if (textEdit_DatabaseName.Text.Equals(listDatabase[i]) && (focusIndex < 0 || !textEdit_DatabaseName.Text.Equals(listDatabase[focusIndex])))
+                if (textEdit_DatabaseName.Text.Equals(listDatabase[i]) && i != focusIndex)
                 {
                     if (DialogResult.Yes == XtraMessageBox.Show("Database đã tồn tại, bạn có muốn thay đổi?", "Confirm", MessageBoxButtons.YesNo))
                     {
@@ -920,6 +928,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
 
                     this.list_config.Items[focusIndex].Name = _temp;
                     this.list_config.Items[focusIndex].Text = textEdit_chanel.Text;
+                    listDatabase[focusIndex] = textEdit_DatabaseName.Text;
                     list_config.Refresh();
                     if (checkBox_primarykey.Checked)
                     {

@@ -387,8 +387,8 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                 string _subLastNodeName = "";
                 string config = string.Empty;
                 // Only the last "database" element in each file counts, because later elements
-                // overwrite the fields. A file with no such element leaves the values from the
-                // previous file in place.
+                // overwrite the fields. A file with no such element is skipped.
+                _connectionString = null;
                 while (_reader.Read())
                 {
                     if (_reader.NodeType == XmlNodeType.Element && _reader.Name == "database")
@@ -400,6 +400,8 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                     }
                 }
                 _reader.Close();
+                if (string.IsNullOrEmpty(_connectionString))
+                    continue;
                 _connectionString = Crypto.ActionDecrypt(_connectionString);
                 // The decrypted connection string is split by ';' and read by position: part 0 is
                 // the server, 1 the database, 3 the user and 4 the password, and part 2 is
@@ -467,8 +469,9 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                 }
                 catch
                 {
-                    // On failure the user is warned and an empty string is returned. The reader,
-                    // command and connection are not closed on this path.
+                    // On failure the connection is closed, the user is warned and an empty string
+                    // is returned.
+                    conn.Close();
                     XtraMessageBox.Show("Không thể kết nối đến " + _database);
                 }
             }
@@ -522,9 +525,8 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             {
                 return "";
             }
-            // Returns the text after the first '='. A part with no '=' throws, and a value that
-            // itself holds '=' is cut off at that second '='.
-            return word.Split('=')[1];
+            // Returns the text after the first '=', so a value that itself holds '=' is kept whole.
+            return word.Substring(word.IndexOf('=') + 1);
         }
 
         private void SetSectionParent()
@@ -564,7 +566,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                 // The order of the arguments must match placeholders {0} to {9}: customer,
                 // contract, clause, booking, product, tape, date from, date to, block start, block
                 // end.
-                return string.Format(sqr, GetCustomersPara(ChooseType.Customer, "c.Cus_Code"), Paramenterized("c.CT_Code", "=", Contract), Paramenterized("c.CS_Code", "=", ContractSection), Paramenterized("bk.BS_Code", "=", BookSchedule), Paramenterized("t.P_Code", "=", Product), Paramenterized("t.T_Code","=", Tape), Paramenterized("bk.SP_BookDate", ">=", this.FromDate), Paramenterized("bk.SP_BookDate", "<=", this.ToDate), Paramenterized("bl.B_StartTime", ">=", this.FromBlockTime), Paramenterized("bl.B_EndTime", "<=", this.ToBlockTime));
+                return string.Format(sqr, GetCustomersPara(ChooseType.Customer, "c.Cus_Code"), Paramenterized("c.C_Code", "=", Contract), Paramenterized("c.CS_Code", "=", ContractSection), Paramenterized("bk.BS_Code", "=", BookSchedule), Paramenterized("t.P_Code", "=", Product), Paramenterized("t.T_Code","=", Tape), Paramenterized("bk.SP_BookDate", ">=", this.FromDate), Paramenterized("bk.SP_BookDate", "<=", this.ToDate), Paramenterized("bl.B_StartTime", ">=", this.FromBlockTime), Paramenterized("bl.B_EndTime", "<=", this.ToBlockTime));
             }
         }
         /// <summary>
@@ -627,7 +629,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
         {
             get
             {
-                string raw = "select CONVERT(varchar(5), sb.StartTime, 14) + '-' + CONVERT(varchar(5), sb.EndTime, 14) as [Thời gian],\r\n                            sb.Name as [Mã giờ quảng cáo], case when sb.[Order] = 0 then N'Trước' when sb.[Order] > 0 and sb.[Order] < 10 then N'Giữa' else N'Sau' end as [Vị trí],\r\n                            dbo.[mySmallIntWeekDay](sl.WeekDay) as [Thứ], bl.PrintedName as [Nội dung],\r\n                            p.Code as [Bảng giá], pd.Unit as [Đơn giá], pd.Amount as [Giá trị],\r\n                            case when pd.PriceType = 0 then N'Bằng đơn giá' else N'Qui tắc tam xuất' end as [Cách tính],\r\n                            sl.StartDate as [Áp dùng từ],  sl.EndDate as [Áp dụng đến]\r\n                        from Price p inner join AdType_Price ap on p.ID = ap.PriceID\r\n                            inner join PriceDetail pd on pd.AdType_PriceID = ap.ID\r\n                            inner join Slot sl on sl.PriceID = p.ID\r\n                            inner join SubBlock sb on sl.SubBlockID = sb.ID\r\n                            inner join Block bl on sb.BlockID = bl.ID\r\n                        --where {0} and {1} and {2}\r\n                        group by sb.StartTime, sb.EndTime, sb.[Order], sb.Name, bl.PrintedName, p.Code, pd.Unit, pd.Amount, pd.PriceType, sl.WeekDay, sl.StartDate, sl.EndDate\r\n                        order by sb.StartTime, sb.EndTime, sb.[Order], sb.Name, bl.PrintedName, pd.Unit, pd.Amount, pd.PriceType, sl.WeekDay\r\n                        ";
+                string raw = "select CONVERT(varchar(5), sb.StartTime, 14) + '-' + CONVERT(varchar(5), sb.EndTime, 14) as [Thời gian],\r\n                            sb.Name as [Mã giờ quảng cáo], case when sb.[Order] = 0 then N'Trước' when sb.[Order] > 0 and sb.[Order] < 10 then N'Giữa' else N'Sau' end as [Vị trí],\r\n                            dbo.[mySmallIntWeekDay](sl.WeekDay) as [Thứ], bl.PrintedName as [Nội dung],\r\n                            p.Code as [Bảng giá], pd.Unit as [Đơn giá], pd.Amount as [Giá trị],\r\n                            case when pd.PriceType = 0 then N'Bằng đơn giá' else N'Qui tắc tam xuất' end as [Cách tính],\r\n                            sl.StartDate as [Áp dùng từ],  sl.EndDate as [Áp dụng đến]\r\n                        from Price p inner join AdType_Price ap on p.ID = ap.PriceID\r\n                            inner join PriceDetail pd on pd.AdType_PriceID = ap.ID\r\n                            inner join Slot sl on sl.PriceID = p.ID\r\n                            inner join SubBlock sb on sl.SubBlockID = sb.ID\r\n                            inner join Block bl on sb.BlockID = bl.ID\r\n                        where {0} and {1} and {2}\r\n                        group by sb.StartTime, sb.EndTime, sb.[Order], sb.Name, bl.PrintedName, p.Code, pd.Unit, pd.Amount, pd.PriceType, sl.WeekDay, sl.StartDate, sl.EndDate\r\n                        order by sb.StartTime, sb.EndTime, sb.[Order], sb.Name, bl.PrintedName, pd.Unit, pd.Amount, pd.PriceType, sl.WeekDay\r\n                        ";
 
                 return string.Format(raw,
                     Paramenterized("sl.StartDate", ">=", FromDate),
@@ -697,7 +699,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                     string QueryFormat = "select bl.BN_BroadcastTime as BroadcastTime,  ch.Code as [Kênh],\r\n                        case when pg.Name is null then bl.BN_Name else pg.Name end as [B_PrintedName], bl.BG_Code, bl.SB_Name,\r\n                        case when month(bk.SP_BookDate) = 1 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Jan,\r\n\t                    case when month(bk.SP_BookDate) = 1 then count(distinct bk.SP_ID) else 0 end as JanBook,\r\n                        case when month(bk.SP_BookDate) = 2 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Feb,\r\n\t                    case when month(bk.SP_BookDate) = 2 then count(distinct bk.SP_ID) else 0 end as FebBook,\r\n                        case when month(bk.SP_BookDate) = 3 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Mar,\r\n\t                    case when month(bk.SP_BookDate) = 3 then count(distinct bk.SP_ID) else 0 end as MarBook,\r\n                        case when month(bk.SP_BookDate) = 4 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Apr,\r\n\t                    case when month(bk.SP_BookDate) = 4 then count(distinct bk.SP_ID) else 0 end as AprBook,\r\n                        case when month(bk.SP_BookDate) = 5 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as May,\r\n\t                    case when month(bk.SP_BookDate) = 5 then count(distinct bk.SP_ID) else 0 end as MayBook,\r\n                        case when month(bk.SP_BookDate) = 6 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Jun,\r\n\t                    case when month(bk.SP_BookDate) = 6 then count(distinct bk.SP_ID) else 0 end as JunBook,\r\n                        case when month(bk.SP_BookDate) = 7 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Jul,\r\n\t                    case when month(bk.SP_BookDate) = 7 then count(distinct bk.SP_ID) else 0 end as JulBook,\r\n                        case when month(bk.SP_BookDate) = 8 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Aug,\r\n\t                    case when month(bk.SP_BookDate) = 8 then count(distinct bk.SP_ID) else 0 end as AugBook,\r\n                        case when month(bk.SP_BookDate) = 9 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Sep,\r\n\t                    case when month(bk.SP_BookDate) = 9 then count(distinct bk.SP_ID) else 0 end as SepBook,\r\n                        case when month(bk.SP_BookDate) = 10 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Oct,\r\n\t                    case when month(bk.SP_BookDate) = 10 then count(distinct bk.SP_ID) else 0 end as OctBook,\r\n                        case when month(bk.SP_BookDate) = 11 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Nov,\r\n\t                    case when month(bk.SP_BookDate) = 11 then count(distinct bk.SP_ID) else 0 end as NovBook,\r\n                        case when month(bk.SP_BookDate) = 12 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Dec,\r\n\t                    case when month(bk.SP_BookDate) = 12 then count(distinct bk.SP_ID) else 0 end as DecBook\r\n                        \r\n                    from vwBooking bk inner join vwContract c on bk.BS_ContractSectionID = c.CS_ID\r\n                        left join vwBlock bl on bk.S_SubBlockID = bl.SB_ID and bk.SP_BookDate between bl.BN_StartDate and bl.BN_EndDate\r\n                        inner join vwTape t on bk.BS_TapeID = t.T_ID \r\n                        --left join Program pg on pg.BlockID = bl.B_ID and pg.StartTime <= bk.SP_BookDate and pg.EndTime >= bk.SP_BookDate\r\n                        --left join Program pg on pg.ID = bk.S_ProgramID\r\n                        left join Program pg on pg.BlockID = bl.B_ID and \r\n\t\t\t\t\t\t\t\t\t((bk.S_WeekDay = 1 and pg.Mo = 1) or \r\n\t\t\t\t\t\t\t\t\t(bk.S_WeekDay = 2 and pg.Tu = 1) or \r\n\t\t\t\t\t\t\t\t\t(bk.S_WeekDay = 3 and pg.We = 1) or \r\n\t\t\t\t\t\t\t\t\t(bk.S_WeekDay = 4 and pg.Th = 1) or \r\n\t\t\t\t\t\t\t\t\t(bk.S_WeekDay = 5 and pg.Fr = 1) or \r\n\t\t\t\t\t\t\t\t\t(bk.S_WeekDay = 6 and pg.Sa = 1) or \r\n\t\t\t\t\t\t\t\t\t(bk.S_WeekDay = 0 and pg.Su = 1)) and bk.SP_BookDate between pg.StartTime and pg.EndTime\r\n                        left join Chanel ch on 1=1\r\n                    Where bk.SP_Status in (0, 1, 4) and bl.B_Status = 2 and {0} and {1} and {2} and {3} and {4} and {5} and {6} and {7} and {8} and {9} and {10} \r\n                    group by bl.BN_BroadcastTime, bl.BN_Name, pg.Name, bl.SB_Name,bl.BG_Code, month(bk.SP_BookDate), c.C_ID , ch.Code\r\n                        order by bl.BN_Name, pg.Name ";
                     string item1 = string.Format(QueryFormat,
                         GetCustomersPara(ChooseType.Customer, "c.Cus_Code"),
-                        Paramenterized("c.CT_Code", "=", Contract),
+                        Paramenterized("c.C_Code", "=", Contract),
                         Paramenterized("c.CS_Code", "=", ContractSection),
                         Paramenterized("bk.BS_Code", "=", BookSchedule),
                         Paramenterized("t.P_Code", "=", Product),
@@ -926,7 +928,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
         {
             get
             {
-                string fromDateStr = "";
+                string fromDateStr = DateTimeUtil.StandardizeDateTime(FromDate);
                 if (FromDate == DateTime.MinValue)
                     fromDateStr = DateTimeUtil.MinDate.ToString();
                 string toDateStr = "";
@@ -949,7 +951,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                     "INNER JOIN dbo.vwBlock bl ON b.S_SubBlockID = bl.SB_ID inner join vwTape t on b.BS_TapeID = t.T_ID  " +
                     string.Format(" WHERE b.SP_Status in (0, 1, 4) and {0} and {1} and {2} and {3} and {4} and {5} and {6} and {7} and {8} and {9} and {10} and {11}",
                         GetCustomersPara(ChooseType.Customer, "c.Cus_Code"),
-                        Paramenterized("c.CT_Code", "=", Contract),
+                        Paramenterized("c.C_Code", "=", Contract),
                         Paramenterized("c.CS_Code", "=", ContractSection),
                         Paramenterized("b.BS_Code", "=", BookSchedule),
                         Paramenterized("t.P_Code", "=", Product),
@@ -989,12 +991,12 @@ select cus.PrintedName as Cus_PrintedName, ct.Code as C_Code
 ,cs.Discount + cs.BonusDiscount as Discount
 from GRP grp inner join Tape t on grp.TapeID = t.ID
 inner join ContractSection cs on grp.ContractSectionID = cs.ID --and cs.CType = 0
-inner join (select bs.ContractSectionID, bs.TapeID, MONTH(bs.ValidFrom) as [Month], count(sp.ID) as SpotNum from 
+inner join (select bs.ContractSectionID, bs.TapeID, YEAR(bs.ValidFrom) as [Year], MONTH(bs.ValidFrom) as [Month], count(sp.ID) as SpotNum from 
 BookScheduler bs 
 inner join Spot sp on sp.BookScheudlerID = bs.ID
 where sp.Status in (0, 1, 4)
-group by bs.ContractSectionID, bs.TapeID, MONTH(bs.ValidFrom)
-) CountSpots on CountSpots.ContractSectionID = cs.ID and CountSpots.TapeID = t.ID and CountSpots.[Month] = MONTH(grp.BookMonth)
+group by bs.ContractSectionID, bs.TapeID, YEAR(bs.ValidFrom), MONTH(bs.ValidFrom)
+) CountSpots on CountSpots.ContractSectionID = cs.ID and CountSpots.TapeID = t.ID and CountSpots.[Year] = YEAR(grp.BookMonth) and CountSpots.[Month] = MONTH(grp.BookMonth)
 inner join Contract ct on cs.ContractID = ct.ID
 inner join Customer cus on ct.CustomerID = cus.ID
 inner join Product p on t.ProductID = p.ID
@@ -1031,7 +1033,8 @@ select  c.Cus_PrintedName, c.Cus_Address, c.Cus_Phone, c.Cus_Fax, c.CS_Code, c.C
 	case when g.GPRP < g.MaxGRP then g.GPRP else g.MaxGRP end as GrossGRP, 
 		g.CPRP as CPRP,  (case when g.GPRP < g.MaxGRP then g.GPRP else g.MaxGRP end)*g.CPRP as GrossValue,t.STD_Spot30Ratio*g.GPRP as GRP30, e.Name as Emp 
     from vwContract c inner join vwBooking b on c.CS_ID = b.BS_ContractSectionID                               
-		inner join vwTape t on b.BS_TapeID = t.T_ID inner join GRP g on g.ContractSectionID = c.CS_ID and MONTH(g.BookMonth) = MONTH(b.SP_BookDate)
+		inner join vwTape t on b.BS_TapeID = t.T_ID inner join GRP g on g.ContractSectionID = c.CS_ID and YEAR(g.BookMonth) = YEAR(b.SP_BookDate) and MONTH(g.BookMonth) = MONTH(b.SP_BookDate)
+		left join vwBlock bl on b.S_SubBlockID = bl.SB_ID and b.SP_BookDate between bl.BN_StartDate and bl.BN_EndDate
 		inner join Employee e on e.ID = c.C_EmployeeID inner join (             
 		select contractsectionID, sum(gprp) as gprp from BookScheduler bsch group by contractsectionID) book on book.contractsectionID = c.CS_ID
 					where c.C_CType = 1 and b.SP_Status in (0, 1, 4)  AND {0} AND {1} AND {2} AND {3} and {4} and {5} and {6} and {7} and {8} and {9} and {10}
@@ -1991,6 +1994,12 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                     newDT.Rows[cnt][j] = dt.Rows[i][j];
                 // Init value
                 newDT.Rows[cnt]["STT"] = stt;
+                for (int k = 1; k <= 31; k++)
+                {
+                    string sp = dt.Rows[i]["date" + k].ToString();
+                    newDT.Rows[cnt]["PriorityNum"] = GetValue(newDT.Rows[cnt]["PriorityNum"]) + sp.Count(c => c != 'A');
+                    newDT.Rows[cnt]["SpotNum"] = GetValue(newDT.Rows[cnt]["SpotNum"]) + sp.Length;
+                }
                 int next = i + 1;
                 for (; next < dt.Rows.Count; next++)
                 {
@@ -2122,7 +2131,7 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                         source.Rows[cnt]["TapeCode"].ToString() == dt.Rows[rowCount]["TapeCode"].ToString() &&
                         source.Rows[cnt]["CUT"].ToString() == dt.Rows[rowCount]["CUT"].ToString())
                     {   
-                        for (i = 1; i < 31; i++)
+                        for (i = 1; i <= 31; i++)
                         {
                             var dateVar = "date" + i;
                             dt.Rows[rowCount][dateVar] = dt.Rows[rowCount][dateVar].ToString() + source.Rows[cnt][dateVar].ToString();
@@ -2342,14 +2351,14 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                     ,cs.Discount + cs.BonusDiscount as Discount, t.Duration, t.Campaign, CountSpots.ChannelCode, CountSpots.JobCode
                     from GRP grp inner join Tape t on grp.TapeID = t.ID
                     inner join ContractSection cs on grp.ContractSectionID = cs.ID
-                    inner join (select bs.ContractSectionID, bs.TapeID, MONTH(bs.ValidFrom) as [Month], count(sp.ID) as SpotNum, c.Code as ChannelCode, jb.Code as JobCode from 
+                    inner join (select bs.ContractSectionID, bs.TapeID, YEAR(bs.ValidFrom) as [Year], MONTH(bs.ValidFrom) as [Month], count(sp.ID) as SpotNum, c.Code as ChannelCode, jb.Code as JobCode from 
                     BookScheduler bs 
                     inner join Spot sp on sp.BookScheudlerID = bs.ID
                     inner join Chanel c on c.ID = bs.ChanelID
                     left join JobCode jb on jb.ID = bs.JobCodeID
                     where sp.Status in (0, 1, 4)
-                    group by bs.ContractSectionID, bs.TapeID, MONTH(bs.ValidFrom), c.Code, jb.Code
-                    ) CountSpots on CountSpots.ContractSectionID = cs.ID and CountSpots.TapeID = t.ID and CountSpots.[Month] = MONTH(grp.BookMonth)
+                    group by bs.ContractSectionID, bs.TapeID, YEAR(bs.ValidFrom), MONTH(bs.ValidFrom), c.Code, jb.Code
+                    ) CountSpots on CountSpots.ContractSectionID = cs.ID and CountSpots.TapeID = t.ID and CountSpots.[Year] = YEAR(grp.BookMonth) and CountSpots.[Month] = MONTH(grp.BookMonth)
                     inner join Contract ct on cs.ContractID = ct.ID
                     inner join Customer cus on ct.CustomerID = cus.ID
                     inner join Product p on t.ProductID = p.ID
