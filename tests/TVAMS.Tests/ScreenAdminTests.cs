@@ -190,6 +190,15 @@ namespace TVAMS.Tests
                     ScreenUtil.Get<TextEdit>(f, "textEdit_Password").Text = DatabaseFixture.Password;
                     ScreenUtil.Get<CheckBox>(f, "checkBox_primarykey").Checked = true;
                     ScreenUtil.Call(f, "button_save_Click", null, EventArgs.Empty);
+                    // A second channel whose login fails: its file and lists still line up, with no ID.
+                    ScreenUtil.Get<TextEdit>(f, "textEdit_chanel").Text = "PHỤ " + k;
+                    ScreenUtil.Get<TextEdit>(f, "textEdit_DatabaseName").Text = "CFH" + k;
+                    ScreenUtil.Get<TextEdit>(f, "textEdit_Password").Text = "sai=" + k;
+                    ScreenUtil.Get<CheckBox>(f, "checkBox_primarykey").Checked = false;
+                    ScreenUtil.Modal(() => ScreenUtil.Call(f, "button_save_Click", null, EventArgs.Empty), box => { });
+                    Assert.Equal(new[] { 2, 2 }, new[] { ConfigDatabaseFrm.ListConfigurationID.Count, ConfigDatabaseFrm.listDatabase.Count });
+                    Assert.Equal("", ScreenUtil.Get<ListView>(f, "list_config").Items.Cast<ListViewItem>().Select(i => new System.Xml.XmlDocument { InnerXml = File.ReadAllText(i.ImageKey) })
+                        .Last().DocumentElement.GetAttribute("Configuration"));
                     ScreenUtil.Call(f, "simpleButton_Ok_Click", null, EventArgs.Empty);
                 });
                 DBAccess.StartDB();

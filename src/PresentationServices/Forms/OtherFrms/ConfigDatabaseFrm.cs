@@ -881,7 +881,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                 if (isDatabaseChanged == false)
                 {
                     //Them kenh moi
-                    string fileName = "config" + DateTime.Now + ".xml";
+                    string fileName = "config" + DateTime.Now.Ticks + ".xml";
                     fileName = formatFileName(fileName);
 
                     GetNewConnectionString();
