@@ -200,6 +200,10 @@ namespace TVAMS.Tests
                     Assert.Equal(new[] { 2, 2 }, new[] { ConfigDatabaseFrm.ListConfigurationID.Count, ConfigDatabaseFrm.listDatabase.Count });
                     Assert.Equal("", ScreenUtil.Get<ListView>(f, "list_config").Items.Cast<ListViewItem>().Select(i => new System.Xml.XmlDocument { InnerXml = File.ReadAllText(i.ImageKey) })
                         .Last().DocumentElement.GetAttribute("Configuration"));
+                    // Selected again, its password shows whole, '=' and all.
+                    ScreenUtil.Get<ListView>(f, "list_config").Items[1].Selected = true;
+                    ScreenUtil.Call(f, "list_config_SelectedIndexChanged", null, EventArgs.Empty);
+                    Assert.Equal("sai=" + k, ScreenUtil.Get<TextEdit>(f, "textEdit_Password").Text);
                     ScreenUtil.Call(f, "simpleButton_Ok_Click", null, EventArgs.Empty);
                 });
                 DBAccess.StartDB();
