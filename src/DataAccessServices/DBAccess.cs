@@ -452,12 +452,12 @@ namespace DataAccessServices
         //Thuc hien cau lenh tra lai du lieu va la mot bang 2 chieu
         public void ExecuteQuery(string strSQL, out DataSet Result)
         {
-            _dataProvider.ExcuteQuery(strSQL, out Result);
+            _dataProvider.ExecuteQuery(strSQL, out Result);
         }
         //Thuc hien cau lenh tra lai du lieu va la mot bang 2 chieu
         public void ExecuteQuery(string strSQL, out DataSet Result, IList<string> listChanel)
         {
-            _dataProvider.ExcuteQuery(strSQL, out Result, listChanel);
+            _dataProvider.ExecuteQuery(strSQL, out Result, listChanel);
         }
 
         /// <summary>
@@ -465,7 +465,7 @@ namespace DataAccessServices
         /// </summary>
         public void ExecuteQuery(string strSQL, IDictionary<string, object> parameters, out DataSet Result, IList<string> listChanel = null)
         {
-            _dataProvider.ExcuteQuery(strSQL, parameters, out Result, listChanel);
+            _dataProvider.ExecuteQuery(strSQL, parameters, out Result, listChanel);
         }
     }
 }

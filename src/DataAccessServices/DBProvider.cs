@@ -56,19 +56,19 @@ namespace DataAccessServices
         /// <summary>
         /// Runs a query on the shared connection into a DataSet with typed columns.
         /// </summary>
-        public abstract void ExcuteQuery(string query, out DataSet result);
+        public abstract void ExecuteQuery(string query, out DataSet result);
 
         /// <summary>
         /// Runs a query on each database of the list (plain connection strings) and merges the
         /// results into one DataSet.
         /// </summary>
-        public abstract void ExcuteQuery(string query, out DataSet result, IList<string> connectionStrings);
+        public abstract void ExecuteQuery(string query, out DataSet result, IList<string> connectionStrings);
 
         /// <summary>
         /// Runs a query whose values are the parameters (name with its @) on the shared
         /// connection, or on each database of connectionStrings, merged, when it is given.
         /// </summary>
-        public abstract void ExcuteQuery(string query, IDictionary<string, object> parameters, out DataSet result, IList<string> connectionStrings);
+        public abstract void ExecuteQuery(string query, IDictionary<string, object> parameters, out DataSet result, IList<string> connectionStrings);
         #endregion
 
         #region Transactions

@@ -115,7 +115,7 @@ namespace DataAccessServices.ADODataProvider
         /// <summary>
         /// Runs a query on the shared connection (inside the open transaction, if any).
         /// </summary>
-        public override void ExcuteQuery(string query, out DataSet result)
+        public override void ExecuteQuery(string query, out DataSet result)
         {
             result = new DataSet();
             using (SqlCommand cmd = CreateCommand(query))
@@ -127,7 +127,7 @@ namespace DataAccessServices.ADODataProvider
         /// Runs a query on each database of the list, each on its own connection, and merges the
         /// tables (rows of the same table name are appended).
         /// </summary>
-        public override void ExcuteQuery(string query, out DataSet result, IList<string> connectionStrings)
+        public override void ExecuteQuery(string query, out DataSet result, IList<string> connectionStrings)
         {
             result = new DataSet();
             foreach (string connectionString in connectionStrings)
@@ -140,7 +140,7 @@ namespace DataAccessServices.ADODataProvider
             }
         }
 
-        public override void ExcuteQuery(string query, IDictionary<string, object> parameters, out DataSet result, IList<string> connectionStrings)
+        public override void ExecuteQuery(string query, IDictionary<string, object> parameters, out DataSet result, IList<string> connectionStrings)
         {
             result = new DataSet();
             foreach (string connectionString in connectionStrings ?? new string[] { null })
