@@ -36,7 +36,7 @@ namespace DataAccessServices
         private static string _dataProviderName;
         private static string _serverPath;
         private static string _server;
-        private static string mirror;
+        private static string _mirror;
             
 
         //Danh sách chứa các mẫu các đối tượng Database.
@@ -116,19 +116,19 @@ namespace DataAccessServices
                 catch (Exception)
                 {
                     //change source connect of server
-                    string[] strParamenters = _connectionString.Split(';');
+                    string[] strParameters = _connectionString.Split(';');
 
-                    _server = GetValue(strParamenters[0]);
-                    string strInitialCatalog = GetValue(strParamenters[1]);
-                    string strUserId = GetValue(strParamenters[3]);
-                    string strPassword = GetValue(strParamenters[4]);
-                    mirror = GetValue(strParamenters[5]);
+                    _server = GetValue(strParameters[0]);
+                    string strInitialCatalog = GetValue(strParameters[1]);
+                    string strUserId = GetValue(strParameters[3]);
+                    string strPassword = GetValue(strParameters[4]);
+                    _mirror = GetValue(strParameters[5]);
 
                     // The mirror becomes the data source and the old server its Failover Partner,
                     // so switching again swaps the two back.
                     _connectionString = string.Format
                       ("Data Source={0};Initial Catalog={1};Persist Security Info=True;User ID={2};Password={3};Failover Partner={4}",
-                      mirror, strInitialCatalog, strUserId, strPassword,_server);
+                      _mirror, strInitialCatalog, strUserId, strPassword,_server);
 
                     _dataProvider.SetConnectionString(_connectionString);
                     _dataProvider.ReOpenConnection();
@@ -369,29 +369,29 @@ namespace DataAccessServices
         {
             try
             {
-                DialogResult tmpResult = DialogResult.Cancel;
+                DialogResult answer = DialogResult.Cancel;
                 switch (ex.Number)
                 {
                     case -2:
                     case 233:
                         //Xu ly
-                        tmpResult = XtraMessageBox.Show("Không thể kết nối đến máy chủ. Bạn có muốn thử kết nối lại?",
+                        answer = XtraMessageBox.Show("Không thể kết nối đến máy chủ. Bạn có muốn thử kết nối lại?",
                             "Lỗi khi kết nối đến cơ sở dữ liệu", MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
                         break;
                     case 18456:
                     case 1326:
                         //Xu ly
-                        tmpResult = XtraMessageBox.Show("Không thể đăng nhập vào cơ sở dữ liệu. Bạn có muốn thử đăng nhập lại?",
+                        answer = XtraMessageBox.Show("Không thể đăng nhập vào cơ sở dữ liệu. Bạn có muốn thử đăng nhập lại?",
                             "Lỗi khi kết nối đến cơ sở dữ liệu", MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
                         break;
                     case 229:
                         //Xu ly
-                        tmpResult = XtraMessageBox.Show("Không thể đăng nhập vào cơ sở dữ liệu. Bạn có muốn thử đăng nhập lại?",
+                        answer = XtraMessageBox.Show("Không thể đăng nhập vào cơ sở dữ liệu. Bạn có muốn thử đăng nhập lại?",
                             "Lỗi khi kết nối đến cơ sở dữ liệu", MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
                         break;
                     case 4060:
                         //Xu ly
-                        tmpResult = XtraMessageBox.Show("Không tìm thấy cơ cở dữ liệu. Bạn có muốn thử kết nối lại?",
+                        answer = XtraMessageBox.Show("Không tìm thấy cơ cở dữ liệu. Bạn có muốn thử kết nối lại?",
                             "Lỗi khi kết nối đến cơ sở dữ liệu", MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
                         break;
                     case 2627:
@@ -413,7 +413,7 @@ namespace DataAccessServices
 
                 // Reaching here with Cancel, or with OK-only messages, rethrows, and the catch
                 // below maps that to false.
-                if (tmpResult == DialogResult.Retry)
+                if (answer == DialogResult.Retry)
                 {
                     // Above MAX_TRY this throws, which the catch below also maps to false, so the
                     // caller stops retrying.
