@@ -189,10 +189,10 @@ namespace TVAMS.DataTranslationServices.DT
             return _dBProvider.DARetrieve(query, out table);
         }
 
-        internal static bool GetSpotNumberOfBookSch(string p, out string[][] table)
+        internal static bool GetSpotNumberOfBookSch(string bookID, out string[][] table)
         {
             String query = " SELECT " + " COUNT(*) " + " FROM " + TABLE_NAME
-                + " WHERE " + BOOKSCHEUDLERID + " = " + EcsField(BOOKSCHEUDLERID, p) +
+                + " WHERE " + BOOKSCHEUDLERID + " = " + EcsField(BOOKSCHEUDLERID, bookID) +
                 " AND [Status] IN (0, 1, 4)";
             return _dBProvider.DARetrieve(query, out table);
         }
@@ -207,30 +207,30 @@ namespace TVAMS.DataTranslationServices.DT
             return _dBProvider.DARetrieve(query, out table);
         }
 
-        internal static bool GetPrioritySpotNumber(string p, out string[][] table)
+        internal static bool GetPrioritySpotNumber(string bookID, out string[][] table)
         {
             String query = " SELECT " + " COUNT(*) " + " FROM " + TABLE_NAME
-                + " WHERE " + BOOKSCHEUDLERID + " = " + EcsField(BOOKSCHEUDLERID, p)
+                + " WHERE " + BOOKSCHEUDLERID + " = " + EcsField(BOOKSCHEUDLERID, bookID)
                 + " AND " + POSITION + " != " + EcsField(POSITION, "A") +
                 " AND [Status] IN (0, 1, 4)";
             return _dBProvider.DARetrieve(query, out table);
         }
 
-        internal static bool GetValueOfBook(string p, out string[][] table)
+        internal static bool GetValueOfBook(string bookID, out string[][] table)
         {
             // SUM over no matching rows yields NULL, not zero, so the single cell of the result
             // can be empty.
             String query = " SELECT " + String.Format("SUM({0})", AMOUNT) + " FROM " + TABLE_NAME
-                + " WHERE " + BOOKSCHEUDLERID + " = " + EcsField(BOOKSCHEUDLERID, p) +
+                + " WHERE " + BOOKSCHEUDLERID + " = " + EcsField(BOOKSCHEUDLERID, bookID) +
                 " AND [Status] IN (0, 1, 4)";
             return _dBProvider.DARetrieve(query, out table);
         }
 
-        internal static bool GetPriorityValueOfBook(string p, out string[][] table)
+        internal static bool GetPriorityValueOfBook(string bookID, out string[][] table)
         {
             // Only spots whose Position is not 'A' add their PriorityAmount to this total.
             String query = " SELECT " + String.Format("SUM({0})", PRIORITYAMOUNT) + " FROM " + TABLE_NAME
-                + " WHERE " + BOOKSCHEUDLERID + " = " + EcsField(BOOKSCHEUDLERID, p)
+                + " WHERE " + BOOKSCHEUDLERID + " = " + EcsField(BOOKSCHEUDLERID, bookID)
                  + " AND " + POSITION + " != " + EcsField(POSITION, "A") +
                  " AND [Status] IN (0, 1, 4)";
             return _dBProvider.DARetrieve(query, out table);
