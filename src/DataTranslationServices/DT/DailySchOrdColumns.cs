@@ -30,7 +30,7 @@ public enum DailySchOrdColumns {
     BookNote,
     PrintedName,
     Amount,
-    PrioritAmount,
+    PriorityAmount,
     SlotID,
     IntAdStyle,
     TapeName,
