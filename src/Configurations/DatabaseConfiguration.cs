@@ -33,7 +33,7 @@ namespace TVAMS.Configurations
                 // Create an instance of the XmlTextReader and call the Read method to read the file.
                 XmlTextReader rdr = new XmlTextReader(path);
                 rdr.WhitespaceHandling = WhitespaceHandling.None;
-                bool _flgDefault = false;
+                bool flgDefault = false;
                 while (rdr.Read())
                 {
                     // Each database element overwrites the previous one, so only the last element
@@ -43,10 +43,10 @@ namespace TVAMS.Configurations
                         _connectionString = Convert.ToString(rdr.GetAttribute("connectionstring"));
                         // A missing default attribute converts to false; a non-boolean value
                         // throws.
-                        _flgDefault = Convert.ToBoolean(rdr.GetAttribute("default"));
+                        flgDefault = Convert.ToBoolean(rdr.GetAttribute("default"));
                     }
                 }
-                if(_flgDefault)
+                if(flgDefault)
                 {
                     _connectionString = Encryption.Crypto.ActionDecrypt(_connectionString); //decrypt the connection string
                     // Expects the same fixed order as DBAccess: 0 server, 1 database, 3 user, 4
