@@ -58,8 +58,8 @@ namespace TVAMS.Context
         internal static string GetNameOfCurrentUser()
         {
             // Looks the user up again on every call instead of using the cached _user.
-            AppUserDTO appusers = (AppUserDTO)AppUser.GetUserByUserName(GetCurrentUsername());
-            EmployeeDTO emp = Employee.GetEmployeeByID(appusers.EmployeeID);
+            AppUserDTO appUser = (AppUserDTO)AppUser.GetUserByUserName(GetCurrentUsername());
+            EmployeeDTO emp = Employee.GetEmployeeByID(appUser.EmployeeID);
             return emp.Name;
         }
 
