@@ -89,8 +89,7 @@ namespace DataAccessServices
                 // If no template matches the configured provider name, _dataProvider stays null
                 // and the next line throws.
                 GetInstanceOfDataProvider();
-                string strConnect = string.Format("{0}", _connectionString);
-                _dataProvider.SetConnectionString(strConnect);
+                _dataProvider.SetConnectionString(_connectionString);
                 _dataProvider.OpenConnection();
                 _flgStarted = true;
             }
@@ -206,9 +205,8 @@ namespace DataAccessServices
             if ((null == _connectionString) ||
                 (_connectionString.Length <= 0))
             {
-                Exception ex = new Exception
+                throw new Exception
                   ("Can not get the connection string");
-                throw ex;
             }
         }
 
