@@ -31,7 +31,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// <summary>
         /// Giá trị đã thoát theo kiểu của cột (tên cột có ngoặc vuông); null với cột lạ.
         /// </summary>
-        public static String EcsField(String field, String value)
+        public static String EscField(String field, String value)
         {
             switch (field)
             {
@@ -52,7 +52,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetAuditsByCol(AuditColumns col, String value, out String[][] table)
         {
-            return TableDT.GetByCol(TABLE_NAME, col, value, EcsField, out table, ORDER);
+            return TableDT.GetByCol(TABLE_NAME, col, value, EscField, out table, ORDER);
         }
 
         /// <summary>
@@ -60,17 +60,17 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Insert(String[] data)
         {
-            return TableDT.Insert(TABLE_NAME, COLUMNS, EcsField, data);
+            return TableDT.Insert(TABLE_NAME, COLUMNS, EscField, data);
         }
 
         public static bool DeleteByID(String iD)
         {
-            return TableDT.DeleteByID(TABLE_NAME, EcsField, iD);
+            return TableDT.DeleteByID(TABLE_NAME, EscField, iD);
         }
 
         public static bool Search(IList<SearchFilter> filters, out String[][] table)
         {
-            return TableDT.Search(TABLE_NAME, EcsField, filters, out table, ORDER);
+            return TableDT.Search(TABLE_NAME, EscField, filters, out table, ORDER);
         }
         #endregion
     }

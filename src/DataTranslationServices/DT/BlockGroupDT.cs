@@ -32,7 +32,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// <summary>
         /// Giá trị đã thoát theo kiểu của cột (tên cột có ngoặc vuông); null với cột lạ.
         /// </summary>
-        public static String EcsField(String field, String value)
+        public static String EscField(String field, String value)
         {
             switch (field)
             {
@@ -48,7 +48,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetBlockGroupsByCol(BlockGroupColumns col, String value, out String[][] table)
         {
-            return TableDT.GetByCol(TABLE_NAME, col, value, EcsField, out table);
+            return TableDT.GetByCol(TABLE_NAME, col, value, EscField, out table);
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Insert(String[] data)
         {
-            return TableDT.Insert(TABLE_NAME, COLUMNS, EcsField, data);
+            return TableDT.Insert(TABLE_NAME, COLUMNS, EscField, data);
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool UpdateByID(String iD, String[] data)
         {
-            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EcsField, iD, data);
+            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EscField, iD, data);
         }
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool DeleteByID(String iD)
         {
-            return TableDT.DeleteByID(TABLE_NAME, EcsField, iD);
+            return TableDT.DeleteByID(TABLE_NAME, EscField, iD);
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Search(IList<SearchFilter> filters, out String[][] table)
         {
-            return TableDT.Search(TABLE_NAME, EcsField, filters, out table);
+            return TableDT.Search(TABLE_NAME, EscField, filters, out table);
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool SearchText(String text, out String[][] table)
         {
-            return TableDT.SearchText(TABLE_NAME, EcsField, text, out table, " ORDER BY " + CODE);
+            return TableDT.SearchText(TABLE_NAME, EscField, text, out table, " ORDER BY " + CODE);
         }
 
         /// <summary>
@@ -96,7 +96,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool IsUsed(String iD)
         {
-            return TableDT.IsUsed(USED_BY, EcsField, iD);
+            return TableDT.IsUsed(USED_BY, EscField, iD);
         }
         #endregion
     }

@@ -65,7 +65,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// <summary>
         /// Giá trị đã thoát theo kiểu của cột (tên cột có ngoặc vuông); null với cột lạ.
         /// </summary>
-        public static String EcsField(String field, String value)
+        public static String EscField(String field, String value)
         {
             switch (field)
             {
@@ -110,7 +110,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetBookSchedulersByCol(BookSchedulerColumns col, String value, out String[][] table)
         {
-            return TableDT.GetByCol(VIEW, col, value, EcsField, out table);
+            return TableDT.GetByCol(VIEW, col, value, EscField, out table);
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Insert(String[] data)
         {
-            return TableDT.Insert(TABLE_NAME, COLUMNS, EcsField, data);
+            return TableDT.Insert(TABLE_NAME, COLUMNS, EscField, data);
         }
 
         /// <summary>
@@ -126,17 +126,17 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool UpdateByID(String iD, String[] data)
         {
-            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EcsField, iD, data);
+            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EscField, iD, data);
         }
 
         public static bool DeleteByID(String iD)
         {
-            return TableDT.DeleteByID(TABLE_NAME, EcsField, iD);
+            return TableDT.DeleteByID(TABLE_NAME, EscField, iD);
         }
 
         public static bool Search(IList<SearchFilter> filters, out String[][] table)
         {
-            return TableDT.Search(VIEW, EcsField, filters, out table);
+            return TableDT.Search(VIEW, EscField, filters, out table);
         }
 
         /// <summary>
@@ -144,7 +144,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool SearchText(String text, out String[][] table)
         {
-            return TableDT.SearchText(VIEW, EcsField, text, out table);
+            return TableDT.SearchText(VIEW, EscField, text, out table);
         }
 
         /// <summary>
@@ -152,7 +152,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool UpdateSpotCount(String bookID)
         {
-            String id = EcsField(ID, bookID);
+            String id = EscField(ID, bookID);
             return _dBProvider.DAQuery(" UPDATE " + TABLE_NAME + " SET " + SPOTCOUNT + " = (SELECT COUNT(*) FROM [Spot] WHERE [BookScheudlerID] = "
                 + id + " AND [Status] IN (0, 1, 4)) WHERE " + ID + " = " + id);
         }

@@ -40,7 +40,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// <summary>
         /// Giá trị đã thoát theo kiểu của cột (tên cột có ngoặc vuông); null với cột lạ.
         /// </summary>
-        public static String EcsField(String field, String value)
+        public static String EscField(String field, String value)
         {
             switch (field)
             {
@@ -66,7 +66,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetCustomersByCol(CustomerColumns col, String value, out String[][] table)
         {
-            return TableDT.GetByCol(TABLE_NAME, col, value, EcsField, out table);
+            return TableDT.GetByCol(TABLE_NAME, col, value, EscField, out table);
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Insert(String[] data)
         {
-            return TableDT.Insert(TABLE_NAME, COLUMNS, EcsField, data);
+            return TableDT.Insert(TABLE_NAME, COLUMNS, EscField, data);
         }
 
         /// <summary>
@@ -82,17 +82,17 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool UpdateByID(String iD, String[] data)
         {
-            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EcsField, iD, data);
+            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EscField, iD, data);
         }
 
         public static bool DeleteByID(String iD)
         {
-            return TableDT.DeleteByID(TABLE_NAME, EcsField, iD);
+            return TableDT.DeleteByID(TABLE_NAME, EscField, iD);
         }
 
         public static bool Search(IList<SearchFilter> filters, out String[][] table)
         {
-            return TableDT.Search(TABLE_NAME, EcsField, filters, out table);
+            return TableDT.Search(TABLE_NAME, EscField, filters, out table);
         }
 
         /// <summary>
@@ -100,7 +100,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool SearchText(String text, out String[][] table)
         {
-            return TableDT.SearchText(TABLE_NAME, EcsField, text, out table);
+            return TableDT.SearchText(TABLE_NAME, EscField, text, out table);
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool IsUsed(String iD)
         {
-            return TableDT.IsUsed(USED_BY, EcsField, iD);
+            return TableDT.IsUsed(USED_BY, EscField, iD);
         }
 
         /// <summary>
@@ -117,7 +117,7 @@ namespace TVAMS.DataTranslationServices.DT
         public static bool GetCustomerByContractCode(String contractCode, out String[][] table)
         {
             String query = " SELECT cus.* FROM " + TABLE_NAME + " cus, [Contract] c"
-                + " WHERE c.[CustomerID] = cus.[ID] AND c.[Code] = " + EcsField(CODE, contractCode);
+                + " WHERE c.[CustomerID] = cus.[ID] AND c.[Code] = " + EscField(CODE, contractCode);
             return _dBProvider.DARetrieve(query, out table);
         }
         #endregion

@@ -33,7 +33,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// <summary>
         /// Giá trị đã thoát theo kiểu của cột (tên cột có ngoặc vuông); null với cột lạ.
         /// </summary>
-        public static String EcsField(String field, String value)
+        public static String EscField(String field, String value)
         {
             switch (field)
             {
@@ -50,7 +50,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetDailySchedulesByCol(DailyScheduleColumns col, String value, out String[][] table)
         {
-            return TableDT.GetByCol(TABLE_NAME, col, value, EcsField, out table);
+            return TableDT.GetByCol(TABLE_NAME, col, value, EscField, out table);
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace TVAMS.DataTranslationServices.DT
         {
             String query = " SELECT ds.* FROM " + TABLE_NAME + " ds INNER JOIN [Chanel] ch ON ch.[ID] = ds." + CHANELID
                 + " WHERE ch.[Code] = " + DBVar.EscByVarType(chanelCode, DBVar.Type.DBString, DBVar.DBNull.NotAble)
-                + " AND DATEDIFF(d, ds." + DATE + ", " + EcsField(DATE, date) + ") = 0";
+                + " AND DATEDIFF(d, ds." + DATE + ", " + EscField(DATE, date) + ") = 0";
             return _dBProvider.DARetrieve(query, out table);
         }
 
@@ -69,7 +69,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Insert(String[] data)
         {
-            return TableDT.Insert(TABLE_NAME, COLUMNS, EcsField, data);
+            return TableDT.Insert(TABLE_NAME, COLUMNS, EscField, data);
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool UpdateByID(String iD, String[] data)
         {
-            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EcsField, iD, data);
+            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EscField, iD, data);
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool DeleteByID(String iD)
         {
-            return TableDT.DeleteByID(TABLE_NAME, EcsField, iD);
+            return TableDT.DeleteByID(TABLE_NAME, EscField, iD);
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Search(IList<SearchFilter> filters, out String[][] table)
         {
-            return TableDT.Search(TABLE_NAME, EcsField, filters, out table);
+            return TableDT.Search(TABLE_NAME, EscField, filters, out table);
         }
 
         /// <summary>
@@ -104,8 +104,8 @@ namespace TVAMS.DataTranslationServices.DT
         {
             String query = " SELECT COUNT(*), SUM(t.[Duration]) FROM [Spot] sp INNER JOIN [BookScheduler] bs ON bs.[ID] = sp.[BookScheudlerID]"
                 + " INNER JOIN [Tape] t ON t.[ID] = bs.[TapeID] INNER JOIN [Contract] c ON c.[ID] = bs.[ContractID]"
-                + " WHERE " + (byCustomer ? "c.[CustomerID]" : "bs.[TapeID]") + " = " + EcsField(ID, id)
-                + " AND DATEDIFF(d, sp.[BookDate], " + EcsField(DATE, date) + ") = 0" + VALID_SPOTS;
+                + " WHERE " + (byCustomer ? "c.[CustomerID]" : "bs.[TapeID]") + " = " + EscField(ID, id)
+                + " AND DATEDIFF(d, sp.[BookDate], " + EscField(DATE, date) + ") = 0" + VALID_SPOTS;
             return _dBProvider.DARetrieve(query, out table);
         }
 
@@ -117,8 +117,8 @@ namespace TVAMS.DataTranslationServices.DT
             String query = " SELECT COUNT(*) FROM [Spot] sp INNER JOIN [Slot] sl ON sl.[ID] = sp.[SlotID]"
                 + " INNER JOIN [BookScheduler] bs ON bs.[ID] = sp.[BookScheudlerID] INNER JOIN [Tape] t ON t.[ID] = bs.[TapeID]"
                 + " INNER JOIN [AdType] a ON a.[ID] = t.[AddTypeID]"
-                + " WHERE sl.[SubBlockID] = " + EcsField(ID, subBlockID) + " AND a.[Style] = " + DBVar.EscByVarType(style.ToString(), DBVar.Type.DBInt32, DBVar.DBNull.NotAble)
-                + " AND DATEDIFF(d, sp.[BookDate], " + EcsField(DATE, date) + ") = 0" + VALID_SPOTS;
+                + " WHERE sl.[SubBlockID] = " + EscField(ID, subBlockID) + " AND a.[Style] = " + DBVar.EscByVarType(style.ToString(), DBVar.Type.DBInt32, DBVar.DBNull.NotAble)
+                + " AND DATEDIFF(d, sp.[BookDate], " + EscField(DATE, date) + ") = 0" + VALID_SPOTS;
             return _dBProvider.DARetrieve(query, out table);
         }
 
@@ -141,7 +141,7 @@ namespace TVAMS.DataTranslationServices.DT
                 + " LEFT JOIN [ProductCategory] pc ON pc.[ID] = p.[ProductCategoryID] LEFT JOIN [AdType] a ON a.[ID] = t.[AddTypeID]"
                 + " LEFT JOIN [Program] pg ON pg.[ID] = sl.[ProgramID]"
                 + " WHERE ch.[Code] = " + DBVar.EscByVarType(chanelCode, DBVar.Type.DBString, DBVar.DBNull.NotAble)
-                + " AND DATEDIFF(d, sp.[BookDate], " + EcsField(DATE, date) + ") = 0" + VALID_SPOTS
+                + " AND DATEDIFF(d, sp.[BookDate], " + EscField(DATE, date) + ") = 0" + VALID_SPOTS
                 + " ORDER BY b.[StartTime], b.[Code], sb.[Order], sb.[Name], sp.[Ord]";
             return _dBProvider.DARetrieve(query, out table);
         }

@@ -34,7 +34,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// <summary>
         /// Giá trị đã thoát theo kiểu của cột (tên cột có ngoặc vuông); null với cột lạ.
         /// </summary>
-        public static String EcsField(String field, String value)
+        public static String EscField(String field, String value)
         {
             switch (field)
             {
@@ -52,7 +52,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetGRPsByCol(GRPColumns col, String value, out String[][] table)
         {
-            return TableDT.GetByCol(TABLE_NAME, col, value, EcsField, out table);
+            return TableDT.GetByCol(TABLE_NAME, col, value, EscField, out table);
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Insert(String[] data)
         {
-            return TableDT.Insert(TABLE_NAME, COLUMNS, EcsField, data);
+            return TableDT.Insert(TABLE_NAME, COLUMNS, EscField, data);
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool UpdateByID(String iD, String[] data)
         {
-            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EcsField, iD, data);
+            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EscField, iD, data);
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool DeleteByID(String iD)
         {
-            return TableDT.DeleteByID(TABLE_NAME, EcsField, iD);
+            return TableDT.DeleteByID(TABLE_NAME, EscField, iD);
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Search(IList<SearchFilter> filters, out String[][] table)
         {
-            return TableDT.Search(TABLE_NAME, EcsField, filters, out table);
+            return TableDT.Search(TABLE_NAME, EscField, filters, out table);
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool CalculateActualCPP(String tapeCode, String date, out String[][] table)
         {
-            String month = EcsField(BOOKMONTH, date);
+            String month = EscField(BOOKMONTH, date);
             String query = " SELECT g." + CPRP + " FROM " + TABLE_NAME + " g INNER JOIN [Tape] t ON t.[ID] = g." + TAPEID
                 + " WHERE t.[Code] = " + DBVar.EscByVarType(tapeCode, DBVar.Type.DBString, DBVar.DBNull.NotAble) + " AND g." + CPRP + " IS NOT NULL"
                 + " AND YEAR(g." + BOOKMONTH + ") = YEAR(" + month + ") AND MONTH(g." + BOOKMONTH + ") = MONTH(" + month + ")"

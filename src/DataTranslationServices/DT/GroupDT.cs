@@ -32,7 +32,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// <summary>
         /// Giá trị đã thoát theo kiểu của cột (tên cột có ngoặc vuông); null với cột lạ.
         /// </summary>
-        public static String EcsField(String field, String value)
+        public static String EscField(String field, String value)
         {
             switch (field)
             {
@@ -49,7 +49,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetGroupsByCol(GroupColumns col, String value, out String[][] table)
         {
-            return TableDT.GetByCol(TABLE_NAME, col, value, EcsField, out table);
+            return TableDT.GetByCol(TABLE_NAME, col, value, EscField, out table);
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Insert(String[] data)
         {
-            return TableDT.Insert(TABLE_NAME, COLUMNS, EcsField, data);
+            return TableDT.Insert(TABLE_NAME, COLUMNS, EscField, data);
         }
 
         /// <summary>
@@ -65,17 +65,17 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool UpdateByID(String iD, String[] data)
         {
-            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EcsField, iD, data);
+            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EscField, iD, data);
         }
 
         public static bool DeleteByID(String iD)
         {
-            return TableDT.DeleteByID(TABLE_NAME, EcsField, iD);
+            return TableDT.DeleteByID(TABLE_NAME, EscField, iD);
         }
 
         public static bool Search(IList<SearchFilter> filters, out String[][] table)
         {
-            return TableDT.Search(TABLE_NAME, EcsField, filters, out table);
+            return TableDT.Search(TABLE_NAME, EscField, filters, out table);
         }
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool SearchText(String text, out String[][] table)
         {
-            return TableDT.SearchText(TABLE_NAME, EcsField, text, out table);
+            return TableDT.SearchText(TABLE_NAME, EscField, text, out table);
         }
 
         /// <summary>
@@ -91,7 +91,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetUsersOfGroup(String groupID, out String[][] table)
         {
-            return _dBProvider.DARetrieve(" SELECT u.* FROM [AppUser] u INNER JOIN " + LINK_TABLE + " ug ON ug.[AppUserID] = u.[ID] WHERE ug.[GroupID] = " + EcsField(ID, groupID), out table);
+            return _dBProvider.DARetrieve(" SELECT u.* FROM [AppUser] u INNER JOIN " + LINK_TABLE + " ug ON ug.[AppUserID] = u.[ID] WHERE ug.[GroupID] = " + EscField(ID, groupID), out table);
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool DeleteUsersOfGroup(String groupID)
         {
-            return _dBProvider.DAQuery(" DELETE FROM " + LINK_TABLE + " WHERE [GroupID] = " + EcsField(ID, groupID));
+            return _dBProvider.DAQuery(" DELETE FROM " + LINK_TABLE + " WHERE [GroupID] = " + EscField(ID, groupID));
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool InsertUserOfGroup(String groupID, String userID)
         {
-            return _dBProvider.DAQuery(" INSERT INTO " + LINK_TABLE + " ([AppUserID], [GroupID]) VALUES (" + EcsField(ID, userID) + ", " + EcsField(ID, groupID) + ")");
+            return _dBProvider.DAQuery(" INSERT INTO " + LINK_TABLE + " ([AppUserID], [GroupID]) VALUES (" + EscField(ID, userID) + ", " + EscField(ID, groupID) + ")");
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace TVAMS.DataTranslationServices.DT
         public static bool CountGroupsOfUserByCode(String userID, String code, out String[][] table)
         {
             return _dBProvider.DARetrieve(" SELECT COUNT(*) FROM " + LINK_TABLE + " ug INNER JOIN " + TABLE_NAME + " g ON g.[ID] = ug.[GroupID] WHERE ug.[AppUserID] = "
-                + EcsField(ID, userID) + " AND g." + CODE + " = " + EcsField(CODE, code), out table);
+                + EscField(ID, userID) + " AND g." + CODE + " = " + EscField(CODE, code), out table);
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool IsUsed(String iD)
         {
-            return TableDT.IsUsed(USED_BY, EcsField, iD);
+            return TableDT.IsUsed(USED_BY, EscField, iD);
         }
         #endregion
     }

@@ -27,7 +27,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// <summary>
         /// Giá trị đã thoát theo kiểu của cột (tên cột có ngoặc vuông); null với cột lạ.
         /// </summary>
-        public static String EcsField(String field, String value)
+        public static String EscField(String field, String value)
         {
             switch (field)
             {
@@ -47,7 +47,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetPermissionsByCol(PermissionColumns col, String value, out String[][] table)
         {
-            return TableDT.GetByCol(TABLE_NAME, col, value, EcsField, out table);
+            return TableDT.GetByCol(TABLE_NAME, col, value, EscField, out table);
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Insert(String[] data)
         {
-            return TableDT.Insert(TABLE_NAME, COLUMNS, EcsField, data);
+            return TableDT.Insert(TABLE_NAME, COLUMNS, EscField, data);
         }
 
         /// <summary>
@@ -63,17 +63,17 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool UpdateByID(String iD, String[] data)
         {
-            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EcsField, iD, data);
+            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EscField, iD, data);
         }
 
         public static bool DeleteByID(String iD)
         {
-            return TableDT.DeleteByID(TABLE_NAME, EcsField, iD);
+            return TableDT.DeleteByID(TABLE_NAME, EscField, iD);
         }
 
         public static bool Search(IList<SearchFilter> filters, out String[][] table)
         {
-            return TableDT.Search(TABLE_NAME, EcsField, filters, out table);
+            return TableDT.Search(TABLE_NAME, EscField, filters, out table);
         }
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetGrantsOfUser(String userID, String now, out String[][] table)
         {
-            String user = EcsField(ID, userID), time = EcsField(VALIDFROM, now);
+            String user = EscField(ID, userID), time = EscField(VALIDFROM, now);
             return _dBProvider.DARetrieve(" SELECT r.[Code], r.[Type], p." + PERMISSIONTYPE + " FROM " + TABLE_NAME + " p INNER JOIN [Resource] r ON r.[ID] = p." + RESOURCEID
                 + " WHERE (p." + APPUSERID + " = " + user + " OR p." + GROUPID + " IN (SELECT [GroupID] FROM [AppUser_Group] WHERE [AppUserID] = " + user + "))"
                 + " AND (p." + VALIDFROM + " IS NULL OR p." + VALIDFROM + " <= " + time + ") AND (p." + VALIDTO + " IS NULL OR p." + VALIDTO + " >= " + time + ")", out table);

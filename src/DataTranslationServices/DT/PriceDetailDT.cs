@@ -28,7 +28,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// <summary>
         /// Giá trị đã thoát theo kiểu của cột (tên cột có ngoặc vuông); null với cột lạ.
         /// </summary>
-        public static String EcsField(String field, String value)
+        public static String EscField(String field, String value)
         {
             switch (field)
             {
@@ -47,8 +47,8 @@ namespace TVAMS.DataTranslationServices.DT
         public static bool GetPriceDetailOfSpot(String priceID, String adTypeID, String duration, out String[][] table)
         {
             String query = " SELECT pd.* FROM " + TABLE_NAME + " pd INNER JOIN [AdType_Price] ap ON ap.[ID] = pd." + ADTYPE_PRICEID
-                + " WHERE ap.[PriceID] = " + EcsField(ID, priceID) + " AND ap.[AdTypeID] = " + EcsField(ID, adTypeID)
-                + " AND pd." + MINDUR + " < " + EcsField(MINDUR, duration) + " AND pd." + MAXDUR + " >= " + EcsField(MAXDUR, duration);
+                + " WHERE ap.[PriceID] = " + EscField(ID, priceID) + " AND ap.[AdTypeID] = " + EscField(ID, adTypeID)
+                + " AND pd." + MINDUR + " < " + EscField(MINDUR, duration) + " AND pd." + MAXDUR + " >= " + EscField(MAXDUR, duration);
             return _dBProvider.DARetrieve(query, out table);
         }
 

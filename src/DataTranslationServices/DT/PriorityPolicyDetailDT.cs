@@ -30,7 +30,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// <summary>
         /// Giá trị đã thoát theo kiểu của cột (tên cột có ngoặc vuông); null với cột lạ.
         /// </summary>
-        public static String EcsField(String field, String value)
+        public static String EscField(String field, String value)
         {
             switch (field)
             {
@@ -49,7 +49,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetPriorityPolicyDetailsByCol(PriorityPolicyDetailColumns col, String value, out String[][] table)
         {
-            return TableDT.GetByCol(TABLE_NAME, col, value, EcsField, out table);
+            return TableDT.GetByCol(TABLE_NAME, col, value, EscField, out table);
         }
 
         /// <summary>

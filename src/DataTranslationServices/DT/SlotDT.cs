@@ -38,7 +38,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// Giá trị đã thoát theo kiểu của cột (tên cột có ngoặc vuông); null với cột lạ; Guid.Empty của cột tham
         /// chiếu không bắt buộc thành NULL.
         /// </summary>
-        public static String EcsField(String field, String value)
+        public static String EscField(String field, String value)
         {
             switch (field)
             {
@@ -56,7 +56,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetSlotsByCol(SlotColumns col, String value, out String[][] table)
         {
-            return TableDT.GetByCol(TABLE_NAME, col, value, EcsField, out table);
+            return TableDT.GetByCol(TABLE_NAME, col, value, EscField, out table);
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Insert(String[] data)
         {
-            return TableDT.Insert(TABLE_NAME, COLUMNS, EcsField, data);
+            return TableDT.Insert(TABLE_NAME, COLUMNS, EscField, data);
         }
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool UpdateByID(String iD, String[] data)
         {
-            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EcsField, iD, data);
+            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EscField, iD, data);
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool DeleteByID(String iD)
         {
-            return TableDT.DeleteByID(TABLE_NAME, EcsField, iD);
+            return TableDT.DeleteByID(TABLE_NAME, EscField, iD);
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Search(IList<SearchFilter> filters, out String[][] table)
         {
-            return TableDT.Search(TABLE_NAME, EcsField, filters, out table);
+            return TableDT.Search(TABLE_NAME, EscField, filters, out table);
         }
 
         /// <summary>
@@ -96,7 +96,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool IsUsed(String iD)
         {
-            return TableDT.IsUsed(USED_BY, EcsField, iD);
+            return TableDT.IsUsed(USED_BY, EscField, iD);
         }
 
         /// <summary>
@@ -107,8 +107,8 @@ namespace TVAMS.DataTranslationServices.DT
         {
             String query = " SELECT sl.* FROM " + TABLE_NAME + " sl INNER JOIN [SubBlock] sb ON sb.[ID] = sl." + SUBBLOCKID
                 + " WHERE sb.[Name] = " + DBVar.EscByVarType(cutName, DBVar.Type.DBString, DBVar.DBNull.NotAble)
-                + " AND sl." + WEEKDAY + " = " + EcsField(WEEKDAY, weekDay)
-                + " AND sl." + STARTDATE + " <= " + EcsField(STARTDATE, date) + " AND sl." + ENDDATE + " >= " + EcsField(ENDDATE, date)
+                + " AND sl." + WEEKDAY + " = " + EscField(WEEKDAY, weekDay)
+                + " AND sl." + STARTDATE + " <= " + EscField(STARTDATE, date) + " AND sl." + ENDDATE + " >= " + EscField(ENDDATE, date)
                 + " ORDER BY sl." + ISSUEDATE + " DESC";
             return _dBProvider.DARetrieve(query, out table);
         }

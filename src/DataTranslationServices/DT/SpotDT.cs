@@ -47,7 +47,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// "[Amount]" and not "Amount". Any other name returns null, and string concatenation then
         /// inserts nothing where the value should be.
         /// </summary>
-        public static String EcsField(String field, String value)
+        public static String EscField(String field, String value)
         {
             switch (field)
             {
@@ -79,9 +79,9 @@ namespace TVAMS.DataTranslationServices.DT
             if (col != SpotColumns.All)
             {
                 // This relies on the SpotColumns names resolving to the same bracketed names that
-                // EcsField switches on. Otherwise the WHERE value comes out empty.
+                // EscField switches on. Otherwise the WHERE value comes out empty.
                 String column = DTUtil.GetEnumName(typeof(SpotColumns), col);
-                query += " WHERE " + column + " = " + EcsField(column, value);
+                query += " WHERE " + column + " = " + EscField(column, value);
                 query += " AND [Status] IN (0, 1, 2, 3, 4, 5)";
             }
             else
@@ -97,7 +97,7 @@ namespace TVAMS.DataTranslationServices.DT
                     String.Format("{0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}",
                         ID, BOOKSCHEUDLERID, SLOTID, BOOKDATE, POSITION, ORD, NOTE, AMOUNT, PRIORITYAMOUNT, ISBROADCAST, STATUS, SCHEDULETIME, BROADCASTTIME, POLICTY, PRIORITY, PENDING, GPRP) +
                 ") VALUES (" +
-                    String.Format("{0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}", EcsField(ID, data[0]), EcsField(BOOKSCHEUDLERID, data[1]), EcsField(SLOTID, data[2]), EcsField(BOOKDATE, data[3]), EcsField(POSITION, data[4]), EcsField(ORD, data[5]), EcsField(NOTE, data[6]), EcsField(AMOUNT, data[7]), EcsField(PRIORITYAMOUNT, data[8]), EcsField(ISBROADCAST, data[9]), EcsField(STATUS, data[10]), EcsField(SCHEDULETIME, data[11]), EcsField(BROADCASTTIME, data[12]), EcsField(POLICTY, data[13]), EcsField(PRIORITY, data[14]), EcsField(PENDING, data[15]), EcsField(GPRP, data[16])) +
+                    String.Format("{0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}, {11}, {12}, {13}, {14}, {15}, {16}", EscField(ID, data[0]), EscField(BOOKSCHEUDLERID, data[1]), EscField(SLOTID, data[2]), EscField(BOOKDATE, data[3]), EscField(POSITION, data[4]), EscField(ORD, data[5]), EscField(NOTE, data[6]), EscField(AMOUNT, data[7]), EscField(PRIORITYAMOUNT, data[8]), EscField(ISBROADCAST, data[9]), EscField(STATUS, data[10]), EscField(SCHEDULETIME, data[11]), EscField(BROADCASTTIME, data[12]), EscField(POLICTY, data[13]), EscField(PRIORITY, data[14]), EscField(PENDING, data[15]), EscField(GPRP, data[16])) +
                 ")";
             return _dBProvider.DAQuery(query);
         }
@@ -106,9 +106,9 @@ namespace TVAMS.DataTranslationServices.DT
             // data[0] is not written. The row is chosen by iD, so the ID column never changes.
             String query = " UPDATE " + TABLE_NAME + " SET " +
                             String.Format("{0} = {1} , {2} = {3} , {4} = {5} , {6} = {7} , {8} = {9} , {10} = {11} , {12} = {13} , {14} = {15} , {16} = {17} , {18} = {19} , {20} = {21} , {22} = {23} , {24} = {25} , {26} = {27} , {28} = {29} , {30} = {31}",
-                                        BOOKSCHEUDLERID, EcsField(BOOKSCHEUDLERID, data[1]), SLOTID, EcsField(SLOTID, data[2]), BOOKDATE, EcsField(BOOKDATE, data[3]), POSITION, EcsField(POSITION, data[4]), ORD, EcsField(ORD, data[5]), NOTE, EcsField(NOTE, data[6]), AMOUNT, EcsField(AMOUNT, data[7]),
-                                        PRIORITYAMOUNT, EcsField(PRIORITYAMOUNT, data[8]), ISBROADCAST, EcsField(ISBROADCAST, data[9]), STATUS, EcsField(STATUS, data[10]), SCHEDULETIME, EcsField(SCHEDULETIME, data[11]), BROADCASTTIME, EcsField(BROADCASTTIME, data[12]), POLICTY, EcsField(POLICTY, data[13])
-                                        , PRIORITY, EcsField(PRIORITY, data[14]), PENDING, EcsField(PENDING, data[15]), GPRP, EcsField(GPRP, data[16])) + " WHERE " + ID + " = " + EcsField(ID, iD);
+                                        BOOKSCHEUDLERID, EscField(BOOKSCHEUDLERID, data[1]), SLOTID, EscField(SLOTID, data[2]), BOOKDATE, EscField(BOOKDATE, data[3]), POSITION, EscField(POSITION, data[4]), ORD, EscField(ORD, data[5]), NOTE, EscField(NOTE, data[6]), AMOUNT, EscField(AMOUNT, data[7]),
+                                        PRIORITYAMOUNT, EscField(PRIORITYAMOUNT, data[8]), ISBROADCAST, EscField(ISBROADCAST, data[9]), STATUS, EscField(STATUS, data[10]), SCHEDULETIME, EscField(SCHEDULETIME, data[11]), BROADCASTTIME, EscField(BROADCASTTIME, data[12]), POLICTY, EscField(POLICTY, data[13])
+                                        , PRIORITY, EscField(PRIORITY, data[14]), PENDING, EscField(PENDING, data[15]), GPRP, EscField(GPRP, data[16])) + " WHERE " + ID + " = " + EscField(ID, iD);
 
             return _dBProvider.DAQuery(query);
         }
@@ -119,10 +119,10 @@ namespace TVAMS.DataTranslationServices.DT
             // within its slot survives the edit.
             String query = " UPDATE " + TABLE_NAME + " SET " +
                             String.Format("{0} = {1} , {2} = {3} , {4} = {5} , {6} = {7} , {8} = {9} , {10} = {11} , {12} = {13} , {14} = {15} , {16} = {17} , {18} = {19} , {20} = {21} , {22} = {23} , {24} = {25} , {26} = {27} , {28} = {29}",
-                                        BOOKSCHEUDLERID, EcsField(BOOKSCHEUDLERID, data[1]), SLOTID, EcsField(SLOTID, data[2]), BOOKDATE, EcsField(BOOKDATE, data[3]), POSITION, EcsField(POSITION, data[4]),
-                                        NOTE, EcsField(NOTE, data[6]), AMOUNT, EcsField(AMOUNT, data[7]),
-                                        PRIORITYAMOUNT, EcsField(PRIORITYAMOUNT, data[8]), ISBROADCAST, EcsField(ISBROADCAST, data[9]), STATUS, EcsField(STATUS, data[10]), SCHEDULETIME, EcsField(SCHEDULETIME, data[11]), BROADCASTTIME, EcsField(BROADCASTTIME, data[12]), POLICTY, EcsField(POLICTY, data[13])
-                                        , PRIORITY, EcsField(PRIORITY, data[14]), PENDING, EcsField(PENDING, data[15]), GPRP, EcsField(GPRP, data[16])) + " WHERE " + ID + " = " + EcsField(ID, iD);
+                                        BOOKSCHEUDLERID, EscField(BOOKSCHEUDLERID, data[1]), SLOTID, EscField(SLOTID, data[2]), BOOKDATE, EscField(BOOKDATE, data[3]), POSITION, EscField(POSITION, data[4]),
+                                        NOTE, EscField(NOTE, data[6]), AMOUNT, EscField(AMOUNT, data[7]),
+                                        PRIORITYAMOUNT, EscField(PRIORITYAMOUNT, data[8]), ISBROADCAST, EscField(ISBROADCAST, data[9]), STATUS, EscField(STATUS, data[10]), SCHEDULETIME, EscField(SCHEDULETIME, data[11]), BROADCASTTIME, EscField(BROADCASTTIME, data[12]), POLICTY, EscField(POLICTY, data[13])
+                                        , PRIORITY, EscField(PRIORITY, data[14]), PENDING, EscField(PENDING, data[15]), GPRP, EscField(GPRP, data[16])) + " WHERE " + ID + " = " + EscField(ID, iD);
 
             return _dBProvider.DAQuery(query);
         }
@@ -130,40 +130,40 @@ namespace TVAMS.DataTranslationServices.DT
         public static bool DeleteByID(String iD)
         {
             String query = " DELETE " + " FROM " + TABLE_NAME +
-                              " WHERE " + ID + " = " + EcsField(ID, iD);
+                              " WHERE " + ID + " = " + EscField(ID, iD);
             return _dBProvider.DAQuery(query);
         }
 
         public static bool GetSpotBySlotIDAndDate(String slotID, String bookDate, out String[][] table)
         {
             String query = " SELECT " + " * " + " FROM " + TABLE_NAME
-                + " WHERE " + SLOTID + " = " + EcsField(SLOTID, slotID) + " AND"
-                + " DATEDIFF(d, " + BOOKDATE + ", " + EcsField(BOOKDATE, bookDate) + " ) " + " = 0" +
+                + " WHERE " + SLOTID + " = " + EscField(SLOTID, slotID) + " AND"
+                + " DATEDIFF(d, " + BOOKDATE + ", " + EscField(BOOKDATE, bookDate) + " ) " + " = 0" +
                 " AND [Status] IN (0, 1, 4)";
             return _dBProvider.DARetrieve(query, out table);
         }
         public static bool GetBookedSpotsNumInSlotByDate(String slotID, String bookDate, out String[][] table)
         {
             String query = " SELECT " + " COUNT(*) " + " FROM " + TABLE_NAME
-                + " WHERE " + SLOTID + " = " + EcsField(SLOTID, slotID) + " AND"
-                + " DATEDIFF(d, " + BOOKDATE + ", " + EcsField(BOOKDATE, bookDate) + " ) " + " = 0" +
+                + " WHERE " + SLOTID + " = " + EscField(SLOTID, slotID) + " AND"
+                + " DATEDIFF(d, " + BOOKDATE + ", " + EscField(BOOKDATE, bookDate) + " ) " + " = 0" +
                 " AND [Status] IN (0, 1, 4)"; ;
             return _dBProvider.DARetrieve(query, out table);
         }
         public static bool GetSpotBySlotIDAndDate(String slotID, String bookDate, String bookID, out String[][] table)
         {
             String query = " SELECT " + " * " + " FROM " + TABLE_NAME
-                + " WHERE " + SLOTID + " = " + EcsField(SLOTID, slotID)
-                + " AND " + BOOKSCHEUDLERID + " = " + EcsField(BOOKSCHEUDLERID, bookID) + " AND"
-                + " DATEDIFF(d, " + BOOKDATE + ", " + EcsField(BOOKDATE, bookDate) + " ) " + " = 0" +
+                + " WHERE " + SLOTID + " = " + EscField(SLOTID, slotID)
+                + " AND " + BOOKSCHEUDLERID + " = " + EscField(BOOKSCHEUDLERID, bookID) + " AND"
+                + " DATEDIFF(d, " + BOOKDATE + ", " + EscField(BOOKDATE, bookDate) + " ) " + " = 0" +
                 " AND [Status] IN (0, 1, 2, 3, 4, 5)";
             return _dBProvider.DARetrieve(query, out table);
         }
         public static bool GetSpotBySlotAndBook(String slotID, String bookID, out String[][] table)
         {
             String query = " SELECT " + " * " + " FROM " + TABLE_NAME
-                + " WHERE " + SLOTID + " = " + EcsField(SLOTID, slotID)
-                + " AND " + BOOKSCHEUDLERID + " = " + EcsField(BOOKSCHEUDLERID, bookID) +
+                + " WHERE " + SLOTID + " = " + EscField(SLOTID, slotID)
+                + " AND " + BOOKSCHEUDLERID + " = " + EscField(BOOKSCHEUDLERID, bookID) +
                 " AND [Status] IN (0, 1, 2, 3, 4, 5)";
             return _dBProvider.DARetrieve(query, out table);
         }
@@ -173,7 +173,7 @@ namespace TVAMS.DataTranslationServices.DT
             // The comma join returns the columns of Spot, Slot and SubBlock together. Only Spot's
             // Status is filtered, and the rows are sorted by the spot's Ord.
             String query = " SELECT " + " * " + " FROM " + TABLE_NAME + " , Slot , SubBlock"
-                + " WHERE " + BOOKSCHEUDLERID + " = " + EcsField(BOOKSCHEUDLERID, bookID) +
+                + " WHERE " + BOOKSCHEUDLERID + " = " + EscField(BOOKSCHEUDLERID, bookID) +
                                 " AND [Spot].[Status] IN (0, 1, 2, 3, 4, 5) " +
                 " AND [SlotID] = Slot.ID AND Slot.SubBlockID = SubBlock.ID AND SubBlock.Name = " + DBVar.EscByVarType(subCode, DBVar.Type.DBString) +
                 " ORDER " + " BY [Ord]";
@@ -183,8 +183,8 @@ namespace TVAMS.DataTranslationServices.DT
         public static bool GetBookedSpotsInSlotByDateOrder(String slotID, String bookDate, out String[][] table)
         {
             String query = " SELECT " + " * " + " FROM " + TABLE_NAME
-                + " WHERE " + SLOTID + " = " + EcsField(SLOTID, slotID) + " AND"
-                + " DATEDIFF(d, " + BOOKDATE + ", " + EcsField(BOOKDATE, bookDate) + " ) " + " = 0" +
+                + " WHERE " + SLOTID + " = " + EscField(SLOTID, slotID) + " AND"
+                + " DATEDIFF(d, " + BOOKDATE + ", " + EscField(BOOKDATE, bookDate) + " ) " + " = 0" +
                 " AND [Status] IN (0, 1, 2, 3, 4, 5) ORDER " + " BY [Ord]";
             return _dBProvider.DARetrieve(query, out table);
         }
@@ -192,7 +192,7 @@ namespace TVAMS.DataTranslationServices.DT
         internal static bool GetSpotNumberOfBookSch(string bookID, out string[][] table)
         {
             String query = " SELECT " + " COUNT(*) " + " FROM " + TABLE_NAME
-                + " WHERE " + BOOKSCHEUDLERID + " = " + EcsField(BOOKSCHEUDLERID, bookID) +
+                + " WHERE " + BOOKSCHEUDLERID + " = " + EscField(BOOKSCHEUDLERID, bookID) +
                 " AND [Status] IN (0, 1, 4)";
             return _dBProvider.DARetrieve(query, out table);
         }
@@ -200,9 +200,9 @@ namespace TVAMS.DataTranslationServices.DT
         internal static bool GetSpotFromDateToDateOfBook(string bookID, string fromDate, string toDate, out string[][] table)
         {
             String query = " SELECT " + " * " + " FROM " + TABLE_NAME
-                + " WHERE " + BOOKSCHEUDLERID + " = " + EcsField(BOOKSCHEUDLERID, bookID)
-                + " AND " + BOOKDATE + " >= " + EcsField(BOOKDATE, fromDate)
-                + " AND " + BOOKDATE + " <= " + EcsField(BOOKDATE, toDate) +
+                + " WHERE " + BOOKSCHEUDLERID + " = " + EscField(BOOKSCHEUDLERID, bookID)
+                + " AND " + BOOKDATE + " >= " + EscField(BOOKDATE, fromDate)
+                + " AND " + BOOKDATE + " <= " + EscField(BOOKDATE, toDate) +
                 " AND [Status] IN (0, 1, 4)";
             return _dBProvider.DARetrieve(query, out table);
         }
@@ -210,8 +210,8 @@ namespace TVAMS.DataTranslationServices.DT
         internal static bool GetPrioritySpotNumber(string bookID, out string[][] table)
         {
             String query = " SELECT " + " COUNT(*) " + " FROM " + TABLE_NAME
-                + " WHERE " + BOOKSCHEUDLERID + " = " + EcsField(BOOKSCHEUDLERID, bookID)
-                + " AND " + POSITION + " != " + EcsField(POSITION, "A") +
+                + " WHERE " + BOOKSCHEUDLERID + " = " + EscField(BOOKSCHEUDLERID, bookID)
+                + " AND " + POSITION + " != " + EscField(POSITION, "A") +
                 " AND [Status] IN (0, 1, 4)";
             return _dBProvider.DARetrieve(query, out table);
         }
@@ -221,7 +221,7 @@ namespace TVAMS.DataTranslationServices.DT
             // SUM over no matching rows yields NULL, not zero, so the single cell of the result
             // can be empty.
             String query = " SELECT " + String.Format("SUM({0})", AMOUNT) + " FROM " + TABLE_NAME
-                + " WHERE " + BOOKSCHEUDLERID + " = " + EcsField(BOOKSCHEUDLERID, bookID) +
+                + " WHERE " + BOOKSCHEUDLERID + " = " + EscField(BOOKSCHEUDLERID, bookID) +
                 " AND [Status] IN (0, 1, 4)";
             return _dBProvider.DARetrieve(query, out table);
         }
@@ -230,8 +230,8 @@ namespace TVAMS.DataTranslationServices.DT
         {
             // Only spots whose Position is not 'A' add their PriorityAmount to this total.
             String query = " SELECT " + String.Format("SUM({0})", PRIORITYAMOUNT) + " FROM " + TABLE_NAME
-                + " WHERE " + BOOKSCHEUDLERID + " = " + EcsField(BOOKSCHEUDLERID, bookID)
-                 + " AND " + POSITION + " != " + EcsField(POSITION, "A") +
+                + " WHERE " + BOOKSCHEUDLERID + " = " + EscField(BOOKSCHEUDLERID, bookID)
+                 + " AND " + POSITION + " != " + EscField(POSITION, "A") +
                  " AND [Status] IN (0, 1, 4)";
             return _dBProvider.DARetrieve(query, out table);
         }
@@ -239,16 +239,16 @@ namespace TVAMS.DataTranslationServices.DT
         internal static bool DeleteByBookID(string bookID)
         {
             String query = " DELETE " + " FROM " + TABLE_NAME +
-                              " WHERE " + BOOKSCHEUDLERID + " = " + EcsField(ID, bookID);
+                              " WHERE " + BOOKSCHEUDLERID + " = " + EscField(ID, bookID);
             return _dBProvider.DAQuery(query);
         }
 
         internal static bool GetSpotBySlotIDFromDateToDate(string slotID, string startDate, string endDate, out string[][] table)
         {
             String query = " SELECT " + " * " + " FROM " + TABLE_NAME
-                + " WHERE " + SLOTID + " = " + EcsField(SLOTID, slotID)
-                + " AND " + BOOKDATE + " >= " + EcsField(BOOKDATE, startDate)
-                + " AND " + BOOKDATE + " <= " + EcsField(BOOKDATE, endDate) +
+                + " WHERE " + SLOTID + " = " + EscField(SLOTID, slotID)
+                + " AND " + BOOKDATE + " >= " + EscField(BOOKDATE, startDate)
+                + " AND " + BOOKDATE + " <= " + EscField(BOOKDATE, endDate) +
                 " AND [Status] IN (0, 1, 2, 3, 4, 5)";
             return _dBProvider.DARetrieve(query, out table);
         }
@@ -279,7 +279,7 @@ namespace TVAMS.DataTranslationServices.DT
             from SubBlock sb inner join Slot sl on sl.SubBlockID = sb.ID
             left join Spot sp on sl.ID = sp.SlotID
             where sp.BookScheudlerID = {0}
-            order by sb.StartDate, sb.[Order], sb.Name, sl.WeekDay, sp.BookDate, sp.Ord", EcsField(BOOKSCHEUDLERID, bookID));
+            order by sb.StartDate, sb.[Order], sb.Name, sl.WeekDay, sp.BookDate, sp.Ord", EscField(BOOKSCHEUDLERID, bookID));
             return _dBProvider.DARetrieve(query, out table);
         }
 
@@ -358,24 +358,24 @@ namespace TVAMS.DataTranslationServices.DT
         internal static bool UpdateGPRP(String spotID, String gprp, String gross)
         {
             String query = " UPDATE " + TABLE_NAME + " SET " +
-                String.Format("{0} = {1} , {2} = {3}", GPRP, EcsField(GPRP, gprp), AMOUNT, EcsField(AMOUNT, gross)) +
-                                 " WHERE " + ID + " = " + EcsField(ID, spotID);
+                String.Format("{0} = {1} , {2} = {3}", GPRP, EscField(GPRP, gprp), AMOUNT, EscField(AMOUNT, gross)) +
+                                 " WHERE " + ID + " = " + EscField(ID, spotID);
             return _dBProvider.DAQuery(query);
         }
 
         internal static bool UpdateBroadcastStatus(String spotID, String status)
         {
             String query = " UPDATE " + TABLE_NAME + " SET " +
-                String.Format("{0} = {1}", ISBROADCAST, EcsField(ISBROADCAST, status)) +
-                                 " WHERE " + ID + " = " + EcsField(ID, spotID);
+                String.Format("{0} = {1}", ISBROADCAST, EscField(ISBROADCAST, status)) +
+                                 " WHERE " + ID + " = " + EscField(ID, spotID);
             return _dBProvider.DAQuery(query);
         }
 
         internal static bool UpdateOrd(String spotID, String ord)
         {
             String query = " UPDATE " + TABLE_NAME + " SET " +
-                String.Format("{0} = {1}", ORD, EcsField(ORD, ord)) +
-                                 " WHERE " + ID + " = " + EcsField(ID, spotID);
+                String.Format("{0} = {1}", ORD, EscField(ORD, ord)) +
+                                 " WHERE " + ID + " = " + EscField(ID, spotID);
             return _dBProvider.DAQuery(query);
         }
 
@@ -471,8 +471,8 @@ namespace TVAMS.DataTranslationServices.DT
             // the row just saved. If the first update fails, the method returns false and no price
             // is recalculated.
             String query = " UPDATE " + TABLE_NAME + " SET " +
-                            String.Format("{0} = dbo.calPriceSpot({2}) , {1} = dbo.calPriorityPriceSpot({2})", AMOUNT, PRIORITYAMOUNT, EcsField(ID, spotID))
-                                   + " WHERE " + ID + " = " + EcsField(ID, spotID);
+                            String.Format("{0} = dbo.calPriceSpot({2}) , {1} = dbo.calPriorityPriceSpot({2})", AMOUNT, PRIORITYAMOUNT, EscField(ID, spotID))
+                                   + " WHERE " + ID + " = " + EscField(ID, spotID);
 
             ok = _dBProvider.DAQuery(query);
 

@@ -41,7 +41,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// Giá trị đã thoát theo kiểu của cột (tên cột có ngoặc vuông); null với cột lạ; Guid.Empty của cột tham
         /// chiếu không bắt buộc thành NULL.
         /// </summary>
-        public static String EcsField(String field, String value)
+        public static String EscField(String field, String value)
         {
             switch (field)
             {
@@ -60,7 +60,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetSubBlocksByCol(SubBlockColumns col, String value, out String[][] table)
         {
-            return TableDT.GetByCol(TABLE_NAME, col, value, EcsField, out table);
+            return TableDT.GetByCol(TABLE_NAME, col, value, EscField, out table);
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Insert(String[] data)
         {
-            return TableDT.Insert(TABLE_NAME, COLUMNS, EcsField, data);
+            return TableDT.Insert(TABLE_NAME, COLUMNS, EscField, data);
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool UpdateByID(String iD, String[] data)
         {
-            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EcsField, iD, data);
+            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EscField, iD, data);
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool DeleteByID(String iD)
         {
-            return TableDT.DeleteByID(TABLE_NAME, EcsField, iD);
+            return TableDT.DeleteByID(TABLE_NAME, EscField, iD);
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool IsUsed(String iD)
         {
-            return TableDT.IsUsed(USED_BY, EcsField, iD);
+            return TableDT.IsUsed(USED_BY, EscField, iD);
         }
 
         /// <summary>
@@ -101,8 +101,8 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetSubBlocksInBlock(String blockID, String fromDate, String toDate, out String[][] table)
         {
-            String query = " SELECT * FROM " + TABLE_NAME + " WHERE " + BLOCKID + " = " + EcsField(BLOCKID, blockID)
-                + " AND " + STARTDATE + " <= " + EcsField(STARTDATE, toDate) + " AND " + ENDDATE + " >= " + EcsField(ENDDATE, fromDate)
+            String query = " SELECT * FROM " + TABLE_NAME + " WHERE " + BLOCKID + " = " + EscField(BLOCKID, blockID)
+                + " AND " + STARTDATE + " <= " + EscField(STARTDATE, toDate) + " AND " + ENDDATE + " >= " + EscField(ENDDATE, fromDate)
                 + " ORDER BY " + STARTTIME + ", " + ORDER + ", " + NAME;
             return _dBProvider.DARetrieve(query, out table);
         }
@@ -120,9 +120,9 @@ namespace TVAMS.DataTranslationServices.DT
                 + " INNER JOIN [BookScheduler] bs ON bs.[ID] = sp.[BookScheudlerID]"
                 + " INNER JOIN [Contract] c ON c.[ID] = bs.[ContractID]"
                 + " INNER JOIN [Tape] t ON t.[ID] = bs.[TapeID]"
-                + " WHERE sb." + column + " = " + EcsField(column, value) + " AND sp.[Status] IN (0, 1, 4)"
-                + " AND sp.[BookDate] >= " + EcsField(STARTDATE, fromDate) + " AND sp.[BookDate] < " + EcsField(STARTDATE, toDate)
-                + (customerID == null ? "" : " AND c.[CustomerID] = " + EcsField(ID, customerID))
+                + " WHERE sb." + column + " = " + EscField(column, value) + " AND sp.[Status] IN (0, 1, 4)"
+                + " AND sp.[BookDate] >= " + EscField(STARTDATE, fromDate) + " AND sp.[BookDate] < " + EscField(STARTDATE, toDate)
+                + (customerID == null ? "" : " AND c.[CustomerID] = " + EscField(ID, customerID))
                 + (priorityOnly ? " AND sp.[Position] <> 'A'" : "");
             return _dBProvider.DARetrieve(query, out table);
         }

@@ -45,7 +45,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// <summary>
         /// Giá trị đã thoát theo kiểu của cột (tên cột có ngoặc vuông); null với cột lạ.
         /// </summary>
-        public static String EcsField(String field, String value)
+        public static String EscField(String field, String value)
         {
             switch (field)
             {
@@ -76,7 +76,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool GetTapesByCol(TapeColumns col, String value, out String[][] table)
         {
-            return TableDT.GetByCol(TABLE_NAME, col, value, EcsField, out table);
+            return TableDT.GetByCol(TABLE_NAME, col, value, EscField, out table);
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool Insert(String[] data)
         {
-            return TableDT.Insert(TABLE_NAME, COLUMNS, EcsField, data);
+            return TableDT.Insert(TABLE_NAME, COLUMNS, EscField, data);
         }
 
         /// <summary>
@@ -92,17 +92,17 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool UpdateByID(String iD, String[] data)
         {
-            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EcsField, iD, data);
+            return TableDT.UpdateByID(TABLE_NAME, COLUMNS, EscField, iD, data);
         }
 
         public static bool DeleteByID(String iD)
         {
-            return TableDT.DeleteByID(TABLE_NAME, EcsField, iD);
+            return TableDT.DeleteByID(TABLE_NAME, EscField, iD);
         }
 
         public static bool Search(IList<SearchFilter> filters, out String[][] table)
         {
-            return TableDT.Search(TABLE_NAME, EcsField, filters, out table);
+            return TableDT.Search(TABLE_NAME, EscField, filters, out table);
         }
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool SearchText(String text, out String[][] table)
         {
-            return TableDT.SearchText(TABLE_NAME, EcsField, text, out table);
+            return TableDT.SearchText(TABLE_NAME, EscField, text, out table);
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool IsUsed(String iD)
         {
-            return TableDT.IsUsed(USED_BY, EcsField, iD);
+            return TableDT.IsUsed(USED_BY, EscField, iD);
         }
 
         /// <summary>
@@ -127,8 +127,8 @@ namespace TVAMS.DataTranslationServices.DT
         public static bool GetNumberSpotsInDate(String tapeID, String bookDate, out String[][] table)
         {
             String query = " SELECT COUNT(*) FROM [Spot] sp, [BookScheduler] bs"
-                + " WHERE sp.[BookScheudlerID] = bs.[ID] AND bs.[TapeID] = " + EcsField(ID, tapeID)
-                + " AND DATEDIFF(d, sp.[BookDate], " + EcsField(MODIFIEDTIME, bookDate) + ") = 0"
+                + " WHERE sp.[BookScheudlerID] = bs.[ID] AND bs.[TapeID] = " + EscField(ID, tapeID)
+                + " AND DATEDIFF(d, sp.[BookDate], " + EscField(MODIFIEDTIME, bookDate) + ") = 0"
                 + " AND sp.[Status] IN (0, 1, 4)";
             return _dBProvider.DARetrieve(query, out table);
         }
@@ -138,8 +138,8 @@ namespace TVAMS.DataTranslationServices.DT
         /// </summary>
         public static bool UpdateCampaign(String iD, String campaign)
         {
-            return _dBProvider.DAQuery(" UPDATE " + TABLE_NAME + " SET " + CAMPAIGN + " = " + EcsField(CAMPAIGN, campaign)
-                + " WHERE " + ID + " = " + EcsField(ID, iD));
+            return _dBProvider.DAQuery(" UPDATE " + TABLE_NAME + " SET " + CAMPAIGN + " = " + EscField(CAMPAIGN, campaign)
+                + " WHERE " + ID + " = " + EscField(ID, iD));
         }
         #endregion
     }
