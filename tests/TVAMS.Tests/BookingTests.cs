@@ -57,7 +57,7 @@ namespace TVAMS.Tests
             Assert.Null(TestData.Book(ctrl, row, data, date));
             Assert.Equal(1, ctrl.SpotsCount);
 
-            MethodInfo next = typeof(UCBookCtrl).GetMethod("GetNextAvaliableOrd", BindingFlags.NonPublic | BindingFlags.Static);
+            MethodInfo next = typeof(UCBookCtrl).GetMethod("GetNextAvailableOrd", BindingFlags.NonPublic | BindingFlags.Static);
             Assert.Equal(3, next.Invoke(null, new object[] { new short[] { 1, 2, 2 }.Select(o => new SpotDTO { Ord = o }).ToList() }));
         }
 

@@ -65,8 +65,8 @@ namespace TVAMS.Tests
             Assert.Equal(new short[] { 2, 1, 3, 4, 5 }, s.Select(id => Spot.GetSpot(id).Ord));
 
             Assert.False(UCManageDailyScheduleCtrl.CompareTime(20, 0, 0, 20, 0, 40, 0));
-            Assert.False((bool)TestData.Call(daily, "IsMathCYRAVIK13AdCode", 5, "F1", "T"));
-            Assert.True((bool)TestData.Call(daily, "IsMathCYRAVIK13AdCode", 5, "F11", "T"));
+            Assert.False((bool)TestData.Call(daily, "IsMatchCYRAVIK13AdCode", 5, "F1", "T"));
+            Assert.True((bool)TestData.Call(daily, "IsMatchCYRAVIK13AdCode", 5, "F11", "T"));
         }
 
         [Fact]

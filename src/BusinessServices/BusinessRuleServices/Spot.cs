@@ -144,7 +144,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
         /// <summary>
         /// Ký tự lưu ở cột Position: 'A', 'P' (A chờ ưu tiên), '1'-'3', 'D'-'F'; ' ' khi chưa chọn.
         /// </summary>
-        public static char PostionToChar(SpotPos pos)
+        public static char PositionToChar(SpotPos pos)
         {
             switch (pos)
             {

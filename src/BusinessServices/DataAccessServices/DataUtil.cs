@@ -11,7 +11,7 @@ namespace TVAMS.BusinessServices.DataAccessServices
         /// <summary>
         /// A code made comparable: trimmed, Vietnamese marks removed (đ → d), upper case.
         /// </summary>
-        public static string FromatToNormal(string text)
+        public static string FormatToNormal(string text)
         {
             string decomposed = text.Trim().Replace('đ', 'd').Replace('Đ', 'D').Normalize(NormalizationForm.FormD);
             StringBuilder result = new StringBuilder(decomposed.Length);

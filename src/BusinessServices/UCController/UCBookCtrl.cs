@@ -357,14 +357,14 @@ namespace TVAMS.BusinessServices.UCController
             // not used afterwards, so spot.Amount and finalPrice use the nPrice the caller passed
             // in.
             decimal giatri = nPrice;
-            slot.GetPriceOfSpot(_bookSch.TapeID, Spot.PostionToChar(spotPos), out giatri, out pPrice);
+            slot.GetPriceOfSpot(_bookSch.TapeID, Spot.PositionToChar(spotPos), out giatri, out pPrice);
 
             finalPrice = nPrice + pPrice;
 
             SpotDTO spot = slot.CreateSpot();
             spot.BookScheudlerID = _bookSch.ID;
             spot.BookDate = date;
-            spot.Position = Spot.PostionToChar(spotPos);
+            spot.Position = Spot.PositionToChar(spotPos);
             spot.Amount = nPrice;
             spot.Note = note;
             spot.IsBroadcast = false;
@@ -398,7 +398,7 @@ namespace TVAMS.BusinessServices.UCController
             IList<SpotDTO> spots = Slot.GetBookedSpotsInSlotByDateOrder(spot.SlotID, date);
 
             int ord = 0;
-            ord = GetNextAvaliableOrd(spots);
+            ord = GetNextAvailableOrd(spots);
             spot.Ord = (short)ord;
 
             // The cached spots and counters are only refreshed after a successful insert. A failed
@@ -418,7 +418,7 @@ namespace TVAMS.BusinessServices.UCController
         /// returns 1 when every Ord seen is above 1. Otherwise it returns the highest Ord plus 1,
         /// so 1, 2, 3 gives 4.
         /// </summary>
-        private static int GetNextAvaliableOrd(IList<SpotDTO> bookedSpots)
+        private static int GetNextAvailableOrd(IList<SpotDTO> bookedSpots)
         {
             if (bookedSpots.Count <= 0)
                 return 1;

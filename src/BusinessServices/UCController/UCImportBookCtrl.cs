@@ -309,7 +309,7 @@ namespace TVAMS.BusinessServices.UCController
                                             decimal fp;
                                             if (bookCtrl.BookASpot(cutCode, dt, pos, value, ref price, ref sellPrice, out fp, 0, DateTimeUtil.FixedDate, 0))
                                             {
-                                                sbMessage.AppendLine(string.Format("\r\nspot [CUT: {0}, ngày: {1:dd/MM/yyyy}, vị trí: {2}: --> Nhập thành công.", cutCode, dt, Spot.PostionToChar(pos)));
+                                                sbMessage.AppendLine(string.Format("\r\nspot [CUT: {0}, ngày: {1:dd/MM/yyyy}, vị trí: {2}: --> Nhập thành công.", cutCode, dt, Spot.PositionToChar(pos)));
                                                 result++;
                                             }
                                         }
@@ -318,7 +318,7 @@ namespace TVAMS.BusinessServices.UCController
                                             // msg still holds the last text set by the date check
                                             // or IsOverBookTime.
                                             sbMessage.AppendLine(string.Format("\r\nspot [CUT: {0}, ngày: {1:dd/MM/yyyy}, vị trí: {2}]: Lỗi: {3}.",
-                                                    cutCode, dt, Spot.PostionToChar(pos), msg));
+                                                    cutCode, dt, Spot.PositionToChar(pos), msg));
                                             errCount++;
                                         }
                                     }
@@ -335,7 +335,7 @@ namespace TVAMS.BusinessServices.UCController
                                         // This line repeats the most recent msg, which may come
                                         // from an earlier spot.
                                         sbMessage.AppendLine(string.Format("\r\nspot [CUT: {0}, ngày: {1:dd/MM/yyyy}, vị trí: {2}]: Lỗi: {3}.",
-                                                    cutCode, dt, Spot.PostionToChar(pos), msg));
+                                                    cutCode, dt, Spot.PositionToChar(pos), msg));
                                         errCount++;
                                     }
                                 }

@@ -230,12 +230,12 @@ namespace TVAMS.BusinessServices.UCController
         /// <param name="bookAd"></param>
         /// <param name="tns"></param>
         /// <returns></returns>
-        private bool IsMathCYRAVIK13AdCode(int style, string bookAd, string tns)
+        private bool IsMatchCYRAVIK13AdCode(int style, string bookAd, string tns)
         {
             // The CUT1/CUT2 suffixes are removed so that a spot booked as a cut of a longer tape
             // still matches the base code in the report.
-            bookAd = DataUtil.FromatToNormal(bookAd).Replace("-CUT1", "").Replace("-CUT2", "");
-            tns = DataUtil.FromatToNormal(tns);
+            bookAd = DataUtil.FormatToNormal(bookAd).Replace("-CUT1", "").Replace("-CUT2", "");
+            tns = DataUtil.FormatToNormal(tns);
             // When the report code has no T, G or S letter, those letters are also removed from
             // the booked code so that only the rest is compared.
             if(!(tns.Contains("T")  ||tns.Contains("G")  ||tns.Contains("S") ))
@@ -307,7 +307,7 @@ namespace TVAMS.BusinessServices.UCController
                 }
                 for (int k = 0; k < _report.Count; k++)
                 {                       
-                    if (!_report[k].Matched && IsMathCYRAVIK13AdCode(_dataSource[i].IntAdStyle, _dataSource[i].SubBlockCode, _report[k].AdCode)
+                    if (!_report[k].Matched && IsMatchCYRAVIK13AdCode(_dataSource[i].IntAdStyle, _dataSource[i].SubBlockCode, _report[k].AdCode)
                         && CompareCampaign(_dataSource[i].Campaign, _report[k].Campaign))
                     {
                         _dataSource[i].IsBroadcasted = true;
@@ -472,7 +472,7 @@ namespace TVAMS.BusinessServices.UCController
                     {
                         // The spot after a same-category pair is first moved forward to a later
                         // spot of another category in the same subblock.
-                        tmp = NextAvaliablePos(_dataSource, i, 1);//Tim phan tu tiep sau. tra ve chi so
+                        tmp = NextAvailablePos(_dataSource, i, 1);//Tim phan tu tiep sau. tra ve chi so
                         if (tmp >= 0)
                         {
                             // The rows are swapped in the list as in the database, so later
@@ -490,7 +490,7 @@ namespace TVAMS.BusinessServices.UCController
                     // earlier spot of another category in the same subblock.
                     if (tmp < 0)//Khong swap duoc phan tu sau 2 phan tu chet long nhau
                     {
-                        tmp = NextAvaliablePos(_dataSource, i, -1);//Tim phan tu di truoc
+                        tmp = NextAvailablePos(_dataSource, i, -1);//Tim phan tu di truoc
                         if (tmp >= 0)
                         {
                             if (!SwapSpots(_dataSource[i].SpotID, _dataSource[tmp].SpotID))
@@ -513,7 +513,7 @@ namespace TVAMS.BusinessServices.UCController
         /// <param name="i"></param>
         /// <param name="p"></param>
         /// <returns></returns>
-        private static int NextAvaliablePos(IList<DailySchedulerOrderModel> dataSource, int i, int p)
+        private static int NextAvailablePos(IList<DailySchedulerOrderModel> dataSource, int i, int p)
         {
             int c;
             // Searching forward starts two rows ahead, past the pair itself; searching back starts
@@ -983,9 +983,9 @@ namespace TVAMS.BusinessServices.UCController
                                 // next event joins the same group when it starts within 3 seconds
                                 // of that end.
                                 string endEventlog = string.Format("{0:00}", _eventlog[j].HTime) + ":" + string.Format("{0:00}", _eventlog[j].MTime) + ":" + string.Format("{0:00}", _eventlog[j].STime) + ":00";
-                                double endEventlogD = ConvertStringtoDouble(endEventlog)+ConvertStringtoDouble(_eventlog[j].Dur);
+                                double endEventlogD = ConvertStringToDouble(endEventlog)+ConvertStringToDouble(_eventlog[j].Dur);
                                 string STConvert = string.Format("{0:00}", _eventlog[j + 1].HTime) + ":" + string.Format("{0:00}", _eventlog[j + 1].MTime) + ":" + string.Format("{0:00}", _eventlog[j + 1].STime) + ":00";
-                                double STConvertD = ConvertStringtoDouble(STConvert);
+                                double STConvertD = ConvertStringToDouble(STConvert);
                                 // The second clause accepts starts up to 6 seconds after the end,
                                 // so a gap of 4 to 6 seconds still keeps events in one group; a
                                 // larger gap closes the group.
@@ -1008,9 +1008,9 @@ namespace TVAMS.BusinessServices.UCController
                             {
                                 // The last event has no successor; its end is its start plus its Dur.
                                 string endEventlog = string.Format("{0:00}", _eventlog[j].HTime) + ":" + string.Format("{0:00}", _eventlog[j].MTime) + ":" + string.Format("{0:00}", _eventlog[j].STime) + ":00";
-                                double endEventlogD = ConvertStringtoDouble(endEventlog) + ConvertStringtoDouble(_eventlog[j].Dur);
+                                double endEventlogD = ConvertStringToDouble(endEventlog) + ConvertStringToDouble(_eventlog[j].Dur);
                                 string STConvert = string.Format("{0:00}", _eventlog[j].HTime) + ":" + string.Format("{0:00}", _eventlog[j].MTime) + ":" + string.Format("{0:00}", _eventlog[j].STime) + ":00";
-                                double STConvertD = ConvertStringtoDouble(STConvert);
+                                double STConvertD = ConvertStringToDouble(STConvert);
 
                                 // The two halves of this test together cover every value, so the
                                 // else branch below never runs.
@@ -1133,7 +1133,7 @@ namespace TVAMS.BusinessServices.UCController
         }
 
         
-        public static double ConvertStringtoDouble(string value)
+        public static double ConvertStringToDouble(string value)
         {
                 string a = value.Substring(0,2);
                 string b = value.Substring(3,2);
@@ -1277,7 +1277,7 @@ namespace TVAMS.BusinessServices.UCController
             DailySchedule.UnLockThisDate(chanelCode, date);
         }
 
-        internal void SaveSpotBroadcastStauts(IList<DailySchedulerOrderModel> dataSource)
+        internal void SaveSpotBroadcastStatus(IList<DailySchedulerOrderModel> dataSource)
         {
             for (int i = 0; i < dataSource.Count; i++)
             {

@@ -295,7 +295,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
         {
             if (_mode != 0)
             {
-                _ctrl.SaveSpotBroadcastStauts(_rows);
+                _ctrl.SaveSpotBroadcastStatus(_rows);
                 XtraMessageBox.Show("Đã lưu kết quả đối chiếu");
                 return;
             }
