@@ -57,11 +57,11 @@ namespace TVAMS.Tests
                 new DailySchedulerOrderModel { SpotID = s[i], SubBlockCode = cut, ProductCategory = category, AdStyle = style };
             UCManageDailyScheduleCtrl daily = new UCManageDailyScheduleCtrl();
             // Categories P Q Q P P: the Q moved forward ends the pairs, so the P moved back would undo it.
-            TestData.Call(daily, "ShortAutomated", Enumerable.Range(0, 5).Select(i => r(i, "C", "PQQPP".Substring(i, 1), "")).ToList());
+            TestData.Call(daily, "SortAutomated", Enumerable.Range(0, 5).Select(i => r(i, "C", "PQQPP".Substring(i, 1), "")).ToList());
             Assert.Equal(new short[] { 1, 2, 4, 3, 5 }, s.Select(id => Spot.GetSpot(id).Ord));
 
             string gat = TestData.Add(new UCManageAdTypeCtrl(), new AdTypeDTO { Code = "GAT" + TestData.NewKey(), Name = "Gạt", Style = 5 }).Code;
-            TestData.Call(daily, "ShortGat", new List<DailySchedulerOrderModel> { r(0, "C1", "", ""), r(1, "C1", "", gat), r(3, "C2", "", ""), r(2, "C2", "", gat), r(4, "C2", "", "") });
+            TestData.Call(daily, "SortGat", new List<DailySchedulerOrderModel> { r(0, "C1", "", ""), r(1, "C1", "", gat), r(3, "C2", "", ""), r(2, "C2", "", gat), r(4, "C2", "", "") });
             Assert.Equal(new short[] { 2, 1, 3, 4, 5 }, s.Select(id => Spot.GetSpot(id).Ord));
 
             Assert.False(UCManageDailyScheduleCtrl.CompareTime(20, 0, 0, 20, 0, 40, 0));

@@ -16,7 +16,7 @@ namespace TVAMS.BusinessServices.UCController
     public class UCManageDailyScheduleCtrl : UCManageInfoCtrl
     {
         /// <summary>
-        /// Upper limit used by ShortGat for GAT spots placed at the edges of one subblock.
+        /// Upper limit used by SortGat for GAT spots placed at the edges of one subblock.
         /// </summary>
         private const int MAX_GAT = 2;//Số quảng cáo GAT tối đa trong subblock
         public UCManageDailyScheduleCtrl()
@@ -205,7 +205,7 @@ namespace TVAMS.BusinessServices.UCController
             short ord1 = spot1.Ord;
             spot1.Ord = spot2.Ord;
             spot2.Ord = ord1;
-            // This opens its own transaction; when it is called from ShortAutomated, which already
+            // This opens its own transaction; when it is called from SortAutomated, which already
             // holds one, the commit or rollback here happens inside that outer transaction.
             DBAccess.BeginTrans();
 
@@ -449,7 +449,7 @@ namespace TVAMS.BusinessServices.UCController
         /// Packed, nếu có 2 QC cùng Product Category và cùng SubBlock nằm cạnh nhau
         /// sẽ đưa QC này ra cách nó và mình hoán đổi luôn
         /// </summary>
-        internal void ShortAutomated(IList<DailySchedulerOrderModel> _dataSource)
+        internal void SortAutomated(IList<DailySchedulerOrderModel> _dataSource)
         {
             // phần tử đầu và cuối bỏ qua
             DBAccess.BeginTrans();
@@ -1192,7 +1192,7 @@ namespace TVAMS.BusinessServices.UCController
         /// vì những QC đó đã sắp xếp ở vị trí đầu và cuối)
         /// </summary>
         /// <param name="dataSource"></param>
-        internal void ShortGat(IList<DailySchedulerOrderModel> dataSource)
+        internal void SortGat(IList<DailySchedulerOrderModel> dataSource)
         {
             /*
              *  vì những QC đã xắp xếp ở vị trí đầu và cuối, 

@@ -219,9 +219,9 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             if (Locked())
                 return;
             SaveOrder();
-            _ctrl.ShortAutomated(_rows);
+            _ctrl.SortAutomated(_rows);
             LoadRows();
-            _ctrl.ShortGat(_rows);
+            _ctrl.SortGat(_rows);
             LoadRows();
         }
 
