@@ -944,22 +944,22 @@ namespace TVAMS.BusinessServices.UCController
             double ENT = 0;
             for (int i = 0; i < _dataSource.Count; i++)
             {
-                string tipHour = _dataSource[i].Start_end_Time;
+                string blockTime = _dataSource[i].Start_end_Time;
                 // Start_end_Time is read as "HH:mm" at offsets 0 and 3 for the start and at
                 // offsets 8 and 11 for the end, so a value shaped like "10:05 - 10:30" gives c =
                 // 10.0833 and f = 10.5; any other layout makes int.Parse throw.
-                string top = tipHour.Substring(0,2);
-                string dow = tipHour.Substring(3,2);
-                int a = int.Parse(top);
-                int b = int.Parse(dow);
+                string startHour = blockTime.Substring(0,2);
+                string startMinute = blockTime.Substring(3,2);
+                int a = int.Parse(startHour);
+                int b = int.Parse(startMinute);
                 double c = (a + Convert.ToDouble(b)/60 + 0/3600 + 00/216000);
                 
-                string tenm = tipHour.Substring(8,2);
-                string dempm= tipHour.Substring(11,2);
-                int d = int.Parse(tenm);
+                string endHour = blockTime.Substring(8,2);
+                string endMinute= blockTime.Substring(11,2);
+                int d = int.Parse(endHour);
                 // The window starts 1/12 hour (5 minutes) before the block's start time and ends 5
                 // minutes after its end time; an event at 10:03 belongs to a 10:05-10:30 block.
-                int e = int.Parse(dempm);
+                int e = int.Parse(endMinute);
                 double f = (d + Convert.ToDouble(e) / 60 + 0 / 3600 + 00 / 216000);
                 // Events are gathered only when both the start and the end differ from the
                 // previous row's, so rows of the same block collect their events once; a block
@@ -991,13 +991,13 @@ namespace TVAMS.BusinessServices.UCController
                                 // larger gap closes the group.
                                 if ((STConvertD <= (endEventlogD + (3d / 3600))) || (STConvertD >= (endEventlogD - (3d / 3600)) && STConvertD < (endEventlogD + (6d / 3600))))
                                 {
-                                    _eventlog[j].StartEndTime = tipHour;
+                                    _eventlog[j].StartEndTime = blockTime;
                                     _eventlog[j].BroadcastStatus = BROADCASTSTATUS.OUT_PUT;
                                     _eventlogTmp.Add(_eventlog[j]);
                                 }
                                 else
                                 {
-                                    _eventlog[j].StartEndTime = tipHour;
+                                    _eventlog[j].StartEndTime = blockTime;
                                     _eventlog[j].BroadcastStatus = BROADCASTSTATUS.OUT_PUT;
                                     _eventlogTmp.Add(_eventlog[j]);
                                     _eventlogBasedOnDaily.Add(_eventlogTmp);
@@ -1016,7 +1016,7 @@ namespace TVAMS.BusinessServices.UCController
                                 // else branch below never runs.
                                 if ((STConvertD <= endEventlogD + (3d / 3600)) || (STConvertD >= endEventlogD - (3d / 3600)))
                                 {
-                                    _eventlog[j].StartEndTime = tipHour;
+                                    _eventlog[j].StartEndTime = blockTime;
                                     _eventlog[j].BroadcastStatus = BROADCASTSTATUS.OUT_PUT;
                                     _eventlogTmp.Add(_eventlog[j]);
                                     _eventlogBasedOnDaily.Add(_eventlogTmp);
@@ -1025,7 +1025,7 @@ namespace TVAMS.BusinessServices.UCController
                                 }
                                 else
                                 {
-                                    _eventlog[j].StartEndTime = tipHour;
+                                    _eventlog[j].StartEndTime = blockTime;
                                     _eventlog[j].BroadcastStatus = BROADCASTSTATUS.OUT_PUT;
                                     _eventlogBasedOnDaily.Add(_eventlogTmp);
                                     _eventlogBasedOnBlock.Add(_eventlogBasedOnDaily);
