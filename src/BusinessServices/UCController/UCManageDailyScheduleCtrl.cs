@@ -649,44 +649,44 @@ namespace TVAMS.BusinessServices.UCController
                                             }
                                             else
                                             {
-                                                bool flag1 = false;
-                                                bool flag2 = false;
+                                                bool dailyFound = false;
+                                                bool eventFound = false;
                                                 for (int a = 0; a < getEventlogBlock[j][o].Count; a++)
                                                 {
-                                                    string str1 = getDailyBlock[i][o][a].TapeCode;
-                                                    string str2 = getEventlogBlock[j][o][a].TapeCode;
+                                                    string dailyCode = getDailyBlock[i][o][a].TapeCode;
+                                                    string eventCode = getEventlogBlock[j][o][a].TapeCode;
                                                     // An equal tape code at the same index is in
                                                     // position; FlagOk marks the event as used so a
                                                     // later schedule spot cannot claim it as a moved
                                                     // match.
-                                                    if (str1.Equals(str2))
+                                                    if (dailyCode.Equals(eventCode))
                                                     {
-                                                        flag1 = true;
+                                                        dailyFound = true;
                                                         getEventlogBlock[j][o][a].FlagOk = 1;
                                                     }
                                                     else
                                                     {
                                                         for (int b = 0; b < getEventlogBlock[j][o].Count; b++)
                                                         {
-                                                            str2 = getEventlogBlock[j][o][b].TapeCode;
+                                                            eventCode = getEventlogBlock[j][o][b].TapeCode;
                                                             // A tape code found at another unused index means
                                                             // the spot aired but out of order; both sides are
                                                             // marked NOT_IN_POSITION.
-                                                            if ((str1.Equals(str2)) && (a != b && (getEventlogBlock[j][o][b].FlagOk) == 0))
+                                                            if ((dailyCode.Equals(eventCode)) && (a != b && (getEventlogBlock[j][o][b].FlagOk) == 0))
                                                             {
                                                                 getDailyBlock[i][o][a].BroadcastStatus = BROADCASTSTATUS.NOT_IN_POSITION;//sai vi tri
                                                                 getEventlogBlock[j][o][b].BroadcastStatus = BROADCASTSTATUS.NOT_IN_POSITION;//sai vi tri
                                                                 getEventlogBlock[j][o][b].FlagOk = 1;
-                                                                flag1 = true;
+                                                                dailyFound = true;
                                                                 break;
                                                             }
                                                         }
                                                     }
-                                                    if (!flag1)
+                                                    if (!dailyFound)
                                                     {
                                                         getDailyBlock[i][o][a].BroadcastStatus = BROADCASTSTATUS.ADDED_BROADCAST;//thua quang cao
                                                     }
-                                                    flag1 = false;
+                                                    dailyFound = false;
                                                 }
 
                                                 // This second pass labels the event-log side; it
@@ -695,31 +695,31 @@ namespace TVAMS.BusinessServices.UCController
                                                 // code.
                                                 for (int b = 0; b < getEventlogBlock[j][o].Count; b++)
                                                 {
-                                                    string str1 = getEventlogBlock[j][o][b].TapeCode;
-                                                    string str2 = getDailyBlock[i][o][b].TapeCode;
-                                                    if (str1 == str2)
+                                                    string eventCode = getEventlogBlock[j][o][b].TapeCode;
+                                                    string dailyCode = getDailyBlock[i][o][b].TapeCode;
+                                                    if (eventCode == dailyCode)
                                                     {
                                                         getEventlogBlock[j][o][b].BroadcastStatus = BROADCASTSTATUS.OUT_PUT;//dung vi tri
-                                                        flag2 = true;
+                                                        eventFound = true;
                                                     }
                                                     else
                                                     {
                                                         for (int a = 0; a < getEventlogBlock[j][o].Count; a++)
                                                         {
-                                                            str2 = getDailyBlock[i][o][a].TapeCode;
-                                                            if (str1.Equals(str2))
+                                                            dailyCode = getDailyBlock[i][o][a].TapeCode;
+                                                            if (eventCode.Equals(dailyCode))
                                                             {
-                                                                flag2 = true;
+                                                                eventFound = true;
                                                                 getEventlogBlock[j][o][b].BroadcastStatus = BROADCASTSTATUS.NOT_IN_POSITION;//sai vi tri
                                                                 break;
                                                             }
                                                         }
                                                     }
-                                                    if (!flag2)
+                                                    if (!eventFound)
                                                     {
                                                         getEventlogBlock[j][o][b].BroadcastStatus = BROADCASTSTATUS.ADDED_BROADCAST;
                                                     }
-                                                    flag2 = false;
+                                                    eventFound = false;
                                                 }
                                             }
                                         }
@@ -811,66 +811,66 @@ namespace TVAMS.BusinessServices.UCController
                                         }
                                         else
                                         {
-                                            bool flagA = false;
-                                            bool flagB = false;
+                                            bool eventFound = false;
+                                            bool dailyFound = false;
                                             for (int b = 0; b < getEventlogBlock[i][p].Count; b++)
                                             {
-                                                string tapecodelm1 = getDailyBlock[y][p][b].TapeCode;
-                                                string tapecodelm2 = getEventlogBlock[i][p][b].TapeCode;
-                                                if (tapecodelm1.Equals(tapecodelm2))
+                                                string dailyCode = getDailyBlock[y][p][b].TapeCode;
+                                                string eventCode = getEventlogBlock[i][p][b].TapeCode;
+                                                if (dailyCode.Equals(eventCode))
                                                 {
                                                     getEventlogBlock[i][p][b].FlagOk = 1;
-                                                    flagB = true;
+                                                    dailyFound = true;
                                                 }
                                                 else
                                                 {
                                                     for (int a = 0; a < getEventlogBlock[i][p].Count; a++)
                                                     {
-                                                        tapecodelm2 = getEventlogBlock[i][p][a].TapeCode;
-                                                        if ((tapecodelm1.Equals(tapecodelm2)) && (getEventlogBlock[i][p][a].FlagOk) == 0)
+                                                        eventCode = getEventlogBlock[i][p][a].TapeCode;
+                                                        if ((dailyCode.Equals(eventCode)) && (getEventlogBlock[i][p][a].FlagOk) == 0)
                                                         {
                                                             getDailyBlock[y][p][b].BroadcastStatus = BROADCASTSTATUS.NOT_IN_POSITION;
                                                             getEventlogBlock[i][p][a].BroadcastStatus = BROADCASTSTATUS.NOT_IN_POSITION;
                                                             getEventlogBlock[i][p][a].FlagOk = 1;
-                                                            flagB = true;
+                                                            dailyFound = true;
                                                             break;
                                                         }
                                                     }
                                                 }
-                                                if (!flagB)
+                                                if (!dailyFound)
                                                 {
                                                     getDailyBlock[y][p][b].BroadcastStatus = BROADCASTSTATUS.ADDED_BROADCAST;
                                                 }
-                                                flagB = false;
+                                                dailyFound = false;
                                             }
 
                                             for (int b = 0; b < getEventlogBlock[i][p].Count; b++)
                                             {
-                                                string tapecodelm1 = getEventlogBlock[i][p][b].TapeCode;
-                                                string tapecodelm2 = getDailyBlock[y][p][b].TapeCode;
-                                                if (tapecodelm1 == tapecodelm2)
+                                                string eventCode = getEventlogBlock[i][p][b].TapeCode;
+                                                string dailyCode = getDailyBlock[y][p][b].TapeCode;
+                                                if (eventCode == dailyCode)
                                                 {
                                                     getEventlogBlock[i][p][b].BroadcastStatus = BROADCASTSTATUS.OUT_PUT;
-                                                    flagA = true;
+                                                    eventFound = true;
                                                 }
                                                 else
                                                 {
                                                     for (int a = 0; a < getEventlogBlock[i][p].Count; a++)
                                                     {
-                                                        tapecodelm2 = getDailyBlock[y][p][a].TapeCode;
-                                                        if (tapecodelm1.Equals(tapecodelm2))
+                                                        dailyCode = getDailyBlock[y][p][a].TapeCode;
+                                                        if (eventCode.Equals(dailyCode))
                                                         {
-                                                            flagA = true;
+                                                            eventFound = true;
                                                             getEventlogBlock[i][p][b].BroadcastStatus = BROADCASTSTATUS.NOT_IN_POSITION;
                                                             break;
                                                         }
                                                     }
                                                 }
-                                                if (!flagA)
+                                                if (!eventFound)
                                                 {
                                                     getEventlogBlock[i][p][b].BroadcastStatus = BROADCASTSTATUS.ADDED_BROADCAST;
                                                 }
-                                                flagA = false;
+                                                eventFound = false;
                                             }
                                         }
                                     }
