@@ -413,26 +413,26 @@ namespace TVAMS.BusinessServices.BusinessRuleServices {
 
                 _items.Clear();
                 Excel.Range excelCell;
-                string tmp = "";
+                string monthName = "";
                 int row = 6;
-                int intRow = 3;
-                String channelCell = "";
+                int monthRow = 3;
+                String nextTapeCode = "";
 
                 do {
-                    excelCell = ((Excel._Worksheet)_workSheet).get_Range(currentColumn + intRow, currentColumn + intRow);
-                    tmp = (string)(excelCell).Cells.get_Value();
+                    excelCell = ((Excel._Worksheet)_workSheet).get_Range(currentColumn + monthRow, currentColumn + monthRow);
+                    monthName = (string)(excelCell).Cells.get_Value();
 
                     // Days are counted for the year being imported, the same year the booking
                     // month below uses, so February has 29 columns in a leap year.
-                    int daysInMonth = DateTimeUtil.GetDaysInMonth(month.Year, tmp);
+                    int daysInMonth = DateTimeUtil.GetDaysInMonth(month.Year, monthName);
 
                     row = 6;
-                    if (DateTimeUtil.StrMonthToInt(tmp) == month.Month) {
+                    if (DateTimeUtil.StrMonthToInt(monthName) == month.Month) {
                         do {
                             // Reads the G cell of the next block's first row; scanning stops when
                             // it is blank or says TOTAL, after the current block has been
                             // processed.
-                            channelCell = GetValueOfCell("G" + (row + 3));
+                            nextTapeCode = GetValueOfCell("G" + (row + 3));
                             decimal grp = 0;
                             decimal grpprice = 0;
                             decimal price = 0;
@@ -453,7 +453,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices {
                             // Tapes with nothing booked in the month are skipped and produce no
                             // message.
                             if (grp > 0 || grpprice > 0) {
-                                DateTime curDate = DateTimeUtil.GetMonthOfThisYear(tmp, month.Year);
+                                DateTime curDate = DateTimeUtil.GetMonthOfThisYear(monthName, month.Year);
 
                                 string msg1 = "";
                                 UpdateLastGRP(sectionCode, curDate, tapeCode, grp, grpprice, price, ref msg1);
@@ -464,12 +464,12 @@ namespace TVAMS.BusinessServices.BusinessRuleServices {
 
                             row = row + 3;
 
-                        } while (!string.IsNullOrEmpty(channelCell) && channelCell.ToUpper().Trim() != "TOTAL");
+                        } while (!string.IsNullOrEmpty(nextTapeCode) && nextTapeCode.ToUpper().Trim() != "TOTAL");
                     }
                     // Jumps to the first day column of the next month; the outer loop ends at the
                     // first blank month header.
                     currentColumn = DateTimeUtil.MoveNextColumn(currentColumn, daysInMonth);
-                } while (!string.IsNullOrEmpty(tmp));
+                } while (!string.IsNullOrEmpty(monthName));
 
             } catch (Exception ex) {
                 xl.Quit();

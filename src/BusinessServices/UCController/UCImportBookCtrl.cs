@@ -101,15 +101,15 @@ namespace TVAMS.BusinessServices.UCController
                     try
                     {
 
-                        DateTime tmp = new DateTime(int.Parse(year), int.Parse(month), 1);
-                        DateTime.Parse(tmp.ToString(), CultureInfo.CurrentCulture);
+                        DateTime firstDay = new DateTime(int.Parse(year), int.Parse(month), 1);
+                        DateTime.Parse(firstDay.ToString(), CultureInfo.CurrentCulture);
 
                         sTemp = monthYear;
                         dtStart = "01/" + sTemp;
                         DateTime dt = DateTime.ParseExact(dtStart, "dd/MM/yyyy", CultureInfo.InvariantCulture);
                         dtStart = string.Format("{0:dd/MM/yyyy}", dt);
                         // If parsing fails, the import stops below before anything is saved.
-                        totalDays = DateTime.DaysInMonth(tmp.Year, tmp.Month);
+                        totalDays = DateTime.DaysInMonth(firstDay.Year, firstDay.Month);
                         dtEnd = totalDays.ToString() + "/" + sTemp;
                         dtEnd = string.Format("{0:dd/MM/yyyy}", dtEnd);
 

@@ -98,43 +98,43 @@ namespace TVAMS.BusinessServices.UCController
             return DailySchedule.Search(filters);
         }
 
-        internal bool UpdateSpot(ref SpotDTO tmp)
+        internal bool UpdateSpot(ref SpotDTO edited)
         {
             Spot spot = new Spot();
-            SpotDTO before = spot.GetSpotByID(tmp.ID);
+            SpotDTO before = spot.GetSpotByID(edited.ID);
             // The price is looked up again only when Position changes; other edits keep the stored
             // Amount and PriorityAmount.
-            if (before.Position != tmp.Position)
+            if (before.Position != edited.Position)
             {
                 BookSchedulerDTO book = BookScheduler.GetBookSchByID(before.BookScheudlerID);
                 SlotDTO slot = Slot.GetSlotByID(before.SlotID);
                 decimal prices = 0, prioritys = 0;
                 Price price = new Price(slot.PriceID);
 
-                price.GetPriceOfSpot(book.TapeID, tmp.Position, out prices, out prioritys, slot.PriorityPolicyID);
+                price.GetPriceOfSpot(book.TapeID, edited.Position, out prices, out prioritys, slot.PriorityPolicyID);
                 // A policy value of 3 keeps a fixed Amount, and a Priority of 3 keeps a fixed
                 // PriorityAmount; both skip the recalculated price.
-                if (tmp.Policty != 3)
+                if (edited.Policty != 3)
                 {
                     before.Amount = prices;
                 }
-                if (tmp.Priority != 3)
+                if (edited.Priority != 3)
                 {
                     before.PriorityAmount = prioritys;
                 }
             }
-            before.Position = tmp.Position;           
-            before.Note = tmp.Note;
-            before.BroadcastTime = tmp.BroadcastTime;
-            before.ScheduleTime = tmp.ScheduleTime;
-            before.Pending = tmp.Pending;
+            before.Position = edited.Position;           
+            before.Note = edited.Note;
+            before.BroadcastTime = edited.BroadcastTime;
+            before.ScheduleTime = edited.ScheduleTime;
+            before.Pending = edited.Pending;
             // Note is stored as an empty string rather than null.
             if (before.Note == null) before.Note = "";
-            before.IsBroadcast = tmp.IsBroadcast;
+            before.IsBroadcast = edited.IsBroadcast;
           
             // The caller's reference now points to the full stored record, so it sees the repriced
             // amounts.
-            tmp = before;
+            edited = before;
             return Spot.UpdateInfo(before.ID, before);
             
         }
@@ -466,39 +466,39 @@ namespace TVAMS.BusinessServices.UCController
                     )
                 {
                     // kiểm tra xem có thể di chuyển ( i) hoặc nó ( i +1 ) không bằng cách kiểm tra ph?n t? trư?c nó và sau nó
-                    int tmp = -1;
+                    int target = -1;
                     //Kiem tra phan tu di sau 2 phan tu
                     if (i + 2 < _dataSource.Count)
                     {
                         // The spot after a same-category pair is first moved forward to a later
                         // spot of another category in the same subblock.
-                        tmp = NextAvailablePos(_dataSource, i, 1);//Tim phan tu tiep sau. tra ve chi so
-                        if (tmp >= 0)
+                        target = NextAvailablePos(_dataSource, i, 1);//Tim phan tu tiep sau. tra ve chi so
+                        if (target >= 0)
                         {
                             // The rows are swapped in the list as in the database, so later
                             // comparisons in this loop read the new order.
-                            if (!SwapSpots(_dataSource[i + 1].SpotID, _dataSource[tmp].SpotID))
+                            if (!SwapSpots(_dataSource[i + 1].SpotID, _dataSource[target].SpotID))
                             {
                                 DBAccess.RollbackTrans();
                                 return;
                             }
-                            SwapRows(_dataSource, i + 1, tmp);
+                            SwapRows(_dataSource, i + 1, target);
                         }
                     }
 
                     // If no later spot fits, the first spot of the pair is moved back to an
                     // earlier spot of another category in the same subblock.
-                    if (tmp < 0)//Khong swap duoc phan tu sau 2 phan tu chet long nhau
+                    if (target < 0)//Khong swap duoc phan tu sau 2 phan tu chet long nhau
                     {
-                        tmp = NextAvailablePos(_dataSource, i, -1);//Tim phan tu di truoc
-                        if (tmp >= 0)
+                        target = NextAvailablePos(_dataSource, i, -1);//Tim phan tu di truoc
+                        if (target >= 0)
                         {
-                            if (!SwapSpots(_dataSource[i].SpotID, _dataSource[tmp].SpotID))
+                            if (!SwapSpots(_dataSource[i].SpotID, _dataSource[target].SpotID))
                             {
                                 DBAccess.RollbackTrans();
                                 return;
                             }
-                            SwapRows(_dataSource, i, tmp);
+                            SwapRows(_dataSource, i, target);
                         }
                     }
                 }
@@ -970,10 +970,10 @@ namespace TVAMS.BusinessServices.UCController
                     for (int j = 0; j < _eventlog.Count; j++)
                     {
 
-                        double tmp = _eventlog[j].HTime +(double) _eventlog[j].MTime / 60;
+                        double eventHour = _eventlog[j].HTime +(double) _eventlog[j].MTime / 60;
                         // An event can fall inside two overlapping windows and is then added to
                         // both, with StartEndTime overwritten by the later block.
-                        if ((c - (1d / 12)) <= tmp && tmp <= (f+(1d / 12)))
+                        if ((c - (1d / 12)) <= eventHour && eventHour <= (f+(1d / 12)))
                         {
                             
                         
@@ -1064,16 +1064,16 @@ namespace TVAMS.BusinessServices.UCController
             IList<IList<DailySchedulerOrderModel>> _dailyOrderBasedOnDaily = new List<IList<DailySchedulerOrderModel>>();
             IList<IList<IList<DailySchedulerOrderModel>>> _dailyOrderBasedOnBlock = new List<IList<IList<DailySchedulerOrderModel>>>();
             // Index 0 is read before any count check, so an empty list throws here.
-            string SubBlock = _dataSource[0].Block;
-            string SubBlockCode = _dataSource[0].SubBlockCode;
+            string currentBlock = _dataSource[0].Block;
+            string currentSubBlockCode = _dataSource[0].SubBlockCode;
             {
                 for (int i = 0; i < _dataSource.Count; i++)
                 {
-                    string tmp = _dataSource[i].Block;
-                    if (tmp.Equals(SubBlock))
+                    string block = _dataSource[i].Block;
+                    if (block.Equals(currentBlock))
                     {
-                        string tmpCode = _dataSource[i].SubBlockCode;
-                        if (tmpCode.Equals(SubBlockCode))
+                        string subBlockCode = _dataSource[i].SubBlockCode;
+                        if (subBlockCode.Equals(currentSubBlockCode))
                         {
                             if (i != _dataSource.Count - 1)
                             {
@@ -1093,7 +1093,7 @@ namespace TVAMS.BusinessServices.UCController
                             _dailyOrderBasedOnDaily.Add(_dailyOrderBasedOnSubblockCode);
                             _dailyOrderBasedOnSubblockCode = new List<DailySchedulerOrderModel>();
                             _dailyOrderBasedOnSubblockCode.Add(_dataSource[i]);
-                            SubBlockCode = _dataSource[i].SubBlockCode;
+                            currentSubBlockCode = _dataSource[i].SubBlockCode;
                             if (i == _dataSource.Count - 1)
                             {
                                 _dailyOrderBasedOnDaily.Add(_dailyOrderBasedOnSubblockCode);
@@ -1111,9 +1111,9 @@ namespace TVAMS.BusinessServices.UCController
                             _dailyOrderBasedOnBlock.Add(_dailyOrderBasedOnDaily);
                             _dailyOrderBasedOnDaily = new List<IList<DailySchedulerOrderModel>>();
                             _dailyOrderBasedOnSubblockCode = new List<DailySchedulerOrderModel>();
-                            SubBlock = tmp;
+                            currentBlock = block;
                             _dailyOrderBasedOnSubblockCode.Add(_dataSource[i]);
-                            SubBlockCode = _dataSource[i].SubBlockCode;
+                            currentSubBlockCode = _dataSource[i].SubBlockCode;
                         }
                         else
                         {
@@ -1121,7 +1121,7 @@ namespace TVAMS.BusinessServices.UCController
                             _dailyOrderBasedOnBlock.Add(_dailyOrderBasedOnDaily);
                             _dailyOrderBasedOnDaily = new List<IList<DailySchedulerOrderModel>>();
                             _dailyOrderBasedOnSubblockCode = new List<DailySchedulerOrderModel>();
-                            SubBlock = tmp;
+                            currentBlock = block;
                             _dailyOrderBasedOnSubblockCode.Add(_dataSource[i]);
                             _dailyOrderBasedOnDaily.Add(_dailyOrderBasedOnSubblockCode);
                             _dailyOrderBasedOnBlock.Add(_dailyOrderBasedOnDaily);
@@ -1248,9 +1248,9 @@ namespace TVAMS.BusinessServices.UCController
 
         internal bool UpdateSpotOrd(Guid spotID, int ord)
         {
-            SpotDTO tmp = Spot.GetSpot(spotID);
-            tmp.Ord = (short)ord;
-            return Spot.UpdateWithOrdByID(tmp.ID, tmp);
+            SpotDTO spot = Spot.GetSpot(spotID);
+            spot.Ord = (short)ord;
+            return Spot.UpdateWithOrdByID(spot.ID, spot);
         }
 
         internal void LockThisDate(string chanelCode, DateTime date)
