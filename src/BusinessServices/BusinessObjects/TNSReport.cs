@@ -87,26 +87,26 @@ namespace TVAMS.BusinessServices.BusinessObjects
                     // Index 1 is column B. The columns used are C (TV), D (start time), E
                     // (duration), F (campaign), H (brand), I (ad code) and J (PIB).
                     Microsoft.Office.Interop.Excel.Range xRange = ws.get_Range(startCell + (row).ToString(), endCell + (row).ToString());
-                    System.Array SAr = (System.Array)xRange.Cells.get_Value(System.Reflection.Missing.Value);
+                    System.Array cells = (System.Array)xRange.Cells.get_Value(System.Reflection.Missing.Value);
 
                     TNSReportModel report = new TNSReportModel();
                     // A non-text cell here throws and aborts the whole read, leaving _items partly
                     // filled.
-                    report.TV = FormatString((string)SAr.GetValue(1, 2));
-                    report.Campaign = FormatString((string)SAr.GetValue(1, 5));
-                    report.AdCode = FormatString((string)SAr.GetValue(1, 8));
-                    report.PIB = FormatString((string)SAr.GetValue(1, 9));
+                    report.TV = FormatString((string)cells.GetValue(1, 2));
+                    report.Campaign = FormatString((string)cells.GetValue(1, 5));
+                    report.AdCode = FormatString((string)cells.GetValue(1, 8));
+                    report.PIB = FormatString((string)cells.GetValue(1, 9));
                     // A failure here keeps the row but leaves StartTime and Dur at their defaults.
                     try
                     {
                         report.TVCName = "";
-                        report.BrandName = (string)SAr.GetValue(1, 7);
-                        double sTime =(double)SAr.GetValue(1, 3);
+                        report.BrandName = (string)cells.GetValue(1, 7);
+                        double sTime =(double)cells.GetValue(1, 3);
                         // The start time is an Excel day fraction. For example, 0.5 becomes
                         // 12:00:00.
                         DateTime t = DateTime.FromOADate(sTime);
                         report.StartTime = t.ToString("HH:mm:ss");
-                        string dur = Convert.ToString(SAr.GetValue(1, 4));
+                        string dur = Convert.ToString(cells.GetValue(1, 4));
                         report.Dur = int.Parse(dur);
                     }
                     catch (Exception) 

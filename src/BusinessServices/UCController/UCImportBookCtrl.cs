@@ -75,16 +75,16 @@ namespace TVAMS.BusinessServices.UCController
                     // The value array is 1-based and starts at column L. Index 1 is L5, the book
                     // number, and index 21 is AF5, the channel code (L is column 12, and 12 + 20 =
                     // 32 = AF).
-                    Microsoft.Office.Interop.Excel.Range x = ws.get_Range(column + row, "AI" + row);
-                    System.Array SAr = (System.Array)x.Cells.get_Value(System.Reflection.Missing.Value);
+                    Microsoft.Office.Interop.Excel.Range bookRange = ws.get_Range(column + row, "AI" + row);
+                    System.Array bookValues = (System.Array)bookRange.Cells.get_Value(System.Reflection.Missing.Value);
 
-                    string BookNum = Convert.ToString(SAr.GetValue(1, 1));
-                    string ChanelCode = Convert.ToString(SAr.GetValue(1, 21));
+                    string BookNum = Convert.ToString(bookValues.GetValue(1, 1));
+                    string ChanelCode = Convert.ToString(bookValues.GetValue(1, 21));
 
                     // Only T2 is used. It must hold the broadcast month as text in MM/yyyy form.
-                    Microsoft.Office.Interop.Excel.Range u = ws.get_Range("T2", "Z2");
-                    System.Array SAr1 = (System.Array)u.Cells.get_Value(System.Reflection.Missing.Value);
-                    string monthYear = Convert.ToString(SAr1.GetValue(1, 1));
+                    Microsoft.Office.Interop.Excel.Range monthRange = ws.get_Range("T2", "Z2");
+                    System.Array monthValues = (System.Array)monthRange.Cells.get_Value(System.Reflection.Missing.Value);
+                    string monthYear = Convert.ToString(monthValues.GetValue(1, 1));
 
                     // Throws if T2 is not a date, which ends the whole import through the outer
                     // catch before anything is saved.
@@ -125,13 +125,13 @@ namespace TVAMS.BusinessServices.UCController
                     // Index 1 is M4, the customer. Index 14 is Z4, the contract section code (M is
                     // column 13, and 13 + 13 = 26 = Z).
                     Microsoft.Office.Interop.Excel.Range customerRange = ws.get_Range("M4", "AG4");
-                    System.Array SAr4 = (System.Array)customerRange.Cells.get_Value(System.Reflection.Missing.Value);
-                    string customer = Convert.ToString(SAr4.GetValue(1, 1)).ToUpper();
-                    string contractRuleSectionCode = Convert.ToString(SAr4.GetValue(1, 14)).ToUpper();
+                    System.Array customerValues = (System.Array)customerRange.Cells.get_Value(System.Reflection.Missing.Value);
+                    string customer = Convert.ToString(customerValues.GetValue(1, 1)).ToUpper();
+                    string contractRuleSectionCode = Convert.ToString(customerValues.GetValue(1, 14)).ToUpper();
 
-                    Microsoft.Office.Interop.Excel.Range i1 = ws.get_Range("X7", "AA7");
-                    System.Array SAr5 = (System.Array)i1.Cells.get_Value(System.Reflection.Missing.Value);
-                    string tapeNumber = Convert.ToString(SAr5.GetValue(1, 1)).ToUpper();
+                    Microsoft.Office.Interop.Excel.Range tapeRange = ws.get_Range("X7", "AA7");
+                    System.Array tapeValues = (System.Array)tapeRange.Cells.get_Value(System.Reflection.Missing.Value);
+                    string tapeNumber = Convert.ToString(tapeValues.GetValue(1, 1)).ToUpper();
 
                     //Tim va load ngay Contract Rule
                     ContractSectionDTO crs;
@@ -252,20 +252,20 @@ namespace TVAMS.BusinessServices.UCController
                     // Column D holds the cut code.
                     for (int j = 12; ws.Cells[j, 4].Value2 != null; j++)
                     {
-                        Microsoft.Office.Interop.Excel.Range x1 = ws.get_Range(columnStart + j.ToString(), columnEnd + j.ToString());
-                        System.Array SAr1_1 = (System.Array)x1.Cells.get_Value(System.Reflection.Missing.Value);
-                        cutCode = Convert.ToString(SAr1_1.GetValue(1, 4)).ToUpper();
+                        Microsoft.Office.Interop.Excel.Range rowRange = ws.get_Range(columnStart + j.ToString(), columnEnd + j.ToString());
+                        System.Array rowValues = (System.Array)rowRange.Cells.get_Value(System.Reflection.Missing.Value);
+                        cutCode = Convert.ToString(rowValues.GetValue(1, 4)).ToUpper();
 
-                        SubBlockDTO cut2 = SubBlock.GetSubBlockByName(cutCode);
+                        SubBlockDTO cut = SubBlock.GetSubBlockByName(cutCode);
                         // An unknown cut is not skipped. Every character in its cells is reported
                         // as an error below.
-                        bool canBook = cut2 == null ? false : true;
+                        bool canBook = cut == null ? false : true;
 
-                        string value = Convert.ToString(SAr1_1.GetValue(1, 7));
+                        string value = Convert.ToString(rowValues.GetValue(1, 7));
                         for (int i = 1; i < totalDays + 1; i++)
                         {
                             // Each character of a day cell is treated as one spot for that day.
-                            value = Convert.ToString(SAr1_1.GetValue(1, i + 7)).ToUpper();
+                            value = Convert.ToString(rowValues.GetValue(1, i + 7)).ToUpper();
 
                             // Day i of the broadcast month taken from T2.
                             DateTime dt = new DateTime(dtFrom.Year, dtFrom.Month, i);
