@@ -965,11 +965,11 @@ namespace TVAMS.BusinessServices.UCController
 
         private void BookInAllowPeriod(int NEXT_BOOK_DAYS, ref int nextBookDays, ref DateTime date, int p, ref int notBookDays)
         {
-            int numOfFIS = 0;
-            while (numOfFIS == 0 && notBookDays < NEXT_BOOK_DAYS)
+            int bookedDays = 0;
+            while (bookedDays == 0 && notBookDays < NEXT_BOOK_DAYS)
             {
-                GetBookDaysConsecutively(NEXT_BOOK_DAYS, ref numOfFIS, ref date, p);
-                nextBookDays = nextBookDays + numOfFIS;
+                GetBookDaysConsecutively(NEXT_BOOK_DAYS, ref bookedDays, ref date, p);
+                nextBookDays = nextBookDays + bookedDays;
                 notBookDays = notBookDays + 1;
                 date = date.AddDays(p);
 

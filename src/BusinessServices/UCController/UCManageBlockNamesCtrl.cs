@@ -25,15 +25,15 @@ namespace TVAMS.BusinessServices.UCController
         /// <returns>Thành công hay không</returns>
         public override bool Update(ObjectDTO obj)
         {
-            BlockNames BlockNames = new BlockNames(obj);
-            if (BlockNames.Update())
+            BlockNames blockNames = new BlockNames(obj);
+            if (blockNames.Update())
             {
                 return true;
             }
             else
             {
                 // The block's error list replaces the stored one, dropping earlier errors.
-                _validationErrors = BlockNames.ValidationErrors;
+                _validationErrors = blockNames.ValidationErrors;
                 return false;
             }
         }
@@ -45,14 +45,14 @@ namespace TVAMS.BusinessServices.UCController
         /// <returns>Thành công hay không</returns>
         public override bool Add(ObjectDTO obj)
         {
-            BlockNames BlockNames = new BlockNames(obj);
-            if (BlockNames.Save())
+            BlockNames blockNames = new BlockNames(obj);
+            if (blockNames.Save())
             {
                 return true;
             }
             else
             {
-                _validationErrors = BlockNames.ValidationErrors;
+                _validationErrors = blockNames.ValidationErrors;
                 return false;
             }
         }

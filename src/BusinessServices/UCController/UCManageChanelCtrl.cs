@@ -27,8 +27,8 @@ namespace TVAMS.BusinessServices.UCController
         /// <returns>Thành công hay không</returns>
         public override bool Update(ObjectDTO obj)
         {
-            Chanel Chanel = new Chanel(obj);
-            if (Chanel.Update())
+            Chanel chanel = new Chanel(obj);
+            if (chanel.Update())
             {
                 return true;
             }
@@ -36,7 +36,7 @@ namespace TVAMS.BusinessServices.UCController
             {
                 // The channel's error list replaces the stored one, dropping errors left from an
                 // earlier call.
-                _validationErrors = Chanel.ValidationErrors;
+                _validationErrors = chanel.ValidationErrors;
                 return false;
             }
         }
@@ -48,14 +48,14 @@ namespace TVAMS.BusinessServices.UCController
         /// <returns>Thành công hay không</returns>
         public override bool Add(ObjectDTO obj)
         {
-            Chanel Chanel = new Chanel(obj);
-            if (Chanel.Save())
+            Chanel chanel = new Chanel(obj);
+            if (chanel.Save())
             {
                 return true;
             }
             else
             {
-                _validationErrors = Chanel.ValidationErrors;
+                _validationErrors = chanel.ValidationErrors;
                 return false;
             }
         }
