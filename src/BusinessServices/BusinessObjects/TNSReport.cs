@@ -60,8 +60,8 @@ namespace TVAMS.BusinessServices.BusinessObjects
             //Open file
             try
             {
-                objBook = (Workbook)(objApp.Workbooks.Open(filePath, 0,
-                    true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0));
+                objBook = objApp.Workbooks.Open(filePath, 0,
+                    true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
             }
             catch (Exception)
             {
@@ -124,7 +124,7 @@ namespace TVAMS.BusinessServices.BusinessObjects
                 Console.WriteLine(ex.Message);
                 return false;
             }
-            ((Workbook)objApp.ActiveWorkbook).Close(System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+            objApp.ActiveWorkbook.Close(System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
             //Dong file excel
 
             return true;

@@ -165,7 +165,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
             IList<ObjectDTO> objs = new List<ObjectDTO>();
             for (int i = 0; i < lst.Count; i++)
             {
-                objs.Add((ObjectDTO)(lst[i]));
+                objs.Add(lst[i]);
             }
             return objs;
         }
@@ -268,7 +268,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
             IList<ObjectDTO> objs = new List<ObjectDTO>();
             for (int i = 0; i < lst.Count; i++)
             {
-                objs.Add((ObjectDTO)(lst[i]));
+                objs.Add(lst[i]);
             }
             return objs;
         }

@@ -36,8 +36,8 @@ namespace TVAMS.BusinessServices.UCController
             {
                 // Opens the template read-only, so the import never writes back to the
                 // spreadsheet.
-                objBook = (Microsoft.Office.Interop.Excel.Workbook)(objApp.Workbooks.Open(filePath, 0,
-                    true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0));
+                objBook = objApp.Workbooks.Open(filePath, 0,
+                    true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
             }
             catch (Exception ex)
             {
