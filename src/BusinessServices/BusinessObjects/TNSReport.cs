@@ -112,7 +112,7 @@ namespace TVAMS.BusinessServices.BusinessObjects
                     catch (Exception) 
                     {
                     }
-                    report.BroadcastStatus = 1;
+                    report.BroadcastStatus = BROADCASTSTATUS.OK;
                     _items.Add(report);
                 }
             }

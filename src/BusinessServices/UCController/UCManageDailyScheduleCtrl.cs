@@ -246,7 +246,7 @@ namespace TVAMS.BusinessServices.UCController
             }
             // For style 5, the codes F1 to F24 are grouped under the report codes S, T, C and D;
             // a code matches its group only whole, between commas.
-            if (style == 5)
+            if (style == AdType.GAT)
             {
                 bookAd = bookAd.Replace("T", "");
                 bookAd = bookAd.Replace("G", "");
