@@ -101,13 +101,11 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
 
         private static IList<BlockNamesDTO> GetBlockNamessByCol(BlockNamesColumns col, String value)
         {
-            Exception ex;
             // A null value is accepted only when all rows are requested. For any single-column
             // lookup, a value is required.
             if (value == null && col != BlockNamesColumns.All)
             {
-                ex = new Exception("The number of columns and their values is not equal");
-                throw ex;
+                throw new Exception("The number of columns and their values is not equal");
             }
             string[][] table = null;
             BlockNamesDT.GetBlockNamessByCol(col, value, out table);

@@ -100,8 +100,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices {
 
         private static IList<GRPDTO> GetGRPsByCol(GRPColumns col, string value) {
             if (value == null && col != GRPColumns.All) {
-                Exception ex = new Exception("The number of columns and their values is not equal");
-                throw ex;
+                throw new Exception("The number of columns and their values is not equal");
             }
 
             string[][] data = null;
@@ -337,13 +336,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices {
         /// </summary>
         private string GetValueOfCell(string cellName) {
             try {
-                string valueCell = "";
-                Range curRange;
-
-                curRange = _workSheet.get_Range(cellName, cellName);
-                valueCell = (string)curRange.Cells.get_Value();
-
-                return valueCell;
+                return (string)_workSheet.get_Range(cellName, cellName).Cells.get_Value();
             } catch (Exception) {
                 return "";
             }
@@ -354,12 +347,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices {
         /// </summary>
         private decimal TryToGetValueOfCell(string cellName) {
             try {
-                decimal valueCell = 0;
-                Range curRange;
-
-                curRange = _workSheet.get_Range(cellName, cellName);
-                valueCell = decimal.Parse(curRange.Cells.get_Value().ToString());
-                return valueCell;
+                return decimal.Parse(_workSheet.get_Range(cellName, cellName).Cells.get_Value().ToString());
             } catch (Exception) {
                 return 0;
             }

@@ -87,8 +87,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices {
             // Only the All column may be queried without a value; any other column with a null
             // value is rejected before reaching the data layer.
             if (value == null && col != PaymentTermColumns.All) {
-                Exception ex = new Exception("The number of columns and their values is not equal");
-                throw ex;
+                throw new Exception("The number of columns and their values is not equal");
             }
 
             string[][] data = null;

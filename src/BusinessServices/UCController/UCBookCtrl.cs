@@ -397,9 +397,7 @@ namespace TVAMS.BusinessServices.UCController
             spot.Pending = spot.Position != 'A' || spotPos == SpotPos.PosAP;
             IList<SpotDTO> spots = Slot.GetBookedSpotsInSlotByDateOrder(spot.SlotID, date);
 
-            int ord = 0;
-            ord = GetNextAvailableOrd(spots);
-            spot.Ord = (short)ord;
+            spot.Ord = (short)GetNextAvailableOrd(spots);
 
             // The cached spots and counters are only refreshed after a successful insert. A failed
             // AddSpot leaves the grid as it was.
@@ -423,7 +421,6 @@ namespace TVAMS.BusinessServices.UCController
             if (bookedSpots.Count <= 0)
                 return 1;
 
-            int ord = 0;
             int maxOrd = bookedSpots[0].Ord;
             int minOrd = 1;
             for (int i = 0; i < bookedSpots.Count - 1; i++)
@@ -432,13 +429,11 @@ namespace TVAMS.BusinessServices.UCController
                 {
                     if (bookedSpots[i].Ord - bookedSpots[i + 1].Ord > 1)
                     {
-                        ord = bookedSpots[i + 1].Ord + 1;
-                        return ord;
+                        return bookedSpots[i + 1].Ord + 1;
                     }
                     else if (bookedSpots[i].Ord - bookedSpots[i + 1].Ord < -1)
                     {
-                        ord = bookedSpots[i].Ord + 1;
-                        return ord;
+                        return bookedSpots[i].Ord + 1;
                     }
                     else if (bookedSpots[i].Ord > maxOrd)
                     {

@@ -16,9 +16,8 @@ namespace TVAMS.BusinessServices.UCController
     {
         public bool Import(string filePath, ref string msg)
         {
-            IList<DataInfosysDTO> Records = new List<DataInfosysDTO>();
             // msg carries the reader's own messages in, and they head the report built below.
-            Records = DataInfosys.ReadFromExcel(filePath, ref msg);
+            IList<DataInfosysDTO> Records = DataInfosys.ReadFromExcel(filePath, ref msg);
 
             StringBuilder bufferMsg = new StringBuilder(msg);
             int numErrorSpot = 0;

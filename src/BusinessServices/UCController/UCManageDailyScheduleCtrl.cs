@@ -551,11 +551,9 @@ namespace TVAMS.BusinessServices.UCController
             if (dataSource.Count != 0 && _eventlog.Count != 0)
             {
 
-                IList<IList<IList<EventlogModel>>> getEventlogBlock = new List<IList<IList<EventlogModel>>>();
-                getEventlogBlock = GetEventLogBlock(dataSource,_eventlog);
+                IList<IList<IList<EventlogModel>>> getEventlogBlock = GetEventLogBlock(dataSource,_eventlog);
 
-                IList<IList<IList<DailySchedulerOrderModel>>> getDailyBlock = new List<IList<IList<DailySchedulerOrderModel>>>();
-                getDailyBlock = GetDailyBlock(dataSource,_eventlog);
+                IList<IList<IList<DailySchedulerOrderModel>>> getDailyBlock = GetDailyBlock(dataSource,_eventlog);
 
                 // Blocks from both sources are paired by their Start_end_Time text; the first
                 // element of a block's first group stands for the whole block.
@@ -1145,8 +1143,7 @@ namespace TVAMS.BusinessServices.UCController
                 double d1 = Convert.ToDouble(d);
                 // Value is "HH:mm:ss:ff" and is converted to hours; "01:30:00:00" gives 1.5. The
                 // fourth field is divided by 360000, not by a frame rate.
-                double f = (a1 + b1 / 60 + c1 / 3600 + d1 / 360000);
-                return f;
+                return (a1 + b1 / 60 + c1 / 3600 + d1 / 360000);
         }
         /// <summary>
         /// So sánh time Start, dùng cho comparator Eventlog
