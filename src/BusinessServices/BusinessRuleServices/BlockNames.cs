@@ -101,13 +101,11 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
 
         private static IList<BlockNamesDTO> GetBlockNamessByCol(BlockNamesColumns col, String value)
         {
-            Exception ex;
             // A null value is accepted only when all rows are requested. For any single-column
             // lookup, a value is required.
             if (value == null && col != BlockNamesColumns.All)
             {
-                ex = new Exception("The number of columns and their values is not equal");
-                throw ex;
+                throw new Exception("The number of columns and their values is not equal");
             }
             string[][] table = null;
             BlockNamesDT.GetBlockNamessByCol(col, value, out table);
@@ -165,7 +163,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
             IList<ObjectDTO> objs = new List<ObjectDTO>();
             for (int i = 0; i < lst.Count; i++)
             {
-                objs.Add((ObjectDTO)(lst[i]));
+                objs.Add(lst[i]);
             }
             return objs;
         }
@@ -268,7 +266,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices
             IList<ObjectDTO> objs = new List<ObjectDTO>();
             for (int i = 0; i < lst.Count; i++)
             {
-                objs.Add((ObjectDTO)(lst[i]));
+                objs.Add(lst[i]);
             }
             return objs;
         }

@@ -100,8 +100,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices {
 
         private static IList<GRPDTO> GetGRPsByCol(GRPColumns col, string value) {
             if (value == null && col != GRPColumns.All) {
-                Exception ex = new Exception("The number of columns and their values is not equal");
-                throw ex;
+                throw new Exception("The number of columns and their values is not equal");
             }
 
             string[][] data = null;
@@ -337,13 +336,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices {
         /// </summary>
         private string GetValueOfCell(string cellName) {
             try {
-                string valueCell = "";
-                Range curRange;
-
-                curRange = _workSheet.get_Range(cellName, cellName);
-                valueCell = (string)curRange.Cells.get_Value();
-
-                return valueCell;
+                return (string)_workSheet.get_Range(cellName, cellName).Cells.get_Value();
             } catch (Exception) {
                 return "";
             }
@@ -354,12 +347,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices {
         /// </summary>
         private decimal TryToGetValueOfCell(string cellName) {
             try {
-                decimal valueCell = 0;
-                Range curRange;
-
-                curRange = _workSheet.get_Range(cellName, cellName);
-                valueCell = decimal.Parse(curRange.Cells.get_Value().ToString());
-                return valueCell;
+                return decimal.Parse(_workSheet.get_Range(cellName, cellName).Cells.get_Value().ToString());
             } catch (Exception) {
                 return 0;
             }
@@ -413,26 +401,26 @@ namespace TVAMS.BusinessServices.BusinessRuleServices {
 
                 _items.Clear();
                 Excel.Range excelCell;
-                string tmp = "";
+                string monthName = "";
                 int row = 6;
-                int intRow = 3;
-                String channelCell = "";
+                int monthRow = 3;
+                String nextTapeCode = "";
 
                 do {
-                    excelCell = ((Excel._Worksheet)_workSheet).get_Range(currentColumn + intRow, currentColumn + intRow);
-                    tmp = (string)(excelCell).Cells.get_Value();
+                    excelCell = ((Excel._Worksheet)_workSheet).get_Range(currentColumn + monthRow, currentColumn + monthRow);
+                    monthName = (string)(excelCell).Cells.get_Value();
 
                     // Days are counted for the year being imported, the same year the booking
                     // month below uses, so February has 29 columns in a leap year.
-                    int daysInMonth = DateTimeUtil.GetDaysInMonth(month.Year, tmp);
+                    int daysInMonth = DateTimeUtil.GetDaysInMonth(month.Year, monthName);
 
                     row = 6;
-                    if (DateTimeUtil.StrMonthToInt(tmp) == month.Month) {
+                    if (DateTimeUtil.StrMonthToInt(monthName) == month.Month) {
                         do {
                             // Reads the G cell of the next block's first row; scanning stops when
                             // it is blank or says TOTAL, after the current block has been
                             // processed.
-                            channelCell = GetValueOfCell("G" + (row + 3));
+                            nextTapeCode = GetValueOfCell("G" + (row + 3));
                             decimal grp = 0;
                             decimal grpprice = 0;
                             decimal price = 0;
@@ -453,7 +441,7 @@ namespace TVAMS.BusinessServices.BusinessRuleServices {
                             // Tapes with nothing booked in the month are skipped and produce no
                             // message.
                             if (grp > 0 || grpprice > 0) {
-                                DateTime curDate = DateTimeUtil.GetMonthOfThisYear(tmp, month.Year);
+                                DateTime curDate = DateTimeUtil.GetMonthOfThisYear(monthName, month.Year);
 
                                 string msg1 = "";
                                 UpdateLastGRP(sectionCode, curDate, tapeCode, grp, grpprice, price, ref msg1);
@@ -464,12 +452,12 @@ namespace TVAMS.BusinessServices.BusinessRuleServices {
 
                             row = row + 3;
 
-                        } while (!string.IsNullOrEmpty(channelCell) && channelCell.ToUpper().Trim() != "TOTAL");
+                        } while (!string.IsNullOrEmpty(nextTapeCode) && nextTapeCode.ToUpper().Trim() != "TOTAL");
                     }
                     // Jumps to the first day column of the next month; the outer loop ends at the
                     // first blank month header.
                     currentColumn = DateTimeUtil.MoveNextColumn(currentColumn, daysInMonth);
-                } while (!string.IsNullOrEmpty(tmp));
+                } while (!string.IsNullOrEmpty(monthName));
 
             } catch (Exception ex) {
                 xl.Quit();

@@ -357,14 +357,14 @@ namespace TVAMS.BusinessServices.UCController
             // not used afterwards, so spot.Amount and finalPrice use the nPrice the caller passed
             // in.
             decimal giatri = nPrice;
-            slot.GetPriceOfSpot(_bookSch.TapeID, Spot.PostionToChar(spotPos), out giatri, out pPrice);
+            slot.GetPriceOfSpot(_bookSch.TapeID, Spot.PositionToChar(spotPos), out giatri, out pPrice);
 
             finalPrice = nPrice + pPrice;
 
             SpotDTO spot = slot.CreateSpot();
             spot.BookScheudlerID = _bookSch.ID;
             spot.BookDate = date;
-            spot.Position = Spot.PostionToChar(spotPos);
+            spot.Position = Spot.PositionToChar(spotPos);
             spot.Amount = nPrice;
             spot.Note = note;
             spot.IsBroadcast = false;
@@ -397,9 +397,7 @@ namespace TVAMS.BusinessServices.UCController
             spot.Pending = spot.Position != 'A' || spotPos == SpotPos.PosAP;
             IList<SpotDTO> spots = Slot.GetBookedSpotsInSlotByDateOrder(spot.SlotID, date);
 
-            int ord = 0;
-            ord = GetNextAvaliableOrd(spots);
-            spot.Ord = (short)ord;
+            spot.Ord = (short)GetNextAvailableOrd(spots);
 
             // The cached spots and counters are only refreshed after a successful insert. A failed
             // AddSpot leaves the grid as it was.
@@ -418,12 +416,11 @@ namespace TVAMS.BusinessServices.UCController
         /// returns 1 when every Ord seen is above 1. Otherwise it returns the highest Ord plus 1,
         /// so 1, 2, 3 gives 4.
         /// </summary>
-        private static int GetNextAvaliableOrd(IList<SpotDTO> bookedSpots)
+        private static int GetNextAvailableOrd(IList<SpotDTO> bookedSpots)
         {
             if (bookedSpots.Count <= 0)
                 return 1;
 
-            int ord = 0;
             int maxOrd = bookedSpots[0].Ord;
             int minOrd = 1;
             for (int i = 0; i < bookedSpots.Count - 1; i++)
@@ -432,13 +429,11 @@ namespace TVAMS.BusinessServices.UCController
                 {
                     if (bookedSpots[i].Ord - bookedSpots[i + 1].Ord > 1)
                     {
-                        ord = bookedSpots[i + 1].Ord + 1;
-                        return ord;
+                        return bookedSpots[i + 1].Ord + 1;
                     }
                     else if (bookedSpots[i].Ord - bookedSpots[i + 1].Ord < -1)
                     {
-                        ord = bookedSpots[i].Ord + 1;
-                        return ord;
+                        return bookedSpots[i].Ord + 1;
                     }
                     else if (bookedSpots[i].Ord > maxOrd)
                     {
@@ -965,11 +960,11 @@ namespace TVAMS.BusinessServices.UCController
 
         private void BookInAllowPeriod(int NEXT_BOOK_DAYS, ref int nextBookDays, ref DateTime date, int p, ref int notBookDays)
         {
-            int numOfFIS = 0;
-            while (numOfFIS == 0 && notBookDays < NEXT_BOOK_DAYS)
+            int bookedDays = 0;
+            while (bookedDays == 0 && notBookDays < NEXT_BOOK_DAYS)
             {
-                GetBookDaysConsecutively(NEXT_BOOK_DAYS, ref numOfFIS, ref date, p);
-                nextBookDays = nextBookDays + numOfFIS;
+                GetBookDaysConsecutively(NEXT_BOOK_DAYS, ref bookedDays, ref date, p);
+                nextBookDays = nextBookDays + bookedDays;
                 notBookDays = notBookDays + 1;
                 date = date.AddDays(p);
 

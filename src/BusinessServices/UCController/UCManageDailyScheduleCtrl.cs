@@ -16,7 +16,7 @@ namespace TVAMS.BusinessServices.UCController
     public class UCManageDailyScheduleCtrl : UCManageInfoCtrl
     {
         /// <summary>
-        /// Upper limit used by ShortGat for GAT spots placed at the edges of one subblock.
+        /// Upper limit used by SortGat for GAT spots placed at the edges of one subblock.
         /// </summary>
         private const int MAX_GAT = 2;//Số quảng cáo GAT tối đa trong subblock
         public UCManageDailyScheduleCtrl()
@@ -98,43 +98,43 @@ namespace TVAMS.BusinessServices.UCController
             return DailySchedule.Search(filters);
         }
 
-        internal bool UpdateSpot(ref SpotDTO tmp)
+        internal bool UpdateSpot(ref SpotDTO edited)
         {
             Spot spot = new Spot();
-            SpotDTO before = spot.GetSpotByID(tmp.ID);
+            SpotDTO before = spot.GetSpotByID(edited.ID);
             // The price is looked up again only when Position changes; other edits keep the stored
             // Amount and PriorityAmount.
-            if (before.Position != tmp.Position)
+            if (before.Position != edited.Position)
             {
                 BookSchedulerDTO book = BookScheduler.GetBookSchByID(before.BookScheudlerID);
                 SlotDTO slot = Slot.GetSlotByID(before.SlotID);
                 decimal prices = 0, prioritys = 0;
                 Price price = new Price(slot.PriceID);
 
-                price.GetPriceOfSpot(book.TapeID, tmp.Position, out prices, out prioritys, slot.PriorityPolicyID);
+                price.GetPriceOfSpot(book.TapeID, edited.Position, out prices, out prioritys, slot.PriorityPolicyID);
                 // A policy value of 3 keeps a fixed Amount, and a Priority of 3 keeps a fixed
                 // PriorityAmount; both skip the recalculated price.
-                if (tmp.Policty != 3)
+                if (edited.Policty != 3)
                 {
                     before.Amount = prices;
                 }
-                if (tmp.Priority != 3)
+                if (edited.Priority != 3)
                 {
                     before.PriorityAmount = prioritys;
                 }
             }
-            before.Position = tmp.Position;           
-            before.Note = tmp.Note;
-            before.BroadcastTime = tmp.BroadcastTime;
-            before.ScheduleTime = tmp.ScheduleTime;
-            before.Pending = tmp.Pending;
+            before.Position = edited.Position;           
+            before.Note = edited.Note;
+            before.BroadcastTime = edited.BroadcastTime;
+            before.ScheduleTime = edited.ScheduleTime;
+            before.Pending = edited.Pending;
             // Note is stored as an empty string rather than null.
             if (before.Note == null) before.Note = "";
-            before.IsBroadcast = tmp.IsBroadcast;
+            before.IsBroadcast = edited.IsBroadcast;
           
             // The caller's reference now points to the full stored record, so it sees the repriced
             // amounts.
-            tmp = before;
+            edited = before;
             return Spot.UpdateInfo(before.ID, before);
             
         }
@@ -205,7 +205,7 @@ namespace TVAMS.BusinessServices.UCController
             short ord1 = spot1.Ord;
             spot1.Ord = spot2.Ord;
             spot2.Ord = ord1;
-            // This opens its own transaction; when it is called from ShortAutomated, which already
+            // This opens its own transaction; when it is called from SortAutomated, which already
             // holds one, the commit or rollback here happens inside that outer transaction.
             DBAccess.BeginTrans();
 
@@ -230,12 +230,12 @@ namespace TVAMS.BusinessServices.UCController
         /// <param name="bookAd"></param>
         /// <param name="tns"></param>
         /// <returns></returns>
-        private bool IsMathCYRAVIK13AdCode(int style, string bookAd, string tns)
+        private bool IsMatchCYRAVIK13AdCode(int style, string bookAd, string tns)
         {
             // The CUT1/CUT2 suffixes are removed so that a spot booked as a cut of a longer tape
             // still matches the base code in the report.
-            bookAd = DataUtil.FromatToNormal(bookAd).Replace("-CUT1", "").Replace("-CUT2", "");
-            tns = DataUtil.FromatToNormal(tns);
+            bookAd = DataUtil.FormatToNormal(bookAd).Replace("-CUT1", "").Replace("-CUT2", "");
+            tns = DataUtil.FormatToNormal(tns);
             // When the report code has no T, G or S letter, those letters are also removed from
             // the booked code so that only the rest is compared.
             if(!(tns.Contains("T")  ||tns.Contains("G")  ||tns.Contains("S") ))
@@ -246,7 +246,7 @@ namespace TVAMS.BusinessServices.UCController
             }
             // For style 5, the codes F1 to F24 are grouped under the report codes S, T, C and D;
             // a code matches its group only whole, between commas.
-            if (style == 5)
+            if (style == AdType.GAT)
             {
                 bookAd = bookAd.Replace("T", "");
                 bookAd = bookAd.Replace("G", "");
@@ -307,7 +307,7 @@ namespace TVAMS.BusinessServices.UCController
                 }
                 for (int k = 0; k < _report.Count; k++)
                 {                       
-                    if (!_report[k].Matched && IsMathCYRAVIK13AdCode(_dataSource[i].IntAdStyle, _dataSource[i].SubBlockCode, _report[k].AdCode)
+                    if (!_report[k].Matched && IsMatchCYRAVIK13AdCode(_dataSource[i].IntAdStyle, _dataSource[i].SubBlockCode, _report[k].AdCode)
                         && CompareCampaign(_dataSource[i].Campaign, _report[k].Campaign))
                     {
                         _dataSource[i].IsBroadcasted = true;
@@ -449,7 +449,7 @@ namespace TVAMS.BusinessServices.UCController
         /// Packed, nếu có 2 QC cùng Product Category và cùng SubBlock nằm cạnh nhau
         /// sẽ đưa QC này ra cách nó và mình hoán đổi luôn
         /// </summary>
-        internal void ShortAutomated(IList<DailySchedulerOrderModel> _dataSource)
+        internal void SortAutomated(IList<DailySchedulerOrderModel> _dataSource)
         {
             // phần tử đầu và cuối bỏ qua
             DBAccess.BeginTrans();
@@ -466,39 +466,39 @@ namespace TVAMS.BusinessServices.UCController
                     )
                 {
                     // kiểm tra xem có thể di chuyển ( i) hoặc nó ( i +1 ) không bằng cách kiểm tra ph?n t? trư?c nó và sau nó
-                    int tmp = -1;
+                    int target = -1;
                     //Kiem tra phan tu di sau 2 phan tu
                     if (i + 2 < _dataSource.Count)
                     {
                         // The spot after a same-category pair is first moved forward to a later
                         // spot of another category in the same subblock.
-                        tmp = NextAvaliablePos(_dataSource, i, 1);//Tim phan tu tiep sau. tra ve chi so
-                        if (tmp >= 0)
+                        target = NextAvailablePos(_dataSource, i, 1);//Tim phan tu tiep sau. tra ve chi so
+                        if (target >= 0)
                         {
                             // The rows are swapped in the list as in the database, so later
                             // comparisons in this loop read the new order.
-                            if (!SwapSpots(_dataSource[i + 1].SpotID, _dataSource[tmp].SpotID))
+                            if (!SwapSpots(_dataSource[i + 1].SpotID, _dataSource[target].SpotID))
                             {
                                 DBAccess.RollbackTrans();
                                 return;
                             }
-                            SwapRows(_dataSource, i + 1, tmp);
+                            SwapRows(_dataSource, i + 1, target);
                         }
                     }
 
                     // If no later spot fits, the first spot of the pair is moved back to an
                     // earlier spot of another category in the same subblock.
-                    if (tmp < 0)//Khong swap duoc phan tu sau 2 phan tu chet long nhau
+                    if (target < 0)//Khong swap duoc phan tu sau 2 phan tu chet long nhau
                     {
-                        tmp = NextAvaliablePos(_dataSource, i, -1);//Tim phan tu di truoc
-                        if (tmp >= 0)
+                        target = NextAvailablePos(_dataSource, i, -1);//Tim phan tu di truoc
+                        if (target >= 0)
                         {
-                            if (!SwapSpots(_dataSource[i].SpotID, _dataSource[tmp].SpotID))
+                            if (!SwapSpots(_dataSource[i].SpotID, _dataSource[target].SpotID))
                             {
                                 DBAccess.RollbackTrans();
                                 return;
                             }
-                            SwapRows(_dataSource, i, tmp);
+                            SwapRows(_dataSource, i, target);
                         }
                     }
                 }
@@ -513,7 +513,7 @@ namespace TVAMS.BusinessServices.UCController
         /// <param name="i"></param>
         /// <param name="p"></param>
         /// <returns></returns>
-        private static int NextAvaliablePos(IList<DailySchedulerOrderModel> dataSource, int i, int p)
+        private static int NextAvailablePos(IList<DailySchedulerOrderModel> dataSource, int i, int p)
         {
             int c;
             // Searching forward starts two rows ahead, past the pair itself; searching back starts
@@ -551,11 +551,9 @@ namespace TVAMS.BusinessServices.UCController
             if (dataSource.Count != 0 && _eventlog.Count != 0)
             {
 
-                IList<IList<IList<EventlogModel>>> getEventlogBlock = new List<IList<IList<EventlogModel>>>();
-                getEventlogBlock = GetEventLogBlock(dataSource,_eventlog);
+                IList<IList<IList<EventlogModel>>> getEventlogBlock = GetEventLogBlock(dataSource,_eventlog);
 
-                IList<IList<IList<DailySchedulerOrderModel>>> getDailyBlock = new List<IList<IList<DailySchedulerOrderModel>>>();
-                getDailyBlock = GetDailyBlock(dataSource,_eventlog);
+                IList<IList<IList<DailySchedulerOrderModel>>> getDailyBlock = GetDailyBlock(dataSource,_eventlog);
 
                 // Blocks from both sources are paired by their Start_end_Time text; the first
                 // element of a block's first group stands for the whole block.
@@ -649,44 +647,44 @@ namespace TVAMS.BusinessServices.UCController
                                             }
                                             else
                                             {
-                                                bool flag1 = false;
-                                                bool flag2 = false;
+                                                bool dailyFound = false;
+                                                bool eventFound = false;
                                                 for (int a = 0; a < getEventlogBlock[j][o].Count; a++)
                                                 {
-                                                    string str1 = getDailyBlock[i][o][a].TapeCode;
-                                                    string str2 = getEventlogBlock[j][o][a].TapeCode;
+                                                    string dailyCode = getDailyBlock[i][o][a].TapeCode;
+                                                    string eventCode = getEventlogBlock[j][o][a].TapeCode;
                                                     // An equal tape code at the same index is in
                                                     // position; FlagOk marks the event as used so a
                                                     // later schedule spot cannot claim it as a moved
                                                     // match.
-                                                    if (str1.Equals(str2))
+                                                    if (dailyCode.Equals(eventCode))
                                                     {
-                                                        flag1 = true;
+                                                        dailyFound = true;
                                                         getEventlogBlock[j][o][a].FlagOk = 1;
                                                     }
                                                     else
                                                     {
                                                         for (int b = 0; b < getEventlogBlock[j][o].Count; b++)
                                                         {
-                                                            str2 = getEventlogBlock[j][o][b].TapeCode;
+                                                            eventCode = getEventlogBlock[j][o][b].TapeCode;
                                                             // A tape code found at another unused index means
                                                             // the spot aired but out of order; both sides are
                                                             // marked NOT_IN_POSITION.
-                                                            if ((str1.Equals(str2)) && (a != b && (getEventlogBlock[j][o][b].FlagOk) == 0))
+                                                            if ((dailyCode.Equals(eventCode)) && (a != b && (getEventlogBlock[j][o][b].FlagOk) == 0))
                                                             {
                                                                 getDailyBlock[i][o][a].BroadcastStatus = BROADCASTSTATUS.NOT_IN_POSITION;//sai vi tri
                                                                 getEventlogBlock[j][o][b].BroadcastStatus = BROADCASTSTATUS.NOT_IN_POSITION;//sai vi tri
                                                                 getEventlogBlock[j][o][b].FlagOk = 1;
-                                                                flag1 = true;
+                                                                dailyFound = true;
                                                                 break;
                                                             }
                                                         }
                                                     }
-                                                    if (!flag1)
+                                                    if (!dailyFound)
                                                     {
                                                         getDailyBlock[i][o][a].BroadcastStatus = BROADCASTSTATUS.ADDED_BROADCAST;//thua quang cao
                                                     }
-                                                    flag1 = false;
+                                                    dailyFound = false;
                                                 }
 
                                                 // This second pass labels the event-log side; it
@@ -695,31 +693,31 @@ namespace TVAMS.BusinessServices.UCController
                                                 // code.
                                                 for (int b = 0; b < getEventlogBlock[j][o].Count; b++)
                                                 {
-                                                    string str1 = getEventlogBlock[j][o][b].TapeCode;
-                                                    string str2 = getDailyBlock[i][o][b].TapeCode;
-                                                    if (str1 == str2)
+                                                    string eventCode = getEventlogBlock[j][o][b].TapeCode;
+                                                    string dailyCode = getDailyBlock[i][o][b].TapeCode;
+                                                    if (eventCode == dailyCode)
                                                     {
                                                         getEventlogBlock[j][o][b].BroadcastStatus = BROADCASTSTATUS.OUT_PUT;//dung vi tri
-                                                        flag2 = true;
+                                                        eventFound = true;
                                                     }
                                                     else
                                                     {
                                                         for (int a = 0; a < getEventlogBlock[j][o].Count; a++)
                                                         {
-                                                            str2 = getDailyBlock[i][o][a].TapeCode;
-                                                            if (str1.Equals(str2))
+                                                            dailyCode = getDailyBlock[i][o][a].TapeCode;
+                                                            if (eventCode.Equals(dailyCode))
                                                             {
-                                                                flag2 = true;
+                                                                eventFound = true;
                                                                 getEventlogBlock[j][o][b].BroadcastStatus = BROADCASTSTATUS.NOT_IN_POSITION;//sai vi tri
                                                                 break;
                                                             }
                                                         }
                                                     }
-                                                    if (!flag2)
+                                                    if (!eventFound)
                                                     {
                                                         getEventlogBlock[j][o][b].BroadcastStatus = BROADCASTSTATUS.ADDED_BROADCAST;
                                                     }
-                                                    flag2 = false;
+                                                    eventFound = false;
                                                 }
                                             }
                                         }
@@ -811,66 +809,66 @@ namespace TVAMS.BusinessServices.UCController
                                         }
                                         else
                                         {
-                                            bool flagA = false;
-                                            bool flagB = false;
+                                            bool eventFound = false;
+                                            bool dailyFound = false;
                                             for (int b = 0; b < getEventlogBlock[i][p].Count; b++)
                                             {
-                                                string tapecodelm1 = getDailyBlock[y][p][b].TapeCode;
-                                                string tapecodelm2 = getEventlogBlock[i][p][b].TapeCode;
-                                                if (tapecodelm1.Equals(tapecodelm2))
+                                                string dailyCode = getDailyBlock[y][p][b].TapeCode;
+                                                string eventCode = getEventlogBlock[i][p][b].TapeCode;
+                                                if (dailyCode.Equals(eventCode))
                                                 {
                                                     getEventlogBlock[i][p][b].FlagOk = 1;
-                                                    flagB = true;
+                                                    dailyFound = true;
                                                 }
                                                 else
                                                 {
                                                     for (int a = 0; a < getEventlogBlock[i][p].Count; a++)
                                                     {
-                                                        tapecodelm2 = getEventlogBlock[i][p][a].TapeCode;
-                                                        if ((tapecodelm1.Equals(tapecodelm2)) && (getEventlogBlock[i][p][a].FlagOk) == 0)
+                                                        eventCode = getEventlogBlock[i][p][a].TapeCode;
+                                                        if ((dailyCode.Equals(eventCode)) && (getEventlogBlock[i][p][a].FlagOk) == 0)
                                                         {
                                                             getDailyBlock[y][p][b].BroadcastStatus = BROADCASTSTATUS.NOT_IN_POSITION;
                                                             getEventlogBlock[i][p][a].BroadcastStatus = BROADCASTSTATUS.NOT_IN_POSITION;
                                                             getEventlogBlock[i][p][a].FlagOk = 1;
-                                                            flagB = true;
+                                                            dailyFound = true;
                                                             break;
                                                         }
                                                     }
                                                 }
-                                                if (!flagB)
+                                                if (!dailyFound)
                                                 {
                                                     getDailyBlock[y][p][b].BroadcastStatus = BROADCASTSTATUS.ADDED_BROADCAST;
                                                 }
-                                                flagB = false;
+                                                dailyFound = false;
                                             }
 
                                             for (int b = 0; b < getEventlogBlock[i][p].Count; b++)
                                             {
-                                                string tapecodelm1 = getEventlogBlock[i][p][b].TapeCode;
-                                                string tapecodelm2 = getDailyBlock[y][p][b].TapeCode;
-                                                if (tapecodelm1 == tapecodelm2)
+                                                string eventCode = getEventlogBlock[i][p][b].TapeCode;
+                                                string dailyCode = getDailyBlock[y][p][b].TapeCode;
+                                                if (eventCode == dailyCode)
                                                 {
                                                     getEventlogBlock[i][p][b].BroadcastStatus = BROADCASTSTATUS.OUT_PUT;
-                                                    flagA = true;
+                                                    eventFound = true;
                                                 }
                                                 else
                                                 {
                                                     for (int a = 0; a < getEventlogBlock[i][p].Count; a++)
                                                     {
-                                                        tapecodelm2 = getDailyBlock[y][p][a].TapeCode;
-                                                        if (tapecodelm1.Equals(tapecodelm2))
+                                                        dailyCode = getDailyBlock[y][p][a].TapeCode;
+                                                        if (eventCode.Equals(dailyCode))
                                                         {
-                                                            flagA = true;
+                                                            eventFound = true;
                                                             getEventlogBlock[i][p][b].BroadcastStatus = BROADCASTSTATUS.NOT_IN_POSITION;
                                                             break;
                                                         }
                                                     }
                                                 }
-                                                if (!flagA)
+                                                if (!eventFound)
                                                 {
                                                     getEventlogBlock[i][p][b].BroadcastStatus = BROADCASTSTATUS.ADDED_BROADCAST;
                                                 }
-                                                flagA = false;
+                                                eventFound = false;
                                             }
                                         }
                                     }
@@ -944,22 +942,22 @@ namespace TVAMS.BusinessServices.UCController
             double ENT = 0;
             for (int i = 0; i < _dataSource.Count; i++)
             {
-                string tipHour = _dataSource[i].Start_end_Time;
+                string blockTime = _dataSource[i].Start_end_Time;
                 // Start_end_Time is read as "HH:mm" at offsets 0 and 3 for the start and at
                 // offsets 8 and 11 for the end, so a value shaped like "10:05 - 10:30" gives c =
                 // 10.0833 and f = 10.5; any other layout makes int.Parse throw.
-                string top = tipHour.Substring(0,2);
-                string dow = tipHour.Substring(3,2);
-                int a = int.Parse(top);
-                int b = int.Parse(dow);
+                string startHour = blockTime.Substring(0,2);
+                string startMinute = blockTime.Substring(3,2);
+                int a = int.Parse(startHour);
+                int b = int.Parse(startMinute);
                 double c = (a + Convert.ToDouble(b)/60 + 0/3600 + 00/216000);
                 
-                string tenm = tipHour.Substring(8,2);
-                string dempm= tipHour.Substring(11,2);
-                int d = int.Parse(tenm);
+                string endHour = blockTime.Substring(8,2);
+                string endMinute= blockTime.Substring(11,2);
+                int d = int.Parse(endHour);
                 // The window starts 1/12 hour (5 minutes) before the block's start time and ends 5
                 // minutes after its end time; an event at 10:03 belongs to a 10:05-10:30 block.
-                int e = int.Parse(dempm);
+                int e = int.Parse(endMinute);
                 double f = (d + Convert.ToDouble(e) / 60 + 0 / 3600 + 00 / 216000);
                 // Events are gathered only when both the start and the end differ from the
                 // previous row's, so rows of the same block collect their events once; a block
@@ -970,10 +968,10 @@ namespace TVAMS.BusinessServices.UCController
                     for (int j = 0; j < _eventlog.Count; j++)
                     {
 
-                        double tmp = _eventlog[j].HTime +(double) _eventlog[j].MTime / 60;
+                        double eventHour = _eventlog[j].HTime +(double) _eventlog[j].MTime / 60;
                         // An event can fall inside two overlapping windows and is then added to
                         // both, with StartEndTime overwritten by the later block.
-                        if ((c - (1d / 12)) <= tmp && tmp <= (f+(1d / 12)))
+                        if ((c - (1d / 12)) <= eventHour && eventHour <= (f+(1d / 12)))
                         {
                             
                         
@@ -983,21 +981,21 @@ namespace TVAMS.BusinessServices.UCController
                                 // next event joins the same group when it starts within 3 seconds
                                 // of that end.
                                 string endEventlog = string.Format("{0:00}", _eventlog[j].HTime) + ":" + string.Format("{0:00}", _eventlog[j].MTime) + ":" + string.Format("{0:00}", _eventlog[j].STime) + ":00";
-                                double endEventlogD = ConvertStringtoDouble(endEventlog)+ConvertStringtoDouble(_eventlog[j].Dur);
+                                double endEventlogD = ConvertStringToDouble(endEventlog)+ConvertStringToDouble(_eventlog[j].Dur);
                                 string STConvert = string.Format("{0:00}", _eventlog[j + 1].HTime) + ":" + string.Format("{0:00}", _eventlog[j + 1].MTime) + ":" + string.Format("{0:00}", _eventlog[j + 1].STime) + ":00";
-                                double STConvertD = ConvertStringtoDouble(STConvert);
+                                double STConvertD = ConvertStringToDouble(STConvert);
                                 // The second clause accepts starts up to 6 seconds after the end,
                                 // so a gap of 4 to 6 seconds still keeps events in one group; a
                                 // larger gap closes the group.
                                 if ((STConvertD <= (endEventlogD + (3d / 3600))) || (STConvertD >= (endEventlogD - (3d / 3600)) && STConvertD < (endEventlogD + (6d / 3600))))
                                 {
-                                    _eventlog[j].StartEndTime = tipHour;
+                                    _eventlog[j].StartEndTime = blockTime;
                                     _eventlog[j].BroadcastStatus = BROADCASTSTATUS.OUT_PUT;
                                     _eventlogTmp.Add(_eventlog[j]);
                                 }
                                 else
                                 {
-                                    _eventlog[j].StartEndTime = tipHour;
+                                    _eventlog[j].StartEndTime = blockTime;
                                     _eventlog[j].BroadcastStatus = BROADCASTSTATUS.OUT_PUT;
                                     _eventlogTmp.Add(_eventlog[j]);
                                     _eventlogBasedOnDaily.Add(_eventlogTmp);
@@ -1008,15 +1006,15 @@ namespace TVAMS.BusinessServices.UCController
                             {
                                 // The last event has no successor; its end is its start plus its Dur.
                                 string endEventlog = string.Format("{0:00}", _eventlog[j].HTime) + ":" + string.Format("{0:00}", _eventlog[j].MTime) + ":" + string.Format("{0:00}", _eventlog[j].STime) + ":00";
-                                double endEventlogD = ConvertStringtoDouble(endEventlog) + ConvertStringtoDouble(_eventlog[j].Dur);
+                                double endEventlogD = ConvertStringToDouble(endEventlog) + ConvertStringToDouble(_eventlog[j].Dur);
                                 string STConvert = string.Format("{0:00}", _eventlog[j].HTime) + ":" + string.Format("{0:00}", _eventlog[j].MTime) + ":" + string.Format("{0:00}", _eventlog[j].STime) + ":00";
-                                double STConvertD = ConvertStringtoDouble(STConvert);
+                                double STConvertD = ConvertStringToDouble(STConvert);
 
                                 // The two halves of this test together cover every value, so the
                                 // else branch below never runs.
                                 if ((STConvertD <= endEventlogD + (3d / 3600)) || (STConvertD >= endEventlogD - (3d / 3600)))
                                 {
-                                    _eventlog[j].StartEndTime = tipHour;
+                                    _eventlog[j].StartEndTime = blockTime;
                                     _eventlog[j].BroadcastStatus = BROADCASTSTATUS.OUT_PUT;
                                     _eventlogTmp.Add(_eventlog[j]);
                                     _eventlogBasedOnDaily.Add(_eventlogTmp);
@@ -1025,7 +1023,7 @@ namespace TVAMS.BusinessServices.UCController
                                 }
                                 else
                                 {
-                                    _eventlog[j].StartEndTime = tipHour;
+                                    _eventlog[j].StartEndTime = blockTime;
                                     _eventlog[j].BroadcastStatus = BROADCASTSTATUS.OUT_PUT;
                                     _eventlogBasedOnDaily.Add(_eventlogTmp);
                                     _eventlogBasedOnBlock.Add(_eventlogBasedOnDaily);
@@ -1064,16 +1062,16 @@ namespace TVAMS.BusinessServices.UCController
             IList<IList<DailySchedulerOrderModel>> _dailyOrderBasedOnDaily = new List<IList<DailySchedulerOrderModel>>();
             IList<IList<IList<DailySchedulerOrderModel>>> _dailyOrderBasedOnBlock = new List<IList<IList<DailySchedulerOrderModel>>>();
             // Index 0 is read before any count check, so an empty list throws here.
-            string SubBlock = _dataSource[0].Block;
-            string SubBlockCode = _dataSource[0].SubBlockCode;
+            string currentBlock = _dataSource[0].Block;
+            string currentSubBlockCode = _dataSource[0].SubBlockCode;
             {
                 for (int i = 0; i < _dataSource.Count; i++)
                 {
-                    string tmp = _dataSource[i].Block;
-                    if (tmp.Equals(SubBlock))
+                    string block = _dataSource[i].Block;
+                    if (block.Equals(currentBlock))
                     {
-                        string tmpCode = _dataSource[i].SubBlockCode;
-                        if (tmpCode.Equals(SubBlockCode))
+                        string subBlockCode = _dataSource[i].SubBlockCode;
+                        if (subBlockCode.Equals(currentSubBlockCode))
                         {
                             if (i != _dataSource.Count - 1)
                             {
@@ -1093,7 +1091,7 @@ namespace TVAMS.BusinessServices.UCController
                             _dailyOrderBasedOnDaily.Add(_dailyOrderBasedOnSubblockCode);
                             _dailyOrderBasedOnSubblockCode = new List<DailySchedulerOrderModel>();
                             _dailyOrderBasedOnSubblockCode.Add(_dataSource[i]);
-                            SubBlockCode = _dataSource[i].SubBlockCode;
+                            currentSubBlockCode = _dataSource[i].SubBlockCode;
                             if (i == _dataSource.Count - 1)
                             {
                                 _dailyOrderBasedOnDaily.Add(_dailyOrderBasedOnSubblockCode);
@@ -1111,9 +1109,9 @@ namespace TVAMS.BusinessServices.UCController
                             _dailyOrderBasedOnBlock.Add(_dailyOrderBasedOnDaily);
                             _dailyOrderBasedOnDaily = new List<IList<DailySchedulerOrderModel>>();
                             _dailyOrderBasedOnSubblockCode = new List<DailySchedulerOrderModel>();
-                            SubBlock = tmp;
+                            currentBlock = block;
                             _dailyOrderBasedOnSubblockCode.Add(_dataSource[i]);
-                            SubBlockCode = _dataSource[i].SubBlockCode;
+                            currentSubBlockCode = _dataSource[i].SubBlockCode;
                         }
                         else
                         {
@@ -1121,7 +1119,7 @@ namespace TVAMS.BusinessServices.UCController
                             _dailyOrderBasedOnBlock.Add(_dailyOrderBasedOnDaily);
                             _dailyOrderBasedOnDaily = new List<IList<DailySchedulerOrderModel>>();
                             _dailyOrderBasedOnSubblockCode = new List<DailySchedulerOrderModel>();
-                            SubBlock = tmp;
+                            currentBlock = block;
                             _dailyOrderBasedOnSubblockCode.Add(_dataSource[i]);
                             _dailyOrderBasedOnDaily.Add(_dailyOrderBasedOnSubblockCode);
                             _dailyOrderBasedOnBlock.Add(_dailyOrderBasedOnDaily);
@@ -1133,7 +1131,7 @@ namespace TVAMS.BusinessServices.UCController
         }
 
         
-        public static double ConvertStringtoDouble(string value)
+        public static double ConvertStringToDouble(string value)
         {
                 string a = value.Substring(0,2);
                 string b = value.Substring(3,2);
@@ -1145,8 +1143,7 @@ namespace TVAMS.BusinessServices.UCController
                 double d1 = Convert.ToDouble(d);
                 // Value is "HH:mm:ss:ff" and is converted to hours; "01:30:00:00" gives 1.5. The
                 // fourth field is divided by 360000, not by a frame rate.
-                double f = (a1 + b1 / 60 + c1 / 3600 + d1 / 360000);
-                return f;
+                return (a1 + b1 / 60 + c1 / 3600 + d1 / 360000);
         }
         /// <summary>
         /// So sánh time Start, dùng cho comparator Eventlog
@@ -1192,7 +1189,7 @@ namespace TVAMS.BusinessServices.UCController
         /// vì những QC đó đã sắp xếp ở vị trí đầu và cuối)
         /// </summary>
         /// <param name="dataSource"></param>
-        internal void ShortGat(IList<DailySchedulerOrderModel> dataSource)
+        internal void SortGat(IList<DailySchedulerOrderModel> dataSource)
         {
             /*
              *  vì những QC đã xắp xếp ở vị trí đầu và cuối, 
@@ -1248,9 +1245,9 @@ namespace TVAMS.BusinessServices.UCController
 
         internal bool UpdateSpotOrd(Guid spotID, int ord)
         {
-            SpotDTO tmp = Spot.GetSpot(spotID);
-            tmp.Ord = (short)ord;
-            return Spot.UpdateWithOrdByID(tmp.ID, tmp);
+            SpotDTO spot = Spot.GetSpot(spotID);
+            spot.Ord = (short)ord;
+            return Spot.UpdateWithOrdByID(spot.ID, spot);
         }
 
         internal void LockThisDate(string chanelCode, DateTime date)
@@ -1277,7 +1274,7 @@ namespace TVAMS.BusinessServices.UCController
             DailySchedule.UnLockThisDate(chanelCode, date);
         }
 
-        internal void SaveSpotBroadcastStauts(IList<DailySchedulerOrderModel> dataSource)
+        internal void SaveSpotBroadcastStatus(IList<DailySchedulerOrderModel> dataSource)
         {
             for (int i = 0; i < dataSource.Count; i++)
             {

@@ -219,9 +219,9 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             if (Locked())
                 return;
             SaveOrder();
-            _ctrl.ShortAutomated(_rows);
+            _ctrl.SortAutomated(_rows);
             LoadRows();
-            _ctrl.ShortGat(_rows);
+            _ctrl.SortGat(_rows);
             LoadRows();
         }
 
@@ -295,7 +295,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
         {
             if (_mode != 0)
             {
-                _ctrl.SaveSpotBroadcastStauts(_rows);
+                _ctrl.SaveSpotBroadcastStatus(_rows);
                 XtraMessageBox.Show("Đã lưu kết quả đối chiếu");
                 return;
             }
