@@ -159,14 +159,14 @@ namespace TVAMS.PresentationServices.Forms
         {
             _uICtrl.Search(GetSearchString());
             _rows = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(_uICtrl.ObjType));
-            RefeshDataSource();
+            RefreshDataSource();
             gridControl1.DataSource = _rows;
         }
 
         /// <summary>
         /// Copies the controller's rows into the list the grid is bound to.
         /// </summary>
-        protected virtual void RefeshDataSource()
+        protected virtual void RefreshDataSource()
         {
             _rows.Clear();
             foreach (ObjectModel model in _uICtrl.ObjModels)
@@ -182,7 +182,7 @@ namespace TVAMS.PresentationServices.Forms
                 _uICtrl.QuickSearch(_quickText, GetSearchString());
             else
                 _uICtrl.Search(GetSearchString());
-            RefeshDataSource();
+            RefreshDataSource();
             gridView1.RefreshData();
             RowsBound();
         }

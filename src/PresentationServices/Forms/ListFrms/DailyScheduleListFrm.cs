@@ -48,7 +48,7 @@ namespace TVAMS.PresentationServices.Forms.ListFrms
             gridControl1.DataSource = DailySchedules;
         }
      
-        protected override void RefeshDataSource()
+        protected override void RefreshDataSource()
         {
             Mapper.DailyScheduleModelListCast(_uICtrl.ObjModels, ref DailySchedules);
         }
