@@ -26,7 +26,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
         /// <summary>
         /// Money amounts are edited in thousands of đồng.
         /// </summary>
-        protected const int MYMENU1 = 1000;
+        protected const int MONEY_UNIT = 1000;
         protected UIDetailCtrl _uICtrl;
         /// <summary>
         /// Model property shown in the header as the object's identifier.

@@ -419,9 +419,9 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
         {
             GRPModel model = (GRPModel)_uICtrl.ObjModel;
             buttonEditUserCtrl_Tape.EditButtonText = model.TapeCode;
-            // The editor shows CPRP divided by MYMENU1 and FormToData multiplies it back, so both
+            // The editor shows CPRP divided by MONEY_UNIT and FormToData multiplies it back, so both
             // lines must use the same factor.
-            spinEdit_CPRP.Value = model.CPRP / new decimal(MYMENU1);
+            spinEdit_CPRP.Value = model.CPRP / new decimal(MONEY_UNIT);
             spinEdit_GPRP.Value = model.GPRP;
             spinEdit_MaxGRP.Value = model.MaxGRP;
             spinEdit_MaxGRPPercent.Value = model.MaxGRPPercent;
@@ -440,7 +440,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             // carried over from the loaded record.
             GRPModel model = new GRPModel();
             model.TapeCode = buttonEditUserCtrl_Tape.EditButtonText;
-            model.CPRP = spinEdit_CPRP.Value * new decimal(MYMENU1);
+            model.CPRP = spinEdit_CPRP.Value * new decimal(MONEY_UNIT);
             model.GPRP = spinEdit_GPRP.Value;
             model.MaxGRP = spinEdit_MaxGRP.Value;
             model.MaxGRPPercent = spinEdit_MaxGRPPercent.Value;
