@@ -1502,20 +1502,20 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
                     return;
                 }
 
-                decimal bookAmout = 0;
-                decimal priorityAmout = 0;
+                decimal bookAmount = 0;
+                decimal priorityAmount = 0;
                 try
                 {
-                    bookAmout = decimal.Parse(textEdit_BookAmount.Text, System.Globalization.CultureInfo.CurrentCulture);
+                    bookAmount = decimal.Parse(textEdit_BookAmount.Text, System.Globalization.CultureInfo.CurrentCulture);
                 }
                 catch (Exception) { }
                 try
                 {
 
-                    priorityAmout = decimal.Parse(textEdit_PrioriyAmount.Text, System.Globalization.CultureInfo.CurrentCulture);
+                    priorityAmount = decimal.Parse(textEdit_PrioriyAmount.Text, System.Globalization.CultureInfo.CurrentCulture);
                 }
                 catch (Exception) { }
-                decimal oDB;
+                decimal finalPrice;
                 string msg = "";
                 if ((e.KeyCode == Keys.D1 || e.KeyCode == Keys.A) & _uICtrl.IsOverBookTime(ref msg))
                 {
@@ -1540,12 +1540,12 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
                     int.Parse(textEdit_BroadcastTime.Text.Substring(3, 2)),
                     int.Parse(textEdit_BroadcastTime.Text.Substring(6, 2)));
                 if (_uICtrl.BookSpot(e.KeyCode, e.Shift, e.Shift, subBlockName, day,
-                    textEdit_Note.Text, ref bookAmout, ref priorityAmout, out oDB, comboBox_Status.Text, schTime ))
+                    textEdit_Note.Text, ref bookAmount, ref priorityAmount, out finalPrice, comboBox_Status.Text, schTime ))
                 {
                     gridView_Spot.RefreshRowCell(rowHandle,gridView_Spot.Columns[colHandle]);
                     gridView_Spot.RefreshRowCell(rowHandle,gridView_Spot.Columns[3]);
-                    textEdit_BookAmount.Text = bookAmout.ToString();
-                    textEdit_PrioriyAmount.Text = priorityAmout.ToString();
+                    textEdit_BookAmount.Text = bookAmount.ToString();
+                    textEdit_PrioriyAmount.Text = priorityAmount.ToString();
                     UpdateBookInfo();
                     IsUpdated = true;
                     if (e.Control) return; //Use Control key is COPY to new date mode
