@@ -1269,15 +1269,15 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
 
         private void ShowSpotDetail(int spotNum)
         {
-            decimal priceDiscount;
-            decimal priorityDiscount;
+            decimal bookPrice;
+            decimal priorityPrice;
             int status;
-            decimal bookSectDiscount;
-            decimal erate = _uICtrl.GetPriceOfSpot(out priceDiscount, out priorityDiscount, spotNum, out status, out bookSectDiscount);
-            textEdit_BookAmount.Text = string.Format("{0:#,##0.####}", priceDiscount);
-            textEdit_PrioriyAmount.Text = string.Format("{0:#,##0.####}", priorityDiscount);
-            textEdit_BookNet.Text = string.Format("{0:#,##0.####}", (100 - erate) / 100m * priceDiscount);
-            textEdit_PriorityNet.Text = string.Format("{0:#,##0.####}", (100 - erate) / 100m * priorityDiscount);
+            decimal priorityDiscount;
+            decimal sectionDiscount = _uICtrl.GetPriceOfSpot(out bookPrice, out priorityPrice, spotNum, out status, out priorityDiscount);
+            textEdit_BookAmount.Text = string.Format("{0:#,##0.####}", bookPrice);
+            textEdit_PrioriyAmount.Text = string.Format("{0:#,##0.####}", priorityPrice);
+            textEdit_BookNet.Text = string.Format("{0:#,##0.####}", (100 - sectionDiscount) / 100m * bookPrice);
+            textEdit_PriorityNet.Text = string.Format("{0:#,##0.####}", (100 - sectionDiscount) / 100m * priorityPrice);
             spinEdit_GPRP.Value = 0;
             this.comboBox_Status.SelectedIndex = status;
         }
