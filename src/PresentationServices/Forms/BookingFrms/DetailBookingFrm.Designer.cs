@@ -1213,9 +1213,9 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
             if (e.Clicks == 2)
                 if (Date != DateTime.MinValue)
                 {
-                    Guid gu = _uICtrl.GetFocusedSpot(0) != null ? _uICtrl.GetFocusedSpot(0).ID : Guid.Empty;
+                    Guid focusedSpotID = _uICtrl.GetFocusedSpot(0) != null ? _uICtrl.GetFocusedSpot(0).ID : Guid.Empty;
 
-                    _dailyFrm.Display(Date, _uICtrl.Chanel, gu);
+                    _dailyFrm.Display(Date, _uICtrl.Chanel, focusedSpotID);
 
 
                     InvalidateRow(SubBlockName);
@@ -1551,8 +1551,8 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
                     if (e.Control) return; //Use Control key is COPY to new date mode
                     if (e.KeyCode != Keys.A && e.KeyCode != Keys.Delete && _showDailySchedule)
                     {
-                        Guid gu = _uICtrl.GetFocusedSpot(0) != null ? _uICtrl.GetFocusedSpot(0).ID : Guid.Empty;
-                        _dailyFrm.Display(Date, _uICtrl.Chanel, gu);
+                        Guid focusedSpotID = _uICtrl.GetFocusedSpot(0) != null ? _uICtrl.GetFocusedSpot(0).ID : Guid.Empty;
+                        _dailyFrm.Display(Date, _uICtrl.Chanel, focusedSpotID);
                         InvalidateRow(subBlockName);
 
                     }
@@ -1763,9 +1763,9 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
         {
             if (Date != DateTime.MinValue)
             {
-                Guid gu = _uICtrl.GetFocusedSpot(listBox_Spots.SelectedIndex) != null ? _uICtrl.GetFocusedSpot(listBox_Spots.SelectedIndex).ID : Guid.Empty;
+                Guid focusedSpotID = _uICtrl.GetFocusedSpot(listBox_Spots.SelectedIndex) != null ? _uICtrl.GetFocusedSpot(listBox_Spots.SelectedIndex).ID : Guid.Empty;
 
-                _dailyFrm.Display(Date, _uICtrl.Chanel, gu);
+                _dailyFrm.Display(Date, _uICtrl.Chanel, focusedSpotID);
 
 
                 InvalidateRow(SubBlockName);
