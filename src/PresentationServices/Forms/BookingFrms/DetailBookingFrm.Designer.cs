@@ -24,7 +24,7 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
             if (disposing)
             {
                 foreach (System.Drawing.Brush brush in new System.Drawing.Brush[] { _disableWeekendSlotBrush, _disableSlotBrush, _weekendSlotBrush,
-                    _canceledSlotBrush, _indianRedBrush, _limeBrush, _tealRedBrush, _appWorkspaceBrush, _normalSlotBrush })
+                    _canceledSlotBrush, _indianRedBrush, _limeBrush, _tealBrush, _appWorkspaceBrush, _normalSlotBrush })
                     brush.Dispose();
             }
             base.Dispose(disposing);
@@ -926,12 +926,12 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
         private System.Drawing.Drawing2D.HatchBrush _canceledSlotBrush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Cross, System.Drawing.Color.Red, System.Drawing.Color.Red);
         private System.Drawing.Drawing2D.HatchBrush _indianRedBrush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Cross, System.Drawing.Color.IndianRed, System.Drawing.Color.IndianRed);
         private System.Drawing.Drawing2D.HatchBrush _limeBrush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Cross, System.Drawing.Color.Lime, System.Drawing.Color.Lime);
-        private System.Drawing.Drawing2D.HatchBrush _tealRedBrush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Cross, System.Drawing.Color.Teal, System.Drawing.Color.Teal);
+        private System.Drawing.Drawing2D.HatchBrush _tealBrush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Cross, System.Drawing.Color.Teal, System.Drawing.Color.Teal);
         private System.Drawing.Drawing2D.HatchBrush _appWorkspaceBrush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Cross, System.Drawing.SystemColors.AppWorkspace, System.Drawing.SystemColors.AppWorkspace);
         private System.Drawing.Drawing2D.HatchBrush _normalSlotBrush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Cross, System.Drawing.Color.White, System.Drawing.Color.White);
 
         private System.Drawing.Brush _blackBrush = System.Drawing.Brushes.Black;
-        private System.Drawing.Brush _ChocolateBrush = System.Drawing.Brushes.Chocolate;
+        private System.Drawing.Brush _chocolateBrush = System.Drawing.Brushes.Chocolate;
         private Security.Permission _permission;
         private System.Drawing.StringFormat _fmt = System.Drawing.StringFormat.GenericDefault;
 
@@ -1380,7 +1380,7 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
                 System.Drawing.Brush bBrush = _blackBrush;
                 if (state != 0)
                 {
-                    bBrush = _ChocolateBrush;
+                    bBrush = _chocolateBrush;
                 }
                 e.Graphics.DrawString(spotsString, e.Appearance.Font, bBrush, e.Bounds, _fmt);
 
@@ -1433,7 +1433,7 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
                     hb = _indianRedBrush;
                     break;
                 case 4:
-                    hb = _tealRedBrush;
+                    hb = _tealBrush;
                     break;
                 case 5:
                     hb = _appWorkspaceBrush;
