@@ -196,7 +196,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             this.checkEdit_Block.CheckedChanged += new System.EventHandler(this.checkEdit_Block_CheckedChanged);
             this.checkEdit_Product.CheckedChanged += new System.EventHandler(this.checkEdit_Product_CheckedChanged);
             this.checkEdit_Tape.CheckedChanged += new System.EventHandler(this.checkEdit_Tape_CheckedChanged);
-            this.checkEdit_Contract.CheckedChanged += new System.EventHandler(this.checkEdit1_CheckedChanged);
+            this.checkEdit_Contract.CheckedChanged += new System.EventHandler(this.checkEdit_Contract_CheckedChanged);
             this.checkEdit_ContractSection.CheckedChanged += new System.EventHandler(this.checkEdit_ContractSection_CheckedChanged);
             this.checkEdit_BookSchedule.CheckedChanged += new System.EventHandler(this.checkEdit_BookSchedule_CheckedChanged);
             // 

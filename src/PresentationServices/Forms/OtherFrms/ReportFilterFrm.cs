@@ -2169,7 +2169,7 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
 
         }
 
-        private void checkEdit1_CheckedChanged(object sender, EventArgs e)
+        private void checkEdit_Contract_CheckedChanged(object sender, EventArgs e)
         {
             buttonEditUserCtrl_Contract.Enabled = checkEdit_Contract.Checked;
         }
