@@ -121,7 +121,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
         private SplitContainer splitContainer1;
 
         private IList<ReportName> _reports = new List<ReportName>(); 
-        private IList<string> lstContr = new List<string>();
+        private IList<string> _channelConnectionStrings = new List<string>();
         public IList<string> listNotMainDb = new List<string>();
         public Dictionary<string, Guid> ListUserDatabase = new Dictionary<string, Guid>();
         public IList<string> ListInCorrectUsPass = new List<string>();
@@ -358,17 +358,17 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
        
         internal IList<string> getlistChanelChecked()
         {
-            IList<string> lstcontract = new List<string>();
+            IList<string> checkedConnectionStrings = new List<string>();
             foreach (int i in checkedListBox_choseChanel.CheckedIndices)
             {
-                lstcontract.Add(lstContr[i]);
+                checkedConnectionStrings.Add(_channelConnectionStrings[i]);
             }
 
             // The warning is shown, but the empty list is still returned, so the caller has to
             // deal with having no channel selected.
-            if (lstcontract.Count <= 0)
+            if (checkedConnectionStrings.Count <= 0)
                 MessageBox.Show("Bạn chưa chọn kênh xem báo cáo", "Cảnh báo");
-            return lstcontract;
+            return checkedConnectionStrings;
         }
         private void LoadChanel()
         {
@@ -418,11 +418,11 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                 if (lstUserChannel.Contains("Channel:" + _subLastNodeName) || _isDefaultDatabase)
                 {
                     
-                    lstContr.Add(_connectionString);
+                    _channelConnectionStrings.Add(_connectionString);
                     checkedListBox_choseChanel.Items.Add(_subLastNodeName);
                     // Each listed channel starts out checked. Its index in the list box matches
-                    // its index in lstContr, and getlistChanelChecked and getListUserDatabase
-                    // depend on that match.
+                    // its index in _channelConnectionStrings, and getlistChanelChecked and
+                    // getListUserDatabase depend on that match.
                     checkedListBox_choseChanel.SetItemChecked(checkedListBox_choseChanel.Items.Count-1, true);
                     // The default database goes to the front of listNotMainDb. getListUserDatabase
                     // depends on this, since it treats index 0 as the database the user is already
@@ -510,9 +510,9 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                else 
                {
                    // The connection string is mapped back to its list box item by its position in
-                   // lstContr. Two config files with the same connection string would both map to
-                   // the first one.
-                   int _index = lstContr.IndexOf(il[0]);
+                   // _channelConnectionStrings. Two config files with the same connection string would
+                   // both map to the first one.
+                   int _index = _channelConnectionStrings.IndexOf(il[0]);
                    string _channel = checkedListBox_choseChanel.Items[_index].ToString();
                    ListInCorrectUsPass.Add(_channel);
                }
