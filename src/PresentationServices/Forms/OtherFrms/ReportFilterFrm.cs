@@ -436,14 +436,14 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
         }
         public string getChannelFromDB(string configuration)
         {
-            string[][] resul;
-            DataTranslationServices.DT.ConfigurationDT.GetConfigurationsByCol(DataTranslationServices.DT.ConfigurationColumns.ID, configuration, out resul);
+            string[][] result;
+            DataTranslationServices.DT.ConfigurationDT.GetConfigurationsByCol(DataTranslationServices.DT.ConfigurationColumns.ID, configuration, out result);
             string channel = string.Empty;
             // Only the first result row is used, and the channel ID is read from its second
             // column.
-            if (resul != null && resul[0] != null)
+            if (result != null && result[0] != null)
             {
-                string channellID = resul[0][1].ToString();
+                string channelID = result[0][1].ToString();
                 // This uses the connection string from the last config file read by LoadChanel,
                 // not a particular channel's database.
                 SqlConnection conn = new SqlConnection(_connectionString);
@@ -455,14 +455,14 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                     cmd.Connection = conn;
                     cmd.CommandType = CommandType.Text;
                     cmd.CommandText = sql;
-                    cmd.Parameters.AddWithValue("@ID", channellID);
-                    SqlDataReader _dt = cmd.ExecuteReader();
+                    cmd.Parameters.AddWithValue("@ID", channelID);
+                    SqlDataReader reader = cmd.ExecuteReader();
                     // If several rows match, the last Code read is the one returned.
-                    while (_dt.Read())
+                    while (reader.Read())
                     {
-                        channel = _dt.GetValue(0).ToString();
+                        channel = reader.GetValue(0).ToString();
                     }
-                    _dt.Close();
+                    reader.Close();
                     cmd.Dispose();
                     conn.Close();
                     return channel;
