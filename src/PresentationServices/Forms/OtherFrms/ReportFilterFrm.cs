@@ -354,7 +354,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             SetSectionParent();
         }
 
-        Point p = new System.Drawing.Point(17, 19);
+        Point _nextReportLocation = new System.Drawing.Point(17, 19);
        
         internal IList<string> getlistChanelChecked()
         {
@@ -2254,8 +2254,8 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
 
         private void DisplayReports(RadioButton rpt)
         {
-            rpt.Location = p;
-            p.Y = p.Y + 24;
+            rpt.Location = _nextReportLocation;
+            _nextReportLocation.Y = _nextReportLocation.Y + 24;
             rpt.Visible = true;
         }
 
