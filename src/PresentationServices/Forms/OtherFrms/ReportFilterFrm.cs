@@ -689,7 +689,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             get
             {
                 // Lấy danh sách các kênh được chọn
-                IList<string> listChanedSelected = getlistChanelChecked();
+                IList<string> checkedConnectionStrings = getlistChanelChecked();
 
                 // tạo câu lệnh cho từng db
                 string Query = "";
@@ -697,7 +697,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                 foreach (var item in ListUserDatabase)
                 {
                     string QueryFormat = "select bl.BN_BroadcastTime as BroadcastTime,  ch.Code as [Kênh],\r\n                        case when pg.Name is null then bl.BN_Name else pg.Name end as [B_PrintedName], bl.BG_Code, bl.SB_Name,\r\n                        case when month(bk.SP_BookDate) = 1 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Jan,\r\n\t                    case when month(bk.SP_BookDate) = 1 then count(distinct bk.SP_ID) else 0 end as JanBook,\r\n                        case when month(bk.SP_BookDate) = 2 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Feb,\r\n\t                    case when month(bk.SP_BookDate) = 2 then count(distinct bk.SP_ID) else 0 end as FebBook,\r\n                        case when month(bk.SP_BookDate) = 3 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Mar,\r\n\t                    case when month(bk.SP_BookDate) = 3 then count(distinct bk.SP_ID) else 0 end as MarBook,\r\n                        case when month(bk.SP_BookDate) = 4 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Apr,\r\n\t                    case when month(bk.SP_BookDate) = 4 then count(distinct bk.SP_ID) else 0 end as AprBook,\r\n                        case when month(bk.SP_BookDate) = 5 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as May,\r\n\t                    case when month(bk.SP_BookDate) = 5 then count(distinct bk.SP_ID) else 0 end as MayBook,\r\n                        case when month(bk.SP_BookDate) = 6 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Jun,\r\n\t                    case when month(bk.SP_BookDate) = 6 then count(distinct bk.SP_ID) else 0 end as JunBook,\r\n                        case when month(bk.SP_BookDate) = 7 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Jul,\r\n\t                    case when month(bk.SP_BookDate) = 7 then count(distinct bk.SP_ID) else 0 end as JulBook,\r\n                        case when month(bk.SP_BookDate) = 8 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Aug,\r\n\t                    case when month(bk.SP_BookDate) = 8 then count(distinct bk.SP_ID) else 0 end as AugBook,\r\n                        case when month(bk.SP_BookDate) = 9 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Sep,\r\n\t                    case when month(bk.SP_BookDate) = 9 then count(distinct bk.SP_ID) else 0 end as SepBook,\r\n                        case when month(bk.SP_BookDate) = 10 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Oct,\r\n\t                    case when month(bk.SP_BookDate) = 10 then count(distinct bk.SP_ID) else 0 end as OctBook,\r\n                        case when month(bk.SP_BookDate) = 11 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Nov,\r\n\t                    case when month(bk.SP_BookDate) = 11 then count(distinct bk.SP_ID) else 0 end as NovBook,\r\n                        case when month(bk.SP_BookDate) = 12 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Dec,\r\n\t                    case when month(bk.SP_BookDate) = 12 then count(distinct bk.SP_ID) else 0 end as DecBook\r\n                        \r\n                    from vwBooking bk inner join vwContract c on bk.BS_ContractSectionID = c.CS_ID\r\n                        left join vwBlock bl on bk.S_SubBlockID = bl.SB_ID and bk.SP_BookDate between bl.BN_StartDate and bl.BN_EndDate\r\n                        inner join vwTape t on bk.BS_TapeID = t.T_ID \r\n                        --left join Program pg on pg.BlockID = bl.B_ID and pg.StartTime <= bk.SP_BookDate and pg.EndTime >= bk.SP_BookDate\r\n                        --left join Program pg on pg.ID = bk.S_ProgramID\r\n                        left join Program pg on pg.BlockID = bl.B_ID and \r\n\t\t\t\t\t\t\t\t\t((bk.S_WeekDay = 1 and pg.Mo = 1) or \r\n\t\t\t\t\t\t\t\t\t(bk.S_WeekDay = 2 and pg.Tu = 1) or \r\n\t\t\t\t\t\t\t\t\t(bk.S_WeekDay = 3 and pg.We = 1) or \r\n\t\t\t\t\t\t\t\t\t(bk.S_WeekDay = 4 and pg.Th = 1) or \r\n\t\t\t\t\t\t\t\t\t(bk.S_WeekDay = 5 and pg.Fr = 1) or \r\n\t\t\t\t\t\t\t\t\t(bk.S_WeekDay = 6 and pg.Sa = 1) or \r\n\t\t\t\t\t\t\t\t\t(bk.S_WeekDay = 0 and pg.Su = 1)) and bk.SP_BookDate between pg.StartTime and pg.EndTime\r\n                        left join Chanel ch on 1=1\r\n                    Where bk.SP_Status in (0, 1, 4) and bl.B_Status = 2 and {0} and {1} and {2} and {3} and {4} and {5} and {6} and {7} and {8} and {9} and {10} \r\n                    group by bl.BN_BroadcastTime, bl.BN_Name, pg.Name, bl.SB_Name,bl.BG_Code, month(bk.SP_BookDate), c.C_ID , ch.Code\r\n                        order by bl.BN_Name, pg.Name ";
-                    string item1 = string.Format(QueryFormat,
+                    string databaseQuery = string.Format(QueryFormat,
                         GetCustomersPara(ChooseType.Customer, "c.Cus_Code"),
                         Paramenterized("c.C_Code", "=", Contract),
                         Paramenterized("c.CS_Code", "=", ContractSection),
@@ -712,15 +712,15 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                         "'" + item.Value.ToString() + "'"
                     );
 
-                    if (listChanedSelected.Contains(item.Key)) // Chỉ lấy những kênh được chọn.
+                    if (checkedConnectionStrings.Contains(item.Key)) // Chỉ lấy những kênh được chọn.
                     {
                         // khởi tạo giá trị cho query ở form này
                         if (listNotMainDb[0].Equals(item.Key))
                         {
-                            Query = item1;
+                            Query = databaseQuery;
                         }
                         // tạo dữ liệu cho query trên các db khác
-                        ListQueryConnectString.Add(item.Key, item1);
+                        ListQueryConnectString.Add(item.Key, databaseQuery);
                     }
                 }
                 return Query;
@@ -1441,7 +1441,7 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
         /// </summary>
         internal string GetCustomersPara(ChooseType type , string name)
         {
-            string tmp = " (";
+            string condition = " (";
 
             // Stays empty when type matches no case below, which leads to the neutral return.
             IList<ChoosenObj> objs=new List<ChoosenObj>();
@@ -1487,11 +1487,11 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
             // code only repeats the same comparison.
             for (int i = 0; i < objs.Count - 1; i++)
             {
-                tmp += string.Format(" {0} = '{1}' or", name, EscapeSqlLiteral(objs[i].Code));
+                condition += string.Format(" {0} = '{1}' or", name, EscapeSqlLiteral(objs[i].Code));
             }
-            tmp += string.Format(" {0} = '{1}'", name, EscapeSqlLiteral(objs[objs.Count - 1].Code));
-            tmp += " ) ";
-            return tmp;
+            condition += string.Format(" {0} = '{1}'", name, EscapeSqlLiteral(objs[objs.Count - 1].Code));
+            condition += " ) ";
+            return condition;
         }
         /// <summary>
         /// Doubles each single quote so the value stays inside a quoted SQL literal: a'b becomes
@@ -1507,7 +1507,7 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
         {
             get
             {
-                IList<string> chk = getlistChanelChecked();
+                IList<string> checkedConnectionStrings = getlistChanelChecked();
                 string result = "";
                 foreach (KeyValuePair<string, Guid> keyValue in ListUserDatabase)
                 {
@@ -1561,7 +1561,7 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                         CType
                         , "'" + keyValue.Value.ToString() + "'"
                         );
-                    if (chk.Contains(keyValue.Key))
+                    if (checkedConnectionStrings.Contains(keyValue.Key))
                     {
                         if (listNotMainDb[0].Equals(keyValue.Key)) result = sqlQuery;
                         ListQueryConnectString.Add(keyValue.Key, sqlQuery);
@@ -1768,7 +1768,7 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                 }
 
                 int idc = 0;
-                string ll = DoanhThu;
+                string doanhThuQuery = DoanhThu;
                 DataSet dtset;
                 IList<string> lstChnl;
                 foreach (KeyValuePair<string, string> keyValue in ListQueryConnectString)
@@ -1787,7 +1787,7 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                 }
                 CurrentReport.ID = "DoanhThu";
                 CurrentReport.Name = "Báo cáo doanh thu";
-                CurrentReport.Query = ll;
+                CurrentReport.Query = doanhThuQuery;
             }
             if (radioButton_BangKeChiTietQCTH.Checked)
             {
@@ -2032,8 +2032,8 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
         private bool ExistBook(string books, string nbook)
         {
             if (books == null) return false;
-            string[] bookss = books.Split(',');
-            foreach (string book in bookss)
+            string[] bookCodes = books.Split(',');
+            foreach (string book in bookCodes)
             {
                 if (book == nbook) return true;
             }
@@ -2111,8 +2111,8 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
             for (Int32 r = 0; r < source.Rows.Count; r++)
             {
                 
-                DataRow row0 = dt.NewRow();
-                dt.Rows.Add(row0);
+                DataRow row = dt.NewRow();
+                dt.Rows.Add(row);
                 Int32 rowCount = dt.Rows.Count - 1;
 
                 for (Int32 c = 0; c < source.Columns.Count; c++)
