@@ -595,9 +595,8 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                 // The arguments fill {0} to {11}. {10} is the block list filter and {11} is CType.
                 // The order here differs from PhieuDangKyQC, so check each slot when editing
                 // either one.
-                string query = string.Format(sql, GetCustomersPara(ChooseType.Customer, "c.Cus_Code"), Paramenterized("c.C_Code", "=", Contract), Paramenterized("c.CS_Code", "=", ContractSection), Paramenterized("b.BS_Code", "=", BookSchedule)
+                return string.Format(sql, GetCustomersPara(ChooseType.Customer, "c.Cus_Code"), Paramenterized("c.C_Code", "=", Contract), Paramenterized("c.CS_Code", "=", ContractSection), Paramenterized("b.BS_Code", "=", BookSchedule)
                     , Paramenterized("t.T_Code", "=", Tape), Paramenterized("t.P_Code", "=", Product), Paramenterized("bl.B_StartTime", ">=", FromBlockTime), Paramenterized("bl.B_EndTime", "<=", ToBlockTime), Paramenterized("b.SP_BookDate", ">=", FromDate), Paramenterized("b.SP_BookDate", "<=", ToDate), GetCustomersPara(ChooseType.Block, "bl.B_Code"), CType);
-                return query;
             }
         }
 
@@ -1317,7 +1316,7 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
             // SB_MaxDuration. The join to Chanel on 1=1 pairs every row with every Chanel row, and
             // ch.Code is grouped, so each block and day appears once per channel row. If Chanel is
             // empty, the left join still keeps the rows, with a NULL Kênh.
-            string query = string.Format(@"select 
+            return string.Format(@"select 
                 bl.BN_Name as [Block],
                 bl.B_Code as [Mã Block],
                 bl.SB_Name as [Khung chương trình],
@@ -1349,7 +1348,6 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                     , Paramenterized("b.SP_BookDate", "<=", this.ToDate)
                     , GetCustomersPara(ChooseType.Block, "bl.B_Code")
                     , CType);
-            return query;
         }
         /// <summary>
         /// Rebuilds the spot-detail query text on every read; nothing is cached or executed here.
@@ -1367,7 +1365,7 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                 // booking is counted once per program name. The inner joins to ProductCategory and
                 // Product drop tapes that lack either. SB_Order can appear in ORDER BY without
                 // being selected because it is in the GROUP BY.
-                string query = string.Format(@"select
+                return string.Format(@"select
                             bl.BN_BroadcastTime as [T/g PS],
                             year(b.SP_BookDate) AS [Năm], 
                             month(b.SP_BookDate) AS [Tháng], 
@@ -1430,7 +1428,6 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                         , GetCustomersPara(ChooseType.Block, "bl.B_Code")
                         , GetCustomersPara(ChooseType.Customer, "c.Cus_Code")
                         , CType);
-                return query;
             }
         }
         /// <summary>
@@ -1607,7 +1604,7 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                             b.SP_Amount, SP_GrossAmount, b.P_Discount, b.SP_IsPriority, b.SP_PriorityAmount
                         ";
 
-                var sqlQuery = string.Format(
+                return string.Format(
                     query,
                     GetCustomersPara(ChooseType.Customer, "c.Cus_Code"),
                     Paramenterized("c.C_Code", "=", Contract),
@@ -1622,7 +1619,6 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                     GetCustomersPara(ChooseType.Block, "bl.B_Code"),
                     CType, UserID
                     );
-                return sqlQuery;
             }
         }
 
@@ -2321,7 +2317,6 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                             where {0} AND {1} AND {2} AND {3} and {4} and {5} and {6} and {7}
                             group by cus.Name, cus.Code, cus.PrintedName, t.Code, t.Name, t.Duration, pr.Code, pr.Name--, MONTH(bs.ValidFrom), YEAR(bs.ValidFrom)
                         ";
-                string sql;
                 object[] paras = new object[8];
                 paras[0] = GetCustomersPara(ChooseType.Customer, "cus.Code");
                 paras[1] = Paramenterized("ct.Code", "=", Contract);
@@ -2331,8 +2326,7 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                 paras[5] = Paramenterized("pr.Code", "=", Product);
                 paras[6] = Paramenterized("bs.ValidFrom", ">=", FromDate);
                 paras[7] = Paramenterized("bs.ValidFrom", "<=", ToDate);
-                sql = string.Format(query, paras);
-                return sql;
+                return string.Format(query, paras);
             }
         }
 
@@ -2368,9 +2362,6 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                     YEAR(grp.BookMonth), MONTH(grp.BookMonth), e.Name, cus.PrintedName, ct.Code, cs.Discount, cs.BonusDiscount, t.Code, t.Duration, t.Name, p.Name
                     , grp.ID, grp.CPRP, grp.MaxGRP, grp.PurchaseGRP, cs.id, CountSpots.SpotNum, t.Campaign, CountSpots.ChannelCode, CountSpots.JobCode, p.BrandName
                 order by YEAR(grp.BookMonth), MONTH(grp.BookMonth), p.Name, t.Name, t.Duration, t.Code";
-            string sql;
-            global::DataAccessServices.DBAccess db;
-            DataSet ds;
             object[] paras = new object[7];
             paras[0] = GetCustomersPara(ChooseType.Customer, "cus.Code");
             paras[1] = Paramenterized("ct.Code", "=", Contract);
@@ -2379,9 +2370,9 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
             paras[4] = Paramenterized("p.Code", "=", Product);
             paras[5] = Paramenterized("grp.BookMonth", ">=", FromDate);
             paras[6] = Paramenterized("grp.BookMonth", "<=", ToDate);
-            sql = string.Format(query, paras);
-            db = global::DataAccessServices.DBAccess.CreateInstance();
-            ds = new DataSet();
+            string sql = string.Format(query, paras);
+            DBAccess db = DBAccess.CreateInstance();
+            DataSet ds = new DataSet();
             db.ExecuteQuery(sql, out ds, getlistChanelChecked());
             return ds;
         }
