@@ -51,9 +51,9 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
         private string _password;
         private bool _isdefault;
         private string _aliasChanel;
-        private int hasDefault = -1;
+        private int _defaultIndex = -1;
         private string _configuration = string.Empty;
-        private string ConnecStringMain = string.Empty;
+        private string _mainConnectionString = string.Empty;
         public static IList<string> listDatabase;
         public static IList<string> ListConfigurationID;
         private bool isDatabaseChanged;
@@ -445,10 +445,10 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                     lstdef.Add(_isdefault);
                     if (_isdefault)
                     {
-                        // hasDefault is the list index of the main-database entry, or -1 when none
+                        // _defaultIndex is the list index of the main-database entry, or -1 when none
                         // is loaded; if several files are marked default, the last one read wins.
-                        hasDefault = list_config.Items.Count-1;
-                        ConnecStringMain = _connectionString;
+                        _defaultIndex = list_config.Items.Count-1;
+                        _mainConnectionString = _connectionString;
                         textEdit_chanel.Text = _aliasChanel;
                         checkBox_primarykey.Checked = _isdefault;
                         textEdit_Server.Text = _server;
@@ -515,7 +515,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             LoadMultiConfig();
             ShowHideTextBox(false);
             if (list_config.Items.Count > 0)
-                list_config.FocusedItem = list_config.Items[hasDefault >= 0 ? hasDefault : 0]; 
+                list_config.FocusedItem = list_config.Items[_defaultIndex >= 0 ? _defaultIndex : 0]; 
             simpleButton_remove.Enabled = list_config.Items.Count>0;
             simpleButton_Update.Enabled = false;
         }
@@ -532,7 +532,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             catch(Exception)
             {
             }
-            if (hasDefault >= 0)
+            if (_defaultIndex >= 0)
                 this.Close();
             else XtraMessageBox.Show("Bạn chưa chọn main database");
         }
@@ -555,7 +555,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             _connectionString = string.Format("Data Source={0};Initial Catalog={1};Persist Security Info=True;User ID={2};Password={3}{4}", textEdit_Server.Text, textEdit_DatabaseName.Text, textEdit_UserID.Text, textEdit_Password.Text, doiTuongPhu);
             if (checkBox_primarykey.Checked!=false)
             {
-                ConnecStringMain = _connectionString;
+                _mainConnectionString = _connectionString;
             }
            
         }
@@ -563,7 +563,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
         /// <summary>
         /// Registers a channel in the main database. It reads the channel's ID from its own
         /// database, keeping the last row returned, and inserts a row keyed by a new GUID into
-        /// Configuration through ConnecStringMain. A failure is shown and leaves the ID empty.
+        /// Configuration through _mainConnectionString. A failure is shown and leaves the ID empty.
         /// </summary>
         private void CreateConfiguration(string connecstring, string alias)
         {
@@ -592,9 +592,9 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                 if (string.IsNullOrEmpty(channelID)) return;
                 var conID = Guid.NewGuid();
                 var inseart = "Insert into Configuration values(@ID,@Code,@Description,@Value)";
-                // The row goes to the main database, not to the channel's own, so ConnecStringMain
+                // The row goes to the main database, not to the channel's own, so _mainConnectionString
                 // must be set before this runs.
-                _conn = new SqlConnection(ConnecStringMain);
+                _conn = new SqlConnection(_mainConnectionString);
                 _conn.Open();
                 cmd = new SqlCommand();
                 cmd.Connection = _conn;
@@ -649,9 +649,9 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                 _connectionString = list_config.Items[index].Name;
                 _dbConfigFile = list_config.Items[index].ImageKey;
                 _aliasChanel = list_config.Items[index].Text;
-                // The main box reflects hasDefault by index, not the default attribute stored in
+                // The main box reflects _defaultIndex by index, not the default attribute stored in
                 // the file.
-                checkBox_primarykey.Checked = hasDefault == index;
+                checkBox_primarykey.Checked = _defaultIndex == index;
             }
             string[] temp = _connectionString.Split(new char[] { ';' });
             // Strings with fewer than five parts are not parsed, and the editors keep their
@@ -735,14 +735,14 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
         {
             // The main entry cannot be removed. When nothing is focused, the same message is
             // shown.
-            if (list_config.FocusedItem != null&&hasDefault!= list_config.FocusedItem.Index)
+            if (list_config.FocusedItem != null&&_defaultIndex!= list_config.FocusedItem.Index)
             {
                 DialogResult diagResult = XtraMessageBox.Show("Bạn có chắc muốn xóa database này?", "Confirm", MessageBoxButtons.YesNo);
                 if (diagResult == DialogResult.Yes)
                 {
                     try
                     {
-                        var _conDelete = new SqlConnection(ConnecStringMain);
+                        var _conDelete = new SqlConnection(_mainConnectionString);
                         _conDelete.Open();
                         var cmd = new SqlCommand();
                         cmd.Connection = _conDelete;
@@ -765,9 +765,9 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                     file.Delete();
                     // Removing an entry above the main one shifts it up by one. For example,
                     // removing index 1 while main is 3 makes main 2.
-                    if (list_config.FocusedItem.Index < hasDefault)
+                    if (list_config.FocusedItem.Index < _defaultIndex)
                     {
-                        hasDefault--;
+                        _defaultIndex--;
                     }
                     listDatabase.RemoveAt(list_config.FocusedItem.Index);
                     this.list_config.Items.RemoveAt(list_config.FocusedItem.Index);
@@ -835,15 +835,15 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             }
             bool isAdd = true;
             //Co main chon lai main
-            if (hasDefault >= 0 && checkBox_primarykey.Checked == true)
+            if (_defaultIndex >= 0 && checkBox_primarykey.Checked == true)
             {
-                DialogResult diagResult = XtraMessageBox.Show("Đã tồn tại Main database ở kênh " + list_config.Items[hasDefault].Text + "\n Bạn có muốn đổi Main Database?", "Confirm", MessageBoxButtons.YesNo);
+                DialogResult diagResult = XtraMessageBox.Show("Đã tồn tại Main database ở kênh " + list_config.Items[_defaultIndex].Text + "\n Bạn có muốn đổi Main Database?", "Confirm", MessageBoxButtons.YesNo);
                 if (diagResult == DialogResult.Yes)
                 {
                     isAdd = true;
                     //doi cho main san co
                     XmlDocument xDoc = new XmlDocument();
-                    xDoc.Load(list_config.Items[hasDefault].ImageKey);
+                    xDoc.Load(list_config.Items[_defaultIndex].ImageKey);
                     _connectionString = Crypto.ActionEncrypt(_connectionString);
                     var root = xDoc.SelectSingleNode("/database");
                     if (root.Attributes["default"] != null)
@@ -856,7 +856,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                         defaultCn.Value = "False";
                         root.Attributes.Append(defaultCn);
                     }
-                    xDoc.Save(list_config.Items[hasDefault].ImageKey);
+                    xDoc.Save(list_config.Items[_defaultIndex].ImageKey);
                 }
                 else
                 {
@@ -868,7 +868,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             {
                 // When no main exists yet, the user is offered to make this entry the main, so the
                 // form can later be closed.
-                if (hasDefault < 0 && !checkBox_primarykey.Checked)
+                if (_defaultIndex < 0 && !checkBox_primarykey.Checked)
                 {
                     DialogResult diagResult = XtraMessageBox.Show("Bạn chưa chọn main database \n Bạn có muốn chọn kênh " + textEdit_chanel.Text + "làm Main Database?", "Confirm", MessageBoxButtons.YesNo);
                     if (diagResult == DialogResult.Yes)
@@ -898,7 +898,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                     listDatabase.Add(_database);
                     if (checkBox_primarykey.Checked)
                     {
-                        hasDefault = list_config.Items.Count - 1;
+                        _defaultIndex = list_config.Items.Count - 1;
                     }
 
                 }
@@ -932,14 +932,14 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                     list_config.Refresh();
                     if (checkBox_primarykey.Checked)
                     {
-                        ConnecStringMain = _temp;
+                        _mainConnectionString = _temp;
                         // Unchecking main on the current main entry leaves no main, which blocks
                         // Ok and Cancel until another entry is marked.
-                        hasDefault = focusIndex;
+                        _defaultIndex = focusIndex;
                     }
-                    else if (hasDefault == focusIndex)
+                    else if (_defaultIndex == focusIndex)
                     {
-                        hasDefault = -1;
+                        _defaultIndex = -1;
                     }
 
 
@@ -1004,7 +1004,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                 SET Code=@Code, Description = @Description, Value = @Value
                 WHERE ID=@ID";
                 var configurationID = ListConfigurationID[list_config.FocusedItem.Index];
-                _conn = new SqlConnection(ConnecStringMain);
+                _conn = new SqlConnection(_mainConnectionString);
                 _conn.Open();
                 cmd = new SqlCommand();
                 cmd.Connection = _conn;
@@ -1027,7 +1027,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
         /// </summary>
         private void simpleButton_Cancel_Click(object sender, EventArgs e)
         {
-            if (hasDefault >= 0)
+            if (_defaultIndex >= 0)
                 this.Close();
             else XtraMessageBox.Show("Bạn chưa chọn main database");
         }
