@@ -565,15 +565,15 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
         /// database, keeping the last row returned, and inserts a row keyed by a new GUID into
         /// Configuration through _mainConnectionString. A failure is shown and leaves the ID empty.
         /// </summary>
-        private void CreateConfiguration(string connecstring, string alias)
+        private void CreateConfiguration(string connectionString, string alias)
         {
             _configuration = string.Empty;
             IList<string> lst = new List<string>();
-            lst.Add(connecstring);
+            lst.Add(connectionString);
             var strSQL = "Select ID from Chanel";
             try
             {
-                var _conn = new SqlConnection(connecstring);
+                var _conn = new SqlConnection(connectionString);
                 _conn.Open();
                 var cmd = new SqlCommand();
                 cmd.Connection = _conn;
@@ -591,7 +591,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                 // With no channel row, nothing is inserted and _configuration stays empty.
                 if (string.IsNullOrEmpty(channelID)) return;
                 var conID = Guid.NewGuid();
-                var inseart = "Insert into Configuration values(@ID,@Code,@Description,@Value)";
+                var insert = "Insert into Configuration values(@ID,@Code,@Description,@Value)";
                 // The row goes to the main database, not to the channel's own, so _mainConnectionString
                 // must be set before this runs.
                 _conn = new SqlConnection(_mainConnectionString);
@@ -599,10 +599,10 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                 cmd = new SqlCommand();
                 cmd.Connection = _conn;
                 cmd.CommandType = CommandType.Text;
-                cmd.CommandText = inseart;
+                cmd.CommandText = insert;
                 cmd.Parameters.AddWithValue("@ID", conID.ToString());
                 cmd.Parameters.AddWithValue("@Code", channelID);
-                cmd.Parameters.AddWithValue("@Description", connecstring ?? string.Empty);
+                cmd.Parameters.AddWithValue("@Description", connectionString ?? string.Empty);
                 cmd.Parameters.AddWithValue("@Value", alias ?? string.Empty);
                 cmd.ExecuteNonQuery();
                 cmd.Dispose();
@@ -694,9 +694,9 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             aliasCn.Value = alias;
             root.Attributes.Append(aliasCn);
 
-            XmlAttribute configuarationCn = doc.CreateAttribute("Configuration");
-            configuarationCn.Value = configuration;
-            root.Attributes.Append(configuarationCn);
+            XmlAttribute configurationCn = doc.CreateAttribute("Configuration");
+            configurationCn.Value = configuration;
+            root.Attributes.Append(configurationCn);
 
             XmlAttribute defaultCn = doc.CreateAttribute("default");
             defaultCn.Value = isdefault.ToString();
@@ -910,7 +910,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                     {
                         doiTuongPhu = string.Format(";Failover Partner={0}", textEdit_MirrorServer.Text);
                     }
-                    var _temp = string.Format("Data Source={0};Initial Catalog={1};Persist Security Info=True;User ID={2};Password={3}{4}", textEdit_Server.Text, textEdit_DatabaseName.Text,
+                    var newConnectionString = string.Format("Data Source={0};Initial Catalog={1};Persist Security Info=True;User ID={2};Password={3}{4}", textEdit_Server.Text, textEdit_DatabaseName.Text,
                         textEdit_UserID.Text, textEdit_Password.Text, doiTuongPhu);
                     XmlDocument xDoc = new XmlDocument();
                     xDoc.Load(list_config.Items[focusIndex].ImageKey);
@@ -922,17 +922,17 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                     // database stays the same.
                     changeXmlConfig(xDoc, root, "Configuration", ListConfigurationID[focusIndex]);
                     changeXmlConfig(xDoc, root, "default", checkBox_primarykey.Checked ? "True" : "False");
-                    changeXmlConfig(xDoc, root, "connectionstring", Crypto.ActionEncrypt(_temp));
+                    changeXmlConfig(xDoc, root, "connectionstring", Crypto.ActionEncrypt(newConnectionString));
                     xDoc.Save(list_config.Items[focusIndex].ImageKey);
-                    updateConfiguration(_temp, textEdit_chanel.Text);
+                    updateConfiguration(newConnectionString, textEdit_chanel.Text);
 
-                    this.list_config.Items[focusIndex].Name = _temp;
+                    this.list_config.Items[focusIndex].Name = newConnectionString;
                     this.list_config.Items[focusIndex].Text = textEdit_chanel.Text;
                     listDatabase[focusIndex] = textEdit_DatabaseName.Text;
                     list_config.Refresh();
                     if (checkBox_primarykey.Checked)
                     {
-                        _mainConnectionString = _temp;
+                        _mainConnectionString = newConnectionString;
                         // Unchecking main on the current main entry leaves no main, which blocks
                         // Ok and Cancel until another entry is marked.
                         _defaultIndex = focusIndex;
