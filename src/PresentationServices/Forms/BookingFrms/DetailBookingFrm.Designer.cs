@@ -1491,8 +1491,7 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
 
         private void BookASpot(KeyEventArgs e, int rowHandle, int colHandle)
         {
-            int gridRowIndex = 0;
-            gridRowIndex = gridView_Spot.GetDataSourceRowIndex(rowHandle);
+            int gridRowIndex = gridView_Spot.GetDataSourceRowIndex(rowHandle);
             if (this._uICtrl.CanThisBeBooked(gridRowIndex, colHandle))
             {
                 if (!_permission.CanUpdate)

@@ -679,8 +679,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
         private void createNewXmlConfig(string filepath, string connectString,bool isdefault, string alias, string configuration)
         {
             XmlDocument doc = new XmlDocument();
-            XmlDeclaration xmldecl;
-            xmldecl = doc.CreateXmlDeclaration("1.0", "utf-8", null);
+            XmlDeclaration xmldecl = doc.CreateXmlDeclaration("1.0", "utf-8", null);
             doc.AppendChild(xmldecl);
 
             XmlElement root = doc.CreateElement("database");
@@ -756,7 +755,6 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                     }
                     catch
                     { }
-                    var test = ListConfigurationID[list_config.FocusedItem.Index];
                     // The focused index must stay valid until every parallel list and the file are
                     // removed, so the list item itself is removed last.
                     ListConfigurationID.RemoveAt(list_config.FocusedItem.Index);
