@@ -324,7 +324,7 @@ namespace TVAMS.PresentationServices.Forms.ListFrms
 
         private void toolStripMenuItem2_Click(object sender, EventArgs e)
         {
-            PrintLichQuangBa(3);//Popup
+            PrintLichQuangBa((int)TVAMS.BusinessObject.AdType.Poppup);
         }
 
 
@@ -355,7 +355,7 @@ namespace TVAMS.PresentationServices.Forms.ListFrms
 
         private void toolStripMenuItem4_Click(object sender, EventArgs e)
         {
-            PrintLichQuangBa(1);//Key Logo
+            PrintLichQuangBa((int)TVAMS.BusinessObject.AdType.KeyLogo);
         }
 
         private void inLịchChươngTrìnhToolStripMenuItem_Click(object sender, EventArgs e)
