@@ -44,8 +44,8 @@ namespace TVAMS.PresentationServices.Forms.UserControls
             // Check for the Plus button click.
             if (e.Button.Index == 2)
             {
-                string tmp = buttonEditUserCtrl1.buttonEdit1.Text;
-                string code = ObjectModel.GetCodeFrom(tmp);
+                string chosenText = buttonEditUserCtrl1.buttonEdit1.Text;
+                string code = ObjectModel.GetCodeFrom(chosenText);
                 for (int i = 0; i < _objs.Count; i++)
                 {
                     if (code == _objs[i].Code)
@@ -54,11 +54,11 @@ namespace TVAMS.PresentationServices.Forms.UserControls
                     }
                 }
                 // Empty text adds nothing.
-                if (!String.IsNullOrEmpty(tmp))
+                if (!String.IsNullOrEmpty(chosenText))
                 {
                     // The "Xóa" text fills the delete column cell the user clicks to remove the
                     // row.
-                    _objs.Add(new ChoosenObj() { Code = code, Name = ObjectModel.GetNameFrom(tmp), acion = "Xóa" });
+                    _objs.Add(new ChoosenObj() { Code = code, Name = ObjectModel.GetNameFrom(chosenText), acion = "Xóa" });
                     buttonEditUserCtrl1.buttonEdit1.Text = "";
                     gridView1.RefreshData();
                 }
