@@ -35,7 +35,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
         private DevExpress.XtraEditors.LabelControl labelControl9;
         private DevExpress.XtraEditors.DateEdit dateEdit_BookMonth;
         private LabelControl labelControl10;
-        private Guid cs;
+        private Guid _contractSectionID;
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>
@@ -427,7 +427,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             spinEdit_MaxGRPPercent.Value = model.MaxGRPPercent;
             spinEdit_RequestGRP.Value = model.RequestGRP;
             // Kept so that saving an existing record writes back the section it was loaded with.
-            cs = model.ContractSectionID;
+            _contractSectionID = model.ContractSectionID;
             memoEdit_Note.Text = model.Note;
             spinEdit_PurchaseGRP.Value = model.PurchaseGRP;
             dateEdit_BookMonth.DateTime = model.BookMonth;
@@ -445,7 +445,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             model.MaxGRP = spinEdit_MaxGRP.Value;
             model.MaxGRPPercent = spinEdit_MaxGRPPercent.Value;
             model.RequestGRP = spinEdit_RequestGRP.Value;
-            model.ContractSectionID = cs;
+            model.ContractSectionID = _contractSectionID;
             model.Note = memoEdit_Note.Text;
             model.PurchaseGRP = spinEdit_PurchaseGRP.Value;
             // The editor shows only month and year, so the day is forced to 1; a picked day 17 is
