@@ -797,7 +797,7 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
             this.simpleButton_Close.Size = new System.Drawing.Size(75, 23);
             this.simpleButton_Close.TabIndex = 15;
             this.simpleButton_Close.Text = "Thoát";
-            this.simpleButton_Close.Click += new System.EventHandler(this.button1_Click);
+            this.simpleButton_Close.Click += new System.EventHandler(this.simpleButton_Close_Click);
             // 
             // button_PrintCNPS
             // 
@@ -1747,7 +1747,7 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
             cNPSFiltersFrm.DisplayCNPS();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void simpleButton_Close_Click(object sender, EventArgs e)
         {
             this.Close();
             
