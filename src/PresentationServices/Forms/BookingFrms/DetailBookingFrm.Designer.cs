@@ -24,7 +24,7 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
             if (disposing)
             {
                 foreach (System.Drawing.Brush brush in new System.Drawing.Brush[] { _disableWeekendSlotBrush, _disableSlotBrush, _weekendSlotBrush,
-                    _canceledSlotBrush, _indianRedBrush, _limeBrush, _tealRedBrush, _appWorkspaceBrush, _normalSlotBrush })
+                    _canceledSlotBrush, _indianRedBrush, _limeBrush, _tealBrush, _appWorkspaceBrush, _normalSlotBrush })
                     brush.Dispose();
             }
             base.Dispose(disposing);
@@ -797,7 +797,7 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
             this.simpleButton_Close.Size = new System.Drawing.Size(75, 23);
             this.simpleButton_Close.TabIndex = 15;
             this.simpleButton_Close.Text = "Thoát";
-            this.simpleButton_Close.Click += new System.EventHandler(this.button1_Click);
+            this.simpleButton_Close.Click += new System.EventHandler(this.simpleButton_Close_Click);
             // 
             // button_PrintCNPS
             // 
@@ -926,12 +926,12 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
         private System.Drawing.Drawing2D.HatchBrush _canceledSlotBrush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Cross, System.Drawing.Color.Red, System.Drawing.Color.Red);
         private System.Drawing.Drawing2D.HatchBrush _indianRedBrush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Cross, System.Drawing.Color.IndianRed, System.Drawing.Color.IndianRed);
         private System.Drawing.Drawing2D.HatchBrush _limeBrush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Cross, System.Drawing.Color.Lime, System.Drawing.Color.Lime);
-        private System.Drawing.Drawing2D.HatchBrush _tealRedBrush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Cross, System.Drawing.Color.Teal, System.Drawing.Color.Teal);
+        private System.Drawing.Drawing2D.HatchBrush _tealBrush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Cross, System.Drawing.Color.Teal, System.Drawing.Color.Teal);
         private System.Drawing.Drawing2D.HatchBrush _appWorkspaceBrush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Cross, System.Drawing.SystemColors.AppWorkspace, System.Drawing.SystemColors.AppWorkspace);
         private System.Drawing.Drawing2D.HatchBrush _normalSlotBrush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Cross, System.Drawing.Color.White, System.Drawing.Color.White);
 
         private System.Drawing.Brush _blackBrush = System.Drawing.Brushes.Black;
-        private System.Drawing.Brush _ChocolateBrush = System.Drawing.Brushes.Chocolate;
+        private System.Drawing.Brush _chocolateBrush = System.Drawing.Brushes.Chocolate;
         private Security.Permission _permission;
         private System.Drawing.StringFormat _fmt = System.Drawing.StringFormat.GenericDefault;
 
@@ -1213,9 +1213,9 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
             if (e.Clicks == 2)
                 if (Date != DateTime.MinValue)
                 {
-                    Guid gu = _uICtrl.GetFocusedSpot(0) != null ? _uICtrl.GetFocusedSpot(0).ID : Guid.Empty;
+                    Guid focusedSpotID = _uICtrl.GetFocusedSpot(0) != null ? _uICtrl.GetFocusedSpot(0).ID : Guid.Empty;
 
-                    _dailyFrm.Display(Date, _uICtrl.Chanel, gu);
+                    _dailyFrm.Display(Date, _uICtrl.Chanel, focusedSpotID);
 
 
                     InvalidateRow(SubBlockName);
@@ -1269,15 +1269,15 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
 
         private void ShowSpotDetail(int spotNum)
         {
-            decimal priceDiscount;
-            decimal priorityDiscount;
+            decimal bookPrice;
+            decimal priorityPrice;
             int status;
-            decimal bookSectDiscount;
-            decimal erate = _uICtrl.GetPriceOfSpot(out priceDiscount, out priorityDiscount, spotNum, out status, out bookSectDiscount);
-            textEdit_BookAmount.Text = string.Format("{0:#,##0.####}", priceDiscount);
-            textEdit_PrioriyAmount.Text = string.Format("{0:#,##0.####}", priorityDiscount);
-            textEdit_BookNet.Text = string.Format("{0:#,##0.####}", (100 - erate) / 100m * priceDiscount);
-            textEdit_PriorityNet.Text = string.Format("{0:#,##0.####}", (100 - erate) / 100m * priorityDiscount);
+            decimal priorityDiscount;
+            decimal sectionDiscount = _uICtrl.GetPriceOfSpot(out bookPrice, out priorityPrice, spotNum, out status, out priorityDiscount);
+            textEdit_BookAmount.Text = string.Format("{0:#,##0.####}", bookPrice);
+            textEdit_PrioriyAmount.Text = string.Format("{0:#,##0.####}", priorityPrice);
+            textEdit_BookNet.Text = string.Format("{0:#,##0.####}", (100 - sectionDiscount) / 100m * bookPrice);
+            textEdit_PriorityNet.Text = string.Format("{0:#,##0.####}", (100 - sectionDiscount) / 100m * priorityPrice);
             spinEdit_GPRP.Value = 0;
             this.comboBox_Status.SelectedIndex = status;
         }
@@ -1380,7 +1380,7 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
                 System.Drawing.Brush bBrush = _blackBrush;
                 if (state != 0)
                 {
-                    bBrush = _ChocolateBrush;
+                    bBrush = _chocolateBrush;
                 }
                 e.Graphics.DrawString(spotsString, e.Appearance.Font, bBrush, e.Bounds, _fmt);
 
@@ -1433,7 +1433,7 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
                     hb = _indianRedBrush;
                     break;
                 case 4:
-                    hb = _tealRedBrush;
+                    hb = _tealBrush;
                     break;
                 case 5:
                     hb = _appWorkspaceBrush;
@@ -1491,8 +1491,7 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
 
         private void BookASpot(KeyEventArgs e, int rowHandle, int colHandle)
         {
-            int gridRowIndex = 0;
-            gridRowIndex = gridView_Spot.GetDataSourceRowIndex(rowHandle);
+            int gridRowIndex = gridView_Spot.GetDataSourceRowIndex(rowHandle);
             if (this._uICtrl.CanThisBeBooked(gridRowIndex, colHandle))
             {
                 if (!_permission.CanUpdate)
@@ -1502,20 +1501,20 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
                     return;
                 }
 
-                decimal bookAmout = 0;
-                decimal priorityAmout = 0;
+                decimal bookAmount = 0;
+                decimal priorityAmount = 0;
                 try
                 {
-                    bookAmout = decimal.Parse(textEdit_BookAmount.Text, System.Globalization.CultureInfo.CurrentCulture);
+                    bookAmount = decimal.Parse(textEdit_BookAmount.Text, System.Globalization.CultureInfo.CurrentCulture);
                 }
                 catch (Exception) { }
                 try
                 {
 
-                    priorityAmout = decimal.Parse(textEdit_PrioriyAmount.Text, System.Globalization.CultureInfo.CurrentCulture);
+                    priorityAmount = decimal.Parse(textEdit_PrioriyAmount.Text, System.Globalization.CultureInfo.CurrentCulture);
                 }
                 catch (Exception) { }
-                decimal oDB;
+                decimal finalPrice;
                 string msg = "";
                 if ((e.KeyCode == Keys.D1 || e.KeyCode == Keys.A) & _uICtrl.IsOverBookTime(ref msg))
                 {
@@ -1540,19 +1539,19 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
                     int.Parse(textEdit_BroadcastTime.Text.Substring(3, 2)),
                     int.Parse(textEdit_BroadcastTime.Text.Substring(6, 2)));
                 if (_uICtrl.BookSpot(e.KeyCode, e.Shift, e.Shift, subBlockName, day,
-                    textEdit_Note.Text, ref bookAmout, ref priorityAmout, out oDB, comboBox_Status.Text, schTime ))
+                    textEdit_Note.Text, ref bookAmount, ref priorityAmount, out finalPrice, comboBox_Status.Text, schTime ))
                 {
                     gridView_Spot.RefreshRowCell(rowHandle,gridView_Spot.Columns[colHandle]);
                     gridView_Spot.RefreshRowCell(rowHandle,gridView_Spot.Columns[3]);
-                    textEdit_BookAmount.Text = bookAmout.ToString();
-                    textEdit_PrioriyAmount.Text = priorityAmout.ToString();
+                    textEdit_BookAmount.Text = bookAmount.ToString();
+                    textEdit_PrioriyAmount.Text = priorityAmount.ToString();
                     UpdateBookInfo();
                     IsUpdated = true;
                     if (e.Control) return; //Use Control key is COPY to new date mode
                     if (e.KeyCode != Keys.A && e.KeyCode != Keys.Delete && _showDailySchedule)
                     {
-                        Guid gu = _uICtrl.GetFocusedSpot(0) != null ? _uICtrl.GetFocusedSpot(0).ID : Guid.Empty;
-                        _dailyFrm.Display(Date, _uICtrl.Chanel, gu);
+                        Guid focusedSpotID = _uICtrl.GetFocusedSpot(0) != null ? _uICtrl.GetFocusedSpot(0).ID : Guid.Empty;
+                        _dailyFrm.Display(Date, _uICtrl.Chanel, focusedSpotID);
                         InvalidateRow(subBlockName);
 
                     }
@@ -1748,7 +1747,7 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
             cNPSFiltersFrm.DisplayCNPS();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void simpleButton_Close_Click(object sender, EventArgs e)
         {
             this.Close();
             
@@ -1763,9 +1762,9 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
         {
             if (Date != DateTime.MinValue)
             {
-                Guid gu = _uICtrl.GetFocusedSpot(listBox_Spots.SelectedIndex) != null ? _uICtrl.GetFocusedSpot(listBox_Spots.SelectedIndex).ID : Guid.Empty;
+                Guid focusedSpotID = _uICtrl.GetFocusedSpot(listBox_Spots.SelectedIndex) != null ? _uICtrl.GetFocusedSpot(listBox_Spots.SelectedIndex).ID : Guid.Empty;
 
-                _dailyFrm.Display(Date, _uICtrl.Chanel, gu);
+                _dailyFrm.Display(Date, _uICtrl.Chanel, focusedSpotID);
 
 
                 InvalidateRow(SubBlockName);

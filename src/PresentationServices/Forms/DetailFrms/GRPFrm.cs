@@ -35,7 +35,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
         private DevExpress.XtraEditors.LabelControl labelControl9;
         private DevExpress.XtraEditors.DateEdit dateEdit_BookMonth;
         private LabelControl labelControl10;
-        private Guid cs;
+        private Guid _contractSectionID;
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>
@@ -419,15 +419,15 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
         {
             GRPModel model = (GRPModel)_uICtrl.ObjModel;
             buttonEditUserCtrl_Tape.EditButtonText = model.TapeCode;
-            // The editor shows CPRP divided by MYMENU1 and FormToData multiplies it back, so both
+            // The editor shows CPRP divided by MONEY_UNIT and FormToData multiplies it back, so both
             // lines must use the same factor.
-            spinEdit_CPRP.Value = model.CPRP / new decimal(MYMENU1);
+            spinEdit_CPRP.Value = model.CPRP / new decimal(MONEY_UNIT);
             spinEdit_GPRP.Value = model.GPRP;
             spinEdit_MaxGRP.Value = model.MaxGRP;
             spinEdit_MaxGRPPercent.Value = model.MaxGRPPercent;
             spinEdit_RequestGRP.Value = model.RequestGRP;
             // Kept so that saving an existing record writes back the section it was loaded with.
-            cs = model.ContractSectionID;
+            _contractSectionID = model.ContractSectionID;
             memoEdit_Note.Text = model.Note;
             spinEdit_PurchaseGRP.Value = model.PurchaseGRP;
             dateEdit_BookMonth.DateTime = model.BookMonth;
@@ -440,12 +440,12 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             // carried over from the loaded record.
             GRPModel model = new GRPModel();
             model.TapeCode = buttonEditUserCtrl_Tape.EditButtonText;
-            model.CPRP = spinEdit_CPRP.Value * new decimal(MYMENU1);
+            model.CPRP = spinEdit_CPRP.Value * new decimal(MONEY_UNIT);
             model.GPRP = spinEdit_GPRP.Value;
             model.MaxGRP = spinEdit_MaxGRP.Value;
             model.MaxGRPPercent = spinEdit_MaxGRPPercent.Value;
             model.RequestGRP = spinEdit_RequestGRP.Value;
-            model.ContractSectionID = cs;
+            model.ContractSectionID = _contractSectionID;
             model.Note = memoEdit_Note.Text;
             model.PurchaseGRP = spinEdit_PurchaseGRP.Value;
             // The editor shows only month and year, so the day is forced to 1; a picked day 17 is

@@ -121,7 +121,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
         private SplitContainer splitContainer1;
 
         private IList<ReportName> _reports = new List<ReportName>(); 
-        private IList<string> lstContr = new List<string>();
+        private IList<string> _channelConnectionStrings = new List<string>();
         public IList<string> listNotMainDb = new List<string>();
         public Dictionary<string, Guid> ListUserDatabase = new Dictionary<string, Guid>();
         public IList<string> ListInCorrectUsPass = new List<string>();
@@ -354,21 +354,21 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             SetSectionParent();
         }
 
-        Point p = new System.Drawing.Point(17, 19);
+        Point _nextReportLocation = new System.Drawing.Point(17, 19);
        
         internal IList<string> getlistChanelChecked()
         {
-            IList<string> lstcontract = new List<string>();
+            IList<string> checkedConnectionStrings = new List<string>();
             foreach (int i in checkedListBox_choseChanel.CheckedIndices)
             {
-                lstcontract.Add(lstContr[i]);
+                checkedConnectionStrings.Add(_channelConnectionStrings[i]);
             }
 
             // The warning is shown, but the empty list is still returned, so the caller has to
             // deal with having no channel selected.
-            if (lstcontract.Count <= 0)
+            if (checkedConnectionStrings.Count <= 0)
                 MessageBox.Show("Bạn chưa chọn kênh xem báo cáo", "Cảnh báo");
-            return lstcontract;
+            return checkedConnectionStrings;
         }
         private void LoadChanel()
         {
@@ -418,11 +418,11 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                 if (lstUserChannel.Contains("Channel:" + _subLastNodeName) || _isDefaultDatabase)
                 {
                     
-                    lstContr.Add(_connectionString);
+                    _channelConnectionStrings.Add(_connectionString);
                     checkedListBox_choseChanel.Items.Add(_subLastNodeName);
                     // Each listed channel starts out checked. Its index in the list box matches
-                    // its index in lstContr, and getlistChanelChecked and getListUserDatabase
-                    // depend on that match.
+                    // its index in _channelConnectionStrings, and getlistChanelChecked and
+                    // getListUserDatabase depend on that match.
                     checkedListBox_choseChanel.SetItemChecked(checkedListBox_choseChanel.Items.Count-1, true);
                     // The default database goes to the front of listNotMainDb. getListUserDatabase
                     // depends on this, since it treats index 0 as the database the user is already
@@ -436,14 +436,14 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
         }
         public string getChannelFromDB(string configuration)
         {
-            string[][] resul;
-            DataTranslationServices.DT.ConfigurationDT.GetConfigurationsByCol(DataTranslationServices.DT.ConfigurationColumns.ID, configuration, out resul);
+            string[][] result;
+            DataTranslationServices.DT.ConfigurationDT.GetConfigurationsByCol(DataTranslationServices.DT.ConfigurationColumns.ID, configuration, out result);
             string channel = string.Empty;
             // Only the first result row is used, and the channel ID is read from its second
             // column.
-            if (resul != null && resul[0] != null)
+            if (result != null && result[0] != null)
             {
-                string channellID = resul[0][1].ToString();
+                string channelID = result[0][1].ToString();
                 // This uses the connection string from the last config file read by LoadChanel,
                 // not a particular channel's database.
                 SqlConnection conn = new SqlConnection(_connectionString);
@@ -455,14 +455,14 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                     cmd.Connection = conn;
                     cmd.CommandType = CommandType.Text;
                     cmd.CommandText = sql;
-                    cmd.Parameters.AddWithValue("@ID", channellID);
-                    SqlDataReader _dt = cmd.ExecuteReader();
+                    cmd.Parameters.AddWithValue("@ID", channelID);
+                    SqlDataReader reader = cmd.ExecuteReader();
                     // If several rows match, the last Code read is the one returned.
-                    while (_dt.Read())
+                    while (reader.Read())
                     {
-                        channel = _dt.GetValue(0).ToString();
+                        channel = reader.GetValue(0).ToString();
                     }
-                    _dt.Close();
+                    reader.Close();
                     cmd.Dispose();
                     conn.Close();
                     return channel;
@@ -510,9 +510,9 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                else 
                {
                    // The connection string is mapped back to its list box item by its position in
-                   // lstContr. Two config files with the same connection string would both map to
-                   // the first one.
-                   int _index = lstContr.IndexOf(il[0]);
+                   // _channelConnectionStrings. Two config files with the same connection string would
+                   // both map to the first one.
+                   int _index = _channelConnectionStrings.IndexOf(il[0]);
                    string _channel = checkedListBox_choseChanel.Items[_index].ToString();
                    ListInCorrectUsPass.Add(_channel);
                }
@@ -595,9 +595,8 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                 // The arguments fill {0} to {11}. {10} is the block list filter and {11} is CType.
                 // The order here differs from PhieuDangKyQC, so check each slot when editing
                 // either one.
-                string query = string.Format(sql, GetCustomersPara(ChooseType.Customer, "c.Cus_Code"), Paramenterized("c.C_Code", "=", Contract), Paramenterized("c.CS_Code", "=", ContractSection), Paramenterized("b.BS_Code", "=", BookSchedule)
+                return string.Format(sql, GetCustomersPara(ChooseType.Customer, "c.Cus_Code"), Paramenterized("c.C_Code", "=", Contract), Paramenterized("c.CS_Code", "=", ContractSection), Paramenterized("b.BS_Code", "=", BookSchedule)
                     , Paramenterized("t.T_Code", "=", Tape), Paramenterized("t.P_Code", "=", Product), Paramenterized("bl.B_StartTime", ">=", FromBlockTime), Paramenterized("bl.B_EndTime", "<=", ToBlockTime), Paramenterized("b.SP_BookDate", ">=", FromDate), Paramenterized("b.SP_BookDate", "<=", ToDate), GetCustomersPara(ChooseType.Block, "bl.B_Code"), CType);
-                return query;
             }
         }
 
@@ -689,7 +688,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
             get
             {
                 // Lấy danh sách các kênh được chọn
-                IList<string> listChanedSelected = getlistChanelChecked();
+                IList<string> checkedConnectionStrings = getlistChanelChecked();
 
                 // tạo câu lệnh cho từng db
                 string Query = "";
@@ -697,7 +696,7 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                 foreach (var item in ListUserDatabase)
                 {
                     string QueryFormat = "select bl.BN_BroadcastTime as BroadcastTime,  ch.Code as [Kênh],\r\n                        case when pg.Name is null then bl.BN_Name else pg.Name end as [B_PrintedName], bl.BG_Code, bl.SB_Name,\r\n                        case when month(bk.SP_BookDate) = 1 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Jan,\r\n\t                    case when month(bk.SP_BookDate) = 1 then count(distinct bk.SP_ID) else 0 end as JanBook,\r\n                        case when month(bk.SP_BookDate) = 2 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Feb,\r\n\t                    case when month(bk.SP_BookDate) = 2 then count(distinct bk.SP_ID) else 0 end as FebBook,\r\n                        case when month(bk.SP_BookDate) = 3 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Mar,\r\n\t                    case when month(bk.SP_BookDate) = 3 then count(distinct bk.SP_ID) else 0 end as MarBook,\r\n                        case when month(bk.SP_BookDate) = 4 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Apr,\r\n\t                    case when month(bk.SP_BookDate) = 4 then count(distinct bk.SP_ID) else 0 end as AprBook,\r\n                        case when month(bk.SP_BookDate) = 5 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as May,\r\n\t                    case when month(bk.SP_BookDate) = 5 then count(distinct bk.SP_ID) else 0 end as MayBook,\r\n                        case when month(bk.SP_BookDate) = 6 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Jun,\r\n\t                    case when month(bk.SP_BookDate) = 6 then count(distinct bk.SP_ID) else 0 end as JunBook,\r\n                        case when month(bk.SP_BookDate) = 7 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Jul,\r\n\t                    case when month(bk.SP_BookDate) = 7 then count(distinct bk.SP_ID) else 0 end as JulBook,\r\n                        case when month(bk.SP_BookDate) = 8 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Aug,\r\n\t                    case when month(bk.SP_BookDate) = 8 then count(distinct bk.SP_ID) else 0 end as AugBook,\r\n                        case when month(bk.SP_BookDate) = 9 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Sep,\r\n\t                    case when month(bk.SP_BookDate) = 9 then count(distinct bk.SP_ID) else 0 end as SepBook,\r\n                        case when month(bk.SP_BookDate) = 10 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Oct,\r\n\t                    case when month(bk.SP_BookDate) = 10 then count(distinct bk.SP_ID) else 0 end as OctBook,\r\n                        case when month(bk.SP_BookDate) = 11 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Nov,\r\n\t                    case when month(bk.SP_BookDate) = 11 then count(distinct bk.SP_ID) else 0 end as NovBook,\r\n                        case when month(bk.SP_BookDate) = 12 then [dbo].[ToMoney]({11}, c.C_ID, sum((bk.SP_GrossAmount*1.0*(100 - dbo.GetDiscount(c.CS_Discount, bk.P_Discount))/100 + SP_GrossPriorityAmount*(100-dbo.GetDiscount(c.CS_PriorityDiscount, bk.P_PriorityDiscount))/100)*1000*(100 - c.CS_BonusDiscount)/100), 1) else 0 end as Dec,\r\n\t                    case when month(bk.SP_BookDate) = 12 then count(distinct bk.SP_ID) else 0 end as DecBook\r\n                        \r\n                    from vwBooking bk inner join vwContract c on bk.BS_ContractSectionID = c.CS_ID\r\n                        left join vwBlock bl on bk.S_SubBlockID = bl.SB_ID and bk.SP_BookDate between bl.BN_StartDate and bl.BN_EndDate\r\n                        inner join vwTape t on bk.BS_TapeID = t.T_ID \r\n                        --left join Program pg on pg.BlockID = bl.B_ID and pg.StartTime <= bk.SP_BookDate and pg.EndTime >= bk.SP_BookDate\r\n                        --left join Program pg on pg.ID = bk.S_ProgramID\r\n                        left join Program pg on pg.BlockID = bl.B_ID and \r\n\t\t\t\t\t\t\t\t\t((bk.S_WeekDay = 1 and pg.Mo = 1) or \r\n\t\t\t\t\t\t\t\t\t(bk.S_WeekDay = 2 and pg.Tu = 1) or \r\n\t\t\t\t\t\t\t\t\t(bk.S_WeekDay = 3 and pg.We = 1) or \r\n\t\t\t\t\t\t\t\t\t(bk.S_WeekDay = 4 and pg.Th = 1) or \r\n\t\t\t\t\t\t\t\t\t(bk.S_WeekDay = 5 and pg.Fr = 1) or \r\n\t\t\t\t\t\t\t\t\t(bk.S_WeekDay = 6 and pg.Sa = 1) or \r\n\t\t\t\t\t\t\t\t\t(bk.S_WeekDay = 0 and pg.Su = 1)) and bk.SP_BookDate between pg.StartTime and pg.EndTime\r\n                        left join Chanel ch on 1=1\r\n                    Where bk.SP_Status in (0, 1, 4) and bl.B_Status = 2 and {0} and {1} and {2} and {3} and {4} and {5} and {6} and {7} and {8} and {9} and {10} \r\n                    group by bl.BN_BroadcastTime, bl.BN_Name, pg.Name, bl.SB_Name,bl.BG_Code, month(bk.SP_BookDate), c.C_ID , ch.Code\r\n                        order by bl.BN_Name, pg.Name ";
-                    string item1 = string.Format(QueryFormat,
+                    string databaseQuery = string.Format(QueryFormat,
                         GetCustomersPara(ChooseType.Customer, "c.Cus_Code"),
                         Paramenterized("c.C_Code", "=", Contract),
                         Paramenterized("c.CS_Code", "=", ContractSection),
@@ -712,15 +711,15 @@ namespace TVAMS.PresentationServices.Forms.OtherFrms
                         "'" + item.Value.ToString() + "'"
                     );
 
-                    if (listChanedSelected.Contains(item.Key)) // Chỉ lấy những kênh được chọn.
+                    if (checkedConnectionStrings.Contains(item.Key)) // Chỉ lấy những kênh được chọn.
                     {
                         // khởi tạo giá trị cho query ở form này
                         if (listNotMainDb[0].Equals(item.Key))
                         {
-                            Query = item1;
+                            Query = databaseQuery;
                         }
                         // tạo dữ liệu cho query trên các db khác
-                        ListQueryConnectString.Add(item.Key, item1);
+                        ListQueryConnectString.Add(item.Key, databaseQuery);
                     }
                 }
                 return Query;
@@ -1317,7 +1316,7 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
             // SB_MaxDuration. The join to Chanel on 1=1 pairs every row with every Chanel row, and
             // ch.Code is grouped, so each block and day appears once per channel row. If Chanel is
             // empty, the left join still keeps the rows, with a NULL Kênh.
-            string query = string.Format(@"select 
+            return string.Format(@"select 
                 bl.BN_Name as [Block],
                 bl.B_Code as [Mã Block],
                 bl.SB_Name as [Khung chương trình],
@@ -1349,7 +1348,6 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                     , Paramenterized("b.SP_BookDate", "<=", this.ToDate)
                     , GetCustomersPara(ChooseType.Block, "bl.B_Code")
                     , CType);
-            return query;
         }
         /// <summary>
         /// Rebuilds the spot-detail query text on every read; nothing is cached or executed here.
@@ -1367,7 +1365,7 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                 // booking is counted once per program name. The inner joins to ProductCategory and
                 // Product drop tapes that lack either. SB_Order can appear in ORDER BY without
                 // being selected because it is in the GROUP BY.
-                string query = string.Format(@"select
+                return string.Format(@"select
                             bl.BN_BroadcastTime as [T/g PS],
                             year(b.SP_BookDate) AS [Năm], 
                             month(b.SP_BookDate) AS [Tháng], 
@@ -1430,7 +1428,6 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                         , GetCustomersPara(ChooseType.Block, "bl.B_Code")
                         , GetCustomersPara(ChooseType.Customer, "c.Cus_Code")
                         , CType);
-                return query;
             }
         }
         /// <summary>
@@ -1441,7 +1438,7 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
         /// </summary>
         internal string GetCustomersPara(ChooseType type , string name)
         {
-            string tmp = " (";
+            string condition = " (";
 
             // Stays empty when type matches no case below, which leads to the neutral return.
             IList<ChoosenObj> objs=new List<ChoosenObj>();
@@ -1487,11 +1484,11 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
             // code only repeats the same comparison.
             for (int i = 0; i < objs.Count - 1; i++)
             {
-                tmp += string.Format(" {0} = '{1}' or", name, EscapeSqlLiteral(objs[i].Code));
+                condition += string.Format(" {0} = '{1}' or", name, EscapeSqlLiteral(objs[i].Code));
             }
-            tmp += string.Format(" {0} = '{1}'", name, EscapeSqlLiteral(objs[objs.Count - 1].Code));
-            tmp += " ) ";
-            return tmp;
+            condition += string.Format(" {0} = '{1}'", name, EscapeSqlLiteral(objs[objs.Count - 1].Code));
+            condition += " ) ";
+            return condition;
         }
         /// <summary>
         /// Doubles each single quote so the value stays inside a quoted SQL literal: a'b becomes
@@ -1507,7 +1504,7 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
         {
             get
             {
-                IList<string> chk = getlistChanelChecked();
+                IList<string> checkedConnectionStrings = getlistChanelChecked();
                 string result = "";
                 foreach (KeyValuePair<string, Guid> keyValue in ListUserDatabase)
                 {
@@ -1561,7 +1558,7 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                         CType
                         , "'" + keyValue.Value.ToString() + "'"
                         );
-                    if (chk.Contains(keyValue.Key))
+                    if (checkedConnectionStrings.Contains(keyValue.Key))
                     {
                         if (listNotMainDb[0].Equals(keyValue.Key)) result = sqlQuery;
                         ListQueryConnectString.Add(keyValue.Key, sqlQuery);
@@ -1607,7 +1604,7 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                             b.SP_Amount, SP_GrossAmount, b.P_Discount, b.SP_IsPriority, b.SP_PriorityAmount
                         ";
 
-                var sqlQuery = string.Format(
+                return string.Format(
                     query,
                     GetCustomersPara(ChooseType.Customer, "c.Cus_Code"),
                     Paramenterized("c.C_Code", "=", Contract),
@@ -1622,7 +1619,6 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                     GetCustomersPara(ChooseType.Block, "bl.B_Code"),
                     CType, UserID
                     );
-                return sqlQuery;
             }
         }
 
@@ -1768,7 +1764,7 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                 }
 
                 int idc = 0;
-                string ll = DoanhThu;
+                string doanhThuQuery = DoanhThu;
                 DataSet dtset;
                 IList<string> lstChnl;
                 foreach (KeyValuePair<string, string> keyValue in ListQueryConnectString)
@@ -1787,7 +1783,7 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                 }
                 CurrentReport.ID = "DoanhThu";
                 CurrentReport.Name = "Báo cáo doanh thu";
-                CurrentReport.Query = ll;
+                CurrentReport.Query = doanhThuQuery;
             }
             if (radioButton_BangKeChiTietQCTH.Checked)
             {
@@ -2032,8 +2028,8 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
         private bool ExistBook(string books, string nbook)
         {
             if (books == null) return false;
-            string[] bookss = books.Split(',');
-            foreach (string book in bookss)
+            string[] bookCodes = books.Split(',');
+            foreach (string book in bookCodes)
             {
                 if (book == nbook) return true;
             }
@@ -2111,8 +2107,8 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
             for (Int32 r = 0; r < source.Rows.Count; r++)
             {
                 
-                DataRow row0 = dt.NewRow();
-                dt.Rows.Add(row0);
+                DataRow row = dt.NewRow();
+                dt.Rows.Add(row);
                 Int32 rowCount = dt.Rows.Count - 1;
 
                 for (Int32 c = 0; c < source.Columns.Count; c++)
@@ -2169,7 +2165,7 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
 
         }
 
-        private void checkEdit1_CheckedChanged(object sender, EventArgs e)
+        private void checkEdit_Contract_CheckedChanged(object sender, EventArgs e)
         {
             buttonEditUserCtrl_Contract.Enabled = checkEdit_Contract.Checked;
         }
@@ -2254,8 +2250,8 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
 
         private void DisplayReports(RadioButton rpt)
         {
-            rpt.Location = p;
-            p.Y = p.Y + 24;
+            rpt.Location = _nextReportLocation;
+            _nextReportLocation.Y = _nextReportLocation.Y + 24;
             rpt.Visible = true;
         }
 
@@ -2321,7 +2317,6 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                             where {0} AND {1} AND {2} AND {3} and {4} and {5} and {6} and {7}
                             group by cus.Name, cus.Code, cus.PrintedName, t.Code, t.Name, t.Duration, pr.Code, pr.Name--, MONTH(bs.ValidFrom), YEAR(bs.ValidFrom)
                         ";
-                string sql;
                 object[] paras = new object[8];
                 paras[0] = GetCustomersPara(ChooseType.Customer, "cus.Code");
                 paras[1] = Paramenterized("ct.Code", "=", Contract);
@@ -2331,8 +2326,7 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                 paras[5] = Paramenterized("pr.Code", "=", Product);
                 paras[6] = Paramenterized("bs.ValidFrom", ">=", FromDate);
                 paras[7] = Paramenterized("bs.ValidFrom", "<=", ToDate);
-                sql = string.Format(query, paras);
-                return sql;
+                return string.Format(query, paras);
             }
         }
 
@@ -2368,9 +2362,6 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
                     YEAR(grp.BookMonth), MONTH(grp.BookMonth), e.Name, cus.PrintedName, ct.Code, cs.Discount, cs.BonusDiscount, t.Code, t.Duration, t.Name, p.Name
                     , grp.ID, grp.CPRP, grp.MaxGRP, grp.PurchaseGRP, cs.id, CountSpots.SpotNum, t.Campaign, CountSpots.ChannelCode, CountSpots.JobCode, p.BrandName
                 order by YEAR(grp.BookMonth), MONTH(grp.BookMonth), p.Name, t.Name, t.Duration, t.Code";
-            string sql;
-            global::DataAccessServices.DBAccess db;
-            DataSet ds;
             object[] paras = new object[7];
             paras[0] = GetCustomersPara(ChooseType.Customer, "cus.Code");
             paras[1] = Paramenterized("ct.Code", "=", Contract);
@@ -2379,9 +2370,9 @@ order by year( TLPS.SpotDate), month( TLPS.SpotDate), TLPS.BN_BroadcastTime"
             paras[4] = Paramenterized("p.Code", "=", Product);
             paras[5] = Paramenterized("grp.BookMonth", ">=", FromDate);
             paras[6] = Paramenterized("grp.BookMonth", "<=", ToDate);
-            sql = string.Format(query, paras);
-            db = global::DataAccessServices.DBAccess.CreateInstance();
-            ds = new DataSet();
+            string sql = string.Format(query, paras);
+            DBAccess db = DBAccess.CreateInstance();
+            DataSet ds = new DataSet();
             db.ExecuteQuery(sql, out ds, getlistChanelChecked());
             return ds;
         }
