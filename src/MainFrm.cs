@@ -1085,7 +1085,7 @@ namespace TVAMS
             _frm.Show();
         }
 
-        internal void UpdateRowCount(int p)
+        internal void UpdateRowCount(int rowCount)
         {
         }
 
