@@ -450,12 +450,12 @@ namespace TVAMS
 
                 // The three report menus are gated by fixed resource keys. These keys match the
                 // Tags of the same items in the designer, so both must change together.
-                Permission p = SecurityManager.GetPermission("AdminReports");
-                báoCáoThốngKêToolStripMenuItem.Enabled = p.CanRead;
-                Permission p1 = SecurityManager.GetPermission("FinaceReports");
-                this.kếToánToolStripMenuItem.Enabled = p1.CanRead;
-                Permission p2 = SecurityManager.GetPermission("AdvertisingReports");
-                quảngCáoToolStripMenuItem.Enabled = p2.CanRead;
+                Permission adminReports = SecurityManager.GetPermission("AdminReports");
+                báoCáoThốngKêToolStripMenuItem.Enabled = adminReports.CanRead;
+                Permission financeReports = SecurityManager.GetPermission("FinaceReports");
+                this.kếToánToolStripMenuItem.Enabled = financeReports.CanRead;
+                Permission advertisingReports = SecurityManager.GetPermission("AdvertisingReports");
+                quảngCáoToolStripMenuItem.Enabled = advertisingReports.CanRead;
                 // The logged-out state hides them.
                 this.báoCáoThốngKêToolStripMenuItem.Visible = true;
                 this.kếToánToolStripMenuItem.Visible = true;
