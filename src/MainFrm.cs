@@ -555,7 +555,7 @@ namespace TVAMS
             toolStripButton_Add.Enabled = ListFrm.Permission.CanCreate;
         }
 
-        private void ActiveReportFrms()
+        private void ActivateReportFrms()
         {
             for (int i = 0; i < this.MdiChildren.Length; i++)
             {
