@@ -892,9 +892,7 @@ namespace TVAMS
                 // F1 opens help only when no list form has ever been registered.
                 if (_listFrms == null || (_listFrms != null && _listFrms.Count <= 0))
                 {
-                    string screenName = "";
-                    string help = "";
-                    help = TVAMS.UTIL.Util.CallHelpProvider(screenName, help);
+                    TVAMS.UTIL.Util.CallHelpProvider("", "");
                 }    
             }
 
@@ -1180,9 +1178,7 @@ namespace TVAMS
 
         private void hướngDẫnSửDụngChươngTrìnhToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string screenName = "";
-            string help = "";
-            help = TVAMS.UTIL.Util.CallHelpProvider(screenName, help);
+            TVAMS.UTIL.Util.CallHelpProvider("", "");
         }
 
         private void phiếuĐăngKýQuảngCáoToolStripMenuItem_Click_2(object sender, EventArgs e)
