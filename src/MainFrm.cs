@@ -450,12 +450,12 @@ namespace TVAMS
 
                 // The three report menus are gated by fixed resource keys. These keys match the
                 // Tags of the same items in the designer, so both must change together.
-                Permission p = SecurityManager.GetPermission("AdminReports");
-                báoCáoThốngKêToolStripMenuItem.Enabled = p.CanRead;
-                Permission p1 = SecurityManager.GetPermission("FinaceReports");
-                this.kếToánToolStripMenuItem.Enabled = p1.CanRead;
-                Permission p2 = SecurityManager.GetPermission("AdvertisingReports");
-                quảngCáoToolStripMenuItem.Enabled = p2.CanRead;
+                Permission adminReports = SecurityManager.GetPermission("AdminReports");
+                báoCáoThốngKêToolStripMenuItem.Enabled = adminReports.CanRead;
+                Permission financeReports = SecurityManager.GetPermission("FinaceReports");
+                this.kếToánToolStripMenuItem.Enabled = financeReports.CanRead;
+                Permission advertisingReports = SecurityManager.GetPermission("AdvertisingReports");
+                quảngCáoToolStripMenuItem.Enabled = advertisingReports.CanRead;
                 // The logged-out state hides them.
                 this.báoCáoThốngKêToolStripMenuItem.Visible = true;
                 this.kếToánToolStripMenuItem.Visible = true;
@@ -555,7 +555,7 @@ namespace TVAMS
             toolStripButton_Add.Enabled = ListFrm.Permission.CanCreate;
         }
 
-        private void ActiveReportFrms()
+        private void ActivateReportFrms()
         {
             for (int i = 0; i < this.MdiChildren.Length; i++)
             {
@@ -892,9 +892,7 @@ namespace TVAMS
                 // F1 opens help only when no list form has ever been registered.
                 if (_listFrms == null || (_listFrms != null && _listFrms.Count <= 0))
                 {
-                    string screenName = "";
-                    string help = "";
-                    help = TVAMS.UTIL.Util.CallHelpProvider(screenName, help);
+                    TVAMS.UTIL.Util.CallHelpProvider("", "");
                 }    
             }
 
@@ -1085,7 +1083,7 @@ namespace TVAMS
             _frm.Show();
         }
 
-        internal void UpdateRowCount(int p)
+        internal void UpdateRowCount(int rowCount)
         {
         }
 
@@ -1180,9 +1178,7 @@ namespace TVAMS
 
         private void hướngDẫnSửDụngChươngTrìnhToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string screenName = "";
-            string help = "";
-            help = TVAMS.UTIL.Util.CallHelpProvider(screenName, help);
+            TVAMS.UTIL.Util.CallHelpProvider("", "");
         }
 
         private void phiếuĐăngKýQuảngCáoToolStripMenuItem_Click_2(object sender, EventArgs e)
