@@ -6,7 +6,6 @@ using DevExpress.XtraEditors.Repository;
 using TVAMS.DataTranslationServices;
 using TVAMS.DataTranslationServices.DT;
 using TVAMS.PresentationServices.Forms.UserControls;
-using TVAMS.DataTranslationServices;
 using TVAMS.PresentationServices.UIController;
 
 namespace TVAMS.PresentationServices.UIController
