@@ -80,7 +80,7 @@ namespace TVAMS.PresentationServices.ViewObjects
                 throw new Exception("Can't find correct value of blockgroup's status");
             }
 
-            model.Status = _status[(int)dto.Status];
+            model.Status = _status[dto.Status];
 
             model.Description = dto.Description;
 

@@ -357,7 +357,7 @@ namespace TVAMS.PresentationServices.ViewObjects
             // Status values outside 0-4 throw instead of being shown.
             if (dto.Status < 0 || dto.Status >= _status.Length)
                 throw new Exception("Can't find correct value of BookSchedule's status");
-            ret.Status = _status[(int)dto.Status];
+            ret.Status = _status[dto.Status];
 
             ret.Note = dto.Note;
             ret.Code = dto.Code;

@@ -179,12 +179,12 @@ namespace TVAMS.PresentationServices.ViewObjects
             if ((dto.SignSource < 0) || (dto.SignSource >= _signSource.Length))
                 throw new Exception("Can't find correct value of Contract's sigsource");
             else
-                model.SignSource = _signSource[(int)dto.SignSource];
+                model.SignSource = _signSource[dto.SignSource];
 
             if ((dto.Status < 0) || (dto.Status >= _status.Length))
                 throw new Exception("Can't find correct value fo Contract's status");
             else
-                model.Status = _status[(int)dto.Status];
+                model.Status = _status[dto.Status];
             model.Content = dto.Content;
             model.Description = dto.Description;
 
