@@ -134,7 +134,7 @@ namespace TVAMS.PresentationServices.ViewObjects
         /// <summary>
         /// Returns the array itself, not a copy, so callers share the same instance.
         /// </summary>
-        public static string[] GetSigSourceDictionary()
+        public static string[] GetSignSourceDictionary()
         {
             return _signSource;
         }

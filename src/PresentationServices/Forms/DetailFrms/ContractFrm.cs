@@ -61,7 +61,7 @@ namespace TVAMS.PresentationServices.Forms.DetailFrms
             this.buttonEditUserCtrl_Employee.ListFrm = new EmployeeListFrm();
             this.buttonEditUserCtrl_Block.ListFrm = new BlockListFrm();
             this.buttonEditUserCtrl_ContractType.ListFrm = new ContractTypeListFrm();
-            this.comboBoxEdit_SignSource.Properties.Items.AddRange(ContractModel.GetSigSourceDictionary());
+            this.comboBoxEdit_SignSource.Properties.Items.AddRange(ContractModel.GetSignSourceDictionary());
             this.comboBoxEdit_Status.Properties.Items.AddRange(ContractModel.GetStatusDictionary());
             this.comboBoxEdit_CType.Properties.Items.AddRange(ContractModel.GetCTypeDic());
             this.memoEdit_Content.Height = 40;
