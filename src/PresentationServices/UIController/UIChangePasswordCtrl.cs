@@ -15,10 +15,10 @@ namespace TVAMS.PresentationServices.UIController
         /// The username always comes from TVAMSContext, so only the logged-in user's password can
         /// be changed.
         /// </summary>
-        internal bool ChangePass(string currentPass, string p)
+        internal bool ChangePass(string currentPass, string newPass)
         {
             string username = TVAMSContext.GetCurrentUsername();
-            return _uCCtrl.ChangePassword(currentPass, p, username);
+            return _uCCtrl.ChangePassword(currentPass, newPass, username);
         }
     }
 }

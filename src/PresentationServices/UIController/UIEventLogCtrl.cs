@@ -8,14 +8,14 @@ namespace TVAMS.PresentationServices.UIController
 {
     class UIEventLogCtrl
     {
-        UCEventLogCtrl _uCTrl = new UCEventLogCtrl();
+        UCEventLogCtrl _uCCtrl = new UCEventLogCtrl();
 
         /// <summary>
         /// The channel value may hold a combined code and name, so only the code part is passed on.
         /// </summary>
         internal IList<TNSReportModel> GetReport(string chanelCode, string filePath)
         {
-            return _uCTrl.GetReport(ObjectModel.GetCodeFrom(chanelCode), filePath);
+            return _uCCtrl.GetReport(ObjectModel.GetCodeFrom(chanelCode), filePath);
         }
     }
 }

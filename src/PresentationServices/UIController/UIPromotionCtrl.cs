@@ -42,12 +42,12 @@ namespace TVAMS.PresentationServices.UIController
             return UCCtrl.GetSectionsOfContract(contractID);
         }
 
-        internal ProgramModel GetProgram(string p)
+        internal ProgramModel GetProgram(string codeText)
         {
-            ProgramDTO p2 = UCCtrl.GetProgram(p);
+            ProgramDTO program = UCCtrl.GetProgram(codeText);
             // The DTO goes through ProgramModel.FromDTO, which also looks up the programme's
             // block.
-            return ProgramModel.FromDTO(p2);
+            return ProgramModel.FromDTO(program);
         }
 
         public IList<ContractSectionDTO> Sections { get; set; }
