@@ -149,10 +149,10 @@ namespace TVAMS.PresentationServices.ViewObjects
             bModel.PrintedName = dto.PrintedName;
             bModel.StartTime = dto.StartTime;
             bModel.EndTime = dto.EndTime;
-            DaySessionDTO xDaySessionDTO = DaySession.GetDaySessionByID(dto.DaySessionID);
-            if (xDaySessionDTO != null)
+            DaySessionDTO daySessionDTO = DaySession.GetDaySessionByID(dto.DaySessionID);
+            if (daySessionDTO != null)
             {
-                bModel.DaySessionCode = ObjectModel.ToCode(xDaySessionDTO.Code, xDaySessionDTO.Name);
+                bModel.DaySessionCode = ObjectModel.ToCode(daySessionDTO.Code, daySessionDTO.Name);
             }
             else
             {

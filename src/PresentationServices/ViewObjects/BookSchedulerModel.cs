@@ -377,8 +377,8 @@ namespace TVAMS.PresentationServices.ViewObjects
 
             // The book number is the part after the last ':' in the code. For example, "KH01:15"
             // gives "15".
-            string[] tem = dto.Code.Split(':');
-            ret.BookNum = tem.Length >= 1 ? tem[tem.Length - 1] : dto.Code;
+            string[] parts = dto.Code.Split(':');
+            ret.BookNum = parts.Length >= 1 ? parts[parts.Length - 1] : dto.Code;
             ret.UserRegister = dto.UserRegister;
             return ret;
         }

@@ -57,15 +57,15 @@ namespace TVAMS.PresentationServices.ViewObjects
 
         public static EmployeeModel FromDTO(EmployeeDTO dto)
         {
-            EmployeeModel im = new EmployeeModel();
-            im.ID = dto.ID;
-            im.Code = dto.Code;
-            im.Name = dto.Name;
-            im.Address = dto.Address;
-            im.Phone = dto.Phone;
-            im.Description = dto.Description;
+            EmployeeModel model = new EmployeeModel();
+            model.ID = dto.ID;
+            model.Code = dto.Code;
+            model.Name = dto.Name;
+            model.Address = dto.Address;
+            model.Phone = dto.Phone;
+            model.Description = dto.Description;
           
-            return im;
+            return model;
         }
 
         public static EmployeeDTO ToDTO(EmployeeModel model)

@@ -41,14 +41,14 @@ namespace TVAMS.PresentationServices.ViewObjects
             Description = "";
         }
 
-        public static ProductCategoryModel FromDTO(ProductCategoryDTO dot)
+        public static ProductCategoryModel FromDTO(ProductCategoryDTO dto)
         {
             ProductCategoryModel pcm = new ProductCategoryModel();
-            pcm.ID = dot.ID;
-            pcm.Code = dot.Code;
-            pcm.Name = dot.Name;
+            pcm.ID = dto.ID;
+            pcm.Code = dto.Code;
+            pcm.Name = dto.Name;
             // The DTO property is spelled Desciption, and the mapping must use that spelling.
-            pcm.Description = dot.Desciption;
+            pcm.Description = dto.Desciption;
             return pcm;
         }
 
