@@ -85,7 +85,7 @@ namespace TVAMS.PresentationServices.ReportController.BusinessObjectReports
         /// </summary>
         public List<BangKeHopDong> Fill(System.Data.DataSet ds)
         {
-            List<BangKeHopDong> BangKeHopDong = new List<BangKeHopDong>();
+            List<BangKeHopDong> rows = new List<BangKeHopDong>();
 
             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
             {
@@ -104,9 +104,9 @@ namespace TVAMS.PresentationServices.ReportController.BusinessObjectReports
                 hopdong.TinhTrang = ds.Tables[0].Rows[i].ItemArray[7].ToString();
                 hopdong.ContractContent= ds.Tables[0].Rows[i].ItemArray[8].ToString();
 
-                BangKeHopDong.Add(hopdong);
+                rows.Add(hopdong);
             }
-            return BangKeHopDong;
+            return rows;
         }
 
     }
