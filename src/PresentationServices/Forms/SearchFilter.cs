@@ -28,9 +28,9 @@ namespace TVAMS.PresentationServices.Forms
         #region Methods
         /// <summary>
         /// Builds the WHERE clause (with its leading " WHERE ", or "" when there is no filter) of
-        /// the filters; each value is escaped by the DT's ecsField for its column.
+        /// the filters; each value is escaped by the DT's escField for its column.
         /// </summary>
-        public static string ToWhereClause(IList<SearchFilter> filters, Func<string, string, string> ecsField)
+        public static string ToWhereClause(IList<SearchFilter> filters, Func<string, string, string> escField)
         {
             List<string> conditions = new List<string>();
             if (filters != null)
@@ -42,7 +42,7 @@ namespace TVAMS.PresentationServices.Forms
                         throw new ArgumentException("Toán tử tìm kiếm không hợp lệ: " + filter.Operator);
                     string value = op == "LIKE"
                         ? "N'%" + (filter.Value ?? "").Replace("'", "''") + "%'"
-                        : ecsField(filter.FieldName, filter.Value);
+                        : escField(filter.FieldName, filter.Value);
                     if (value == null)
                         throw new ArgumentException("Trường tìm kiếm không hợp lệ: " + filter.FieldName);
                     conditions.Add(filter.FieldName + " " + op + " " + value);
