@@ -74,10 +74,11 @@ namespace TVAMS.Tests
         public void EveningTimeIsSavedWithTheCutNameCellSelectedAndNoScheduleOpensNoGrid()
         {
             Assert.Throws<InvalidOperationException>(() => ScreenUtil.Modal(() => new DetailBookingFrm().Display(Guid.Empty), f => { }));
-            // A day other than the first, of a schedule that runs into the next month.
+            // A day of the second month, of a schedule that runs from June into August: key A books that date.
             DateTime date = new DateTime(2031, 7, 15);
             BookingData data = TestData.Booking(date, 0, 0);
             BookSchedulerDTO bs = BookScheduler.GetBookSchByID(data.BookSchID);
+            bs.ValidFrom = new DateTime(2031, 6, 25);
             bs.ValidToDate = new DateTime(2031, 8, 2);
             Assert.True(new UCManageBookSchedulerCtrl().Update(bs));
             BookThroughGrid(data, date, 1);
@@ -99,6 +100,7 @@ namespace TVAMS.Tests
                 ScreenUtil.Call(frm, "button_SaveSpot_Click", null, EventArgs.Empty);
             });
             SpotDTO spot = Spot.GetSpotsOfBookSch(data.BookSchID).Single();
+            Assert.Equal(date, spot.BookDate);
             Assert.Equal("Tối", spot.Note);
             Assert.Equal(20, spot.ScheduleTime.Hour);
         }

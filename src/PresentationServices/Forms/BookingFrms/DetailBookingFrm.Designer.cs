@@ -1530,9 +1530,7 @@ namespace TVAMS.PresentationServices.Forms.BookingFrms
                     }
                 }
                 string subBlockName = (string)this.gridView_Spot.GetRowCellValue(rowHandle, "SubBlockName");
-                string dateString = gridView_Spot.Columns[colHandle].GetTextCaption();
-                DateTime day = new DateTime(_uICtrl.BookSchedulerObj.ValidFrom.Year,
-                    _uICtrl.BookSchedulerObj.ValidFrom.Month, int.Parse(dateString));
+                DateTime day = (DateTime)gridView_Spot.Columns[colHandle].Tag;
                 DateTime time = TVAMS.UTIL.DateTimeUtil.FixedDate;
                 DateTime schTime = new DateTime(time.Year, time.Month, time.Day,
                     int.Parse(textEdit_BroadcastTime.Text.Substring(0, 2)),
